@@ -1,0 +1,26 @@
+namespace CollectionInterFace.Enum
+{
+    public enum  DataWorkMode
+    {
+        Disk=0,
+        Memory=1
+    }
+
+    /// <summary>
+    /// 日志模式
+    /// </summary>
+    public enum LogMode
+    {
+        Close = 0,
+        WriteConsole,
+        WriteFile, 
+        WriteConsoleAndFile
+    }
+
+    public enum MessageLevel
+    {
+        Standard=1,
+        Wait=2,
+        Error=3
+    }
+}

@@ -1,0 +1,12 @@
+using PrinoVio.APISdk.EnumData;
+
+namespace PrinoVio.APISdk.Model.UCenterOutput
+{
+	/// <summary>
+	/// Server time as a string.
+	/// </summary>
+	public class OutpuForTime : OutputBase
+	{
+		public string ServerDateTime = "";
+	}
+}
