@@ -70,6 +70,11 @@ namespace CollectionInterFace.Entity.V1
         /// </summary>
         public string sSkype { get; set; }
 
+        /// <summary>
+        /// 旺旺
+        /// </summary>
+        public string sWangWang { get; set; }
+
 
         /// <summary>
         /// 邮箱

@@ -29,6 +29,7 @@ namespace CollectionInterFace.Entity.V1
             sAddress = "";
             sQQ = "";
             sSkype = "";
+            sWangWang = "";
             sEmail = "";
             sZipCode = "";
             sWebSite = "";

@@ -84,11 +84,12 @@ namespace CollectionInterFace.Entity.V1
         #endregion
 
         #region 去除名称空间
+        private bool isDeleteNameSpace;
 
         public bool IsDeleteNameSpace
         {
-            set { isReplaceOx00to0x20 = value; }
-            get { return isReplaceOx00to0x20; }
+            set { isDeleteNameSpace = value; }
+            get { return isDeleteNameSpace; }
         }
         #endregion
 
