@@ -36,10 +36,23 @@ namespace quaravel.PublicLib
             switch (Type)
             {
                 case MsgBoxType.Info:
+                case MsgBoxType.OK:
+                case MsgBoxType.Confirm:
+                case MsgBoxType.Information:
+                case MsgBoxType.Tip:
+                case MsgBoxType.XPInfomation:
                     return MessageBox.Show(Text, "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 case MsgBoxType.Error:
+                case MsgBoxType.Errors:
                     return MessageBox.Show(Text, "错误", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                case MsgBoxType.Warning:
+                case MsgBoxType.XPWarning:
+                    return MessageBox.Show(Text, "警告", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                case MsgBoxType.AutoCloseInfo:
+                    return ShowAutoCloseBox(owner, Text, 3000);
                 case MsgBoxType.Select:
+                case MsgBoxType.Question:
+                case MsgBoxType.Questions:
                     // Button2 makes No the default, so pressing Enter answers No.
                     return MessageBox.Show(Text, "询问", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
                 default:
@@ -105,6 +118,43 @@ namespace quaravel.PublicLib
             Error,
             Select,
             None,
+            OK,
+            Confirm,
+            Errors,
+            Questions,
+            Information,
+            Question,
+            Tip,
+            AutoCloseInfo,
+            Warning,
+            XPWarning,
+            XPInfomation,
+        }
+
+        /// <summary>
+        /// 提示框，到时自动关闭
+        /// </summary>
+        private static DialogResult ShowAutoCloseBox(Form owner, string Text, int Interval)
+        {
+            using (Form box = new Form())
+            using (Timer timer = new Timer())
+            {
+                Label label = new Label { Text = Text, AutoSize = true, Location = new System.Drawing.Point(20, 20), MaximumSize = new System.Drawing.Size(360, 0) };
+                Button btnOK = new Button { Text = "确定", DialogResult = DialogResult.OK };
+                box.Text = "提示";
+                box.FormBorderStyle = FormBorderStyle.FixedDialog;
+                box.MinimizeBox = box.MaximizeBox = box.ShowInTaskbar = false;
+                box.StartPosition = owner == null ? FormStartPosition.CenterScreen : FormStartPosition.CenterParent;
+                box.Controls.Add(label);
+                box.Controls.Add(btnOK);
+                box.AcceptButton = btnOK;
+                box.ClientSize = new System.Drawing.Size(Math.Max(label.PreferredSize.Width + 40, 200), label.PreferredSize.Height + 80);
+                btnOK.Location = new System.Drawing.Point((box.ClientSize.Width - btnOK.Width) / 2, box.ClientSize.Height - btnOK.Height - 12);
+                timer.Interval = Interval;
+                timer.Tick += (s, e) => { timer.Stop(); box.DialogResult = DialogResult.OK; };
+                timer.Start();
+                return owner == null ? box.ShowDialog() : box.ShowDialog(owner);
+            }
         }
 
         /// <summary>

@@ -19,7 +19,7 @@ namespace quaravel.AppObject
             OEM = new TOEM(Application.StartupPath + NativeInterop.DecryptString(0));
             // A null result from deserialization falls back to a fresh TExportConfig, so ExportCfg
             // is never null after this line.
-            ExportCfg = XmlConfig.XmlDeserialize<TExportConfig>(Application.StartupPath + NativeInterop.DecryptString(36)) ?? new TExportConfig();
+            ExportCfg = Config.XmlDeserialize<TExportConfig>(Application.StartupPath + NativeInterop.DecryptString(36)) ?? new TExportConfig();
         }
 
         public class TOEM : quaravel.PublicLib.TOEM

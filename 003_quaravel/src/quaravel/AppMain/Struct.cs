@@ -72,13 +72,14 @@ namespace quaravel.AppMain
         /// <summary>
         /// 输入框控件
         /// </summary>
+        [System.Xml.Serialization.XmlIgnore]
         public Control InputControl;
     }
 
     /// <summary>
     /// 过滤逻辑项
     /// </summary>
-    public struct TFilterLogic
+    public class TFilterLogic
     {
         /// <summary>
         /// 名称
@@ -101,7 +102,7 @@ namespace quaravel.AppMain
     /// <summary>
     /// 过滤项
     /// </summary>
-    public struct TFilterItem
+    public class TFilterItem
     {
         /// <summary>
         /// 字段
