@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using UserCenter;
+using static quaravel.PublicLib.UserCenter;
 
 namespace quaravel.PublicLib
 {
