@@ -82,10 +82,9 @@ namespace QQGroup.AppMain.SubForm
             {
                 UserInfo info = new UserInfo(); ;
 
-                // The check uses SelectedItems, but the row is read from FocusedItem. Only the
-                // cell texts are copied into a new UserInfo, so the edit window receives a fresh
-                // object, not the one held in Tag.
-                ListViewItem lv = lv_Account.FocusedItem;
+                // Only the cell texts are copied into a new UserInfo, so the edit window receives
+                // a fresh object, not the one held in Tag.
+                ListViewItem lv = lv_Account.SelectedItems[0];
                 info.UserName = lv.SubItems[1].Text;
                 info.UserPass = lv.SubItems[2].Text;
                 info.UserStatc = lv.SubItems[3].Text;
@@ -110,7 +109,7 @@ namespace QQGroup.AppMain.SubForm
                 {
                     if (MessageBox.Show("是否删除？", "提示信息", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
                     {
-                        ListViewItem lv = lv_Account.FocusedItem;
+                        ListViewItem lv = lv_Account.SelectedItems[0];
                         string userName = lv.SubItems[1].Text;
                         XmlDocument xmlDoc = new XmlDocument();
                         xmlDoc.Load(filePath);
@@ -237,12 +236,12 @@ namespace QQGroup.AppMain.SubForm
                     try
                     {
                         UserInfo u;
+                        File.Delete(filename);
                         foreach (ListViewItem lv in lv_Account.Items)
                         {
                             u = lv.Tag as UserInfo;
-                            // Each line is appended in UTF-8 in the format import reads; because
-                            // the text is appended, choosing an existing file adds to its end
-                            // instead of replacing its contents.
+                            // Each line is appended in UTF-8 in the format import reads; a file
+                            // chosen to be replaced was deleted above.
                             File.AppendAllText(filename, u.UserName + "|" + u.UserPass + "|" + u.UserStatc + "\r\n", System.Text.Encoding.UTF8);
                         }
                         MessageBox.Show("导出完成");

@@ -92,6 +92,7 @@ namespace QQGroup.AppMain.SubForm
             // Saves before hiding; the form is only hidden, not closed, so the same instance can
             // be shown again.
             this.RefExcelView();                                        // 保存格式设置
+            this.DialogResult = DialogResult.OK;
             this.Hide();                                                // 隐藏窗口
         }
 
@@ -137,7 +138,7 @@ namespace QQGroup.AppMain.SubForm
             
             UserInfoXml xml = new UserInfoXml();
             List<string> OutPut = new List<string>();
-            OutPut = xml.DeSerialize<List<string>>(this.filePath);
+            OutPut = xml.DeSerialize<List<string>>(this.filePath) ?? new List<string>();
             string textOutPut = "";
             string textSpanOut = "";
             
@@ -194,12 +195,11 @@ namespace QQGroup.AppMain.SubForm
         {
             UserInfoXml xml = new UserInfoXml();
             List<string> outPut = new List<string>();
-            // The last element after the split is always dropped. "{G},{N}," splits into "{G}",
-            // "{N}" and "", so the list {G},{N} is saved. A token written after the final comma is
-            // not saved, and an empty box saves an empty list. Entries are not checked, so unknown
-            // text is saved but skipped by GetXml on reload.
-            string[] arrText = Text_txt_FormatText.Text.Split(',');   
-            for (int i =0;i < arrText.Length-1;++i)
+            // Empty entries are dropped: "{G},{N}," and "{G},{N}" both save the list {G},{N}, and
+            // an empty box saves an empty list. Entries are not checked, so unknown text is saved
+            // but skipped by GetXml on reload.
+            string[] arrText = Text_txt_FormatText.Text.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+            for (int i =0;i < arrText.Length;++i)
             {
                 outPut.Add(arrText[i]);
             }
