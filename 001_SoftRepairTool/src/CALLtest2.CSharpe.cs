@@ -455,9 +455,8 @@ namespace SoftRepairTool.Utils
             using (StreamReader strmReader = proc.StandardOutput)
             {
                 // The first line is read before the loop and each later line is read at the end of
-                // an iteration, so the line last read is never appended to the returned text. It
-                // is still passed to funcProcessMsg. With empty output, ReadLine returns null and
-                // the callback receives "CMD:".
+                // an iteration; the line last read is appended after the loop. With empty output,
+                // ReadLine returns null and the callback receives "CMD:".
                 string strOutput = strmReader.ReadLine();
                 if (funcProcessMsg != null)
                 {
@@ -471,6 +470,10 @@ namespace SoftRepairTool.Utils
                     {
                         funcProcessMsg(string.Format("CMD:{0}",strOutput));
                     }
+                }
+                if (strOutput != null)
+                {
+                    sbMsg.AppendFormat("{0}\n", strOutput);
                 }
                 proc.WaitForExit();
                 proc.Close();

@@ -44,12 +44,12 @@ namespace StandInServer
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             while (dir != null && !Directory.Exists(Path.Combine(dir, "sites")))
-                dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
+                dir = Directory.GetParent(dir)?.FullName;
             if (dir == null)
             {
                 dir = AppDomain.CurrentDomain.BaseDirectory;
                 while (dir != null && !Directory.Exists(Path.Combine(dir, "stubs", "StandInServer", "sites")))
-                    dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
+                    dir = Directory.GetParent(dir)?.FullName;
                 if (dir != null) dir = Path.Combine(dir, "stubs", "StandInServer");
             }
             return dir;

@@ -176,7 +176,7 @@ namespace SoftRepairTool.ToolUI
                     , UTF8Encoding.UTF8
                     , false
                     , additionalHeadersDic, "*/*"
-                    , "User-Agent:Mozilla/5.0 (Windows NT 6.1; WOW64) AppleWebKit/537.36 (KHTML, like Gecko) Chrome/40.0.2214.94 Safari/537.36"
+                    , "Mozilla/5.0 (Windows NT 6.1; WOW64) AppleWebKit/537.36 (KHTML, like Gecko) Chrome/40.0.2214.94 Safari/537.36"
                     , false
                     , false
                     , false
@@ -196,10 +196,12 @@ namespace SoftRepairTool.ToolUI
         {
             #region 选择dll
             string sDLLFile = "";
-            // The dialog result is not checked. A cancel leaves FileName as it was: the designer
-            // placeholder on first use, or the previously picked file after that, which then goes
-            // on to be registered.
-            openFileDialog_RegisterDLLFile.ShowDialog();
+            // A cancel leaves FileName as it was (the designer placeholder or the previously
+            // picked file), so nothing is registered then.
+            if (openFileDialog_RegisterDLLFile.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
             sDLLFile = this.openFileDialog_RegisterDLLFile.FileName;
             if (string.IsNullOrEmpty(sDLLFile))
             {
@@ -264,9 +266,8 @@ namespace SoftRepairTool.ToolUI
         /// <param name="e"></param>
         private void btnEndAndDisableProcess_Click(object sender, EventArgs e)
         {
-            // Strips ".exe" wherever it appears, and case-sensitively: "Foo.exe" becomes "Foo",
-            // but "Foo.EXE" stays as is.
-            string sProcessName = tbxProcessName.Text.Trim().Replace(".exe", "");
+            // Strips ".exe" wherever it appears, in any case: "Foo.EXE" becomes "Foo".
+            string sProcessName = System.Text.RegularExpressions.Regex.Replace(tbxProcessName.Text.Trim(), @"\.exe", "", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
             BDisableProcessService.Check(sProcessName);
             MessageBox.Show("操作完成，请重启软件再试");
         }

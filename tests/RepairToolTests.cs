@@ -1,0 +1,152 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using SoftRepairTool.BLL;
+using SoftRepairTool.Configs;
+using SoftRepairTool.ToolUI;
+using StandInServer;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>SoftRepairTool's buttons, run as the window runs them, through the stand-in shell and server.</summary>
+    public class RepairToolTests
+    {
+        private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+
+        public RepairToolTests()
+        {
+            StandIn.Start();
+            GlobalConfig.CurrCmdExeFullFileName = Path.GetFullPath(Path.Combine(Server.FindRoot(), "..", "CmdStandIn", "cmd.py"));
+        }
+
+        /// <summary>Runs a button's handler and returns the text of the message box it shows (closed at once).</summary>
+        private static string Click(ToolStore frm, string sHandler)
+        {
+            string sText = null;
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    FieldInfo fi = f.GetType().GetField("msgbox_text", Private);
+                    if (fi == null) continue;
+                    sText = (string)fi.GetValue(f);
+                    timer.Stop();
+                    f.Close();
+                    return;
+                }
+            };
+            timer.Start();
+            typeof(ToolStore).GetMethod(sHandler, Private).Invoke(frm, new object[] { frm, EventArgs.Empty });
+            timer.Dispose();
+            return sText;
+        }
+
+        private static void Type(ToolStore frm, string sBox, string sText)
+        {
+            ((TextBox)typeof(ToolStore).GetField(sBox, Private).GetValue(frm)).Text = sText;
+        }
+
+        [Fact]
+        public void PortOwnerLookup_WithPortTyped_NamesTheListeningProcess()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            try
+            {
+                int iPort = ((IPEndPoint)listener.LocalEndpoint).Port;
+                using (var frm = new ToolStore())
+                {
+                    Type(frm, "tbxPort", iPort.ToString());
+                    string sBox = Click(frm, "btnCheckAdbConnect_Click");
+                    Assert.Contains(string.Format("端口{0}被以下进程占用", iPort), sBox);
+                    Assert.Contains("进程ID:" + System.Diagnostics.Process.GetCurrentProcess().Id + " ", sBox);
+                }
+            }
+            finally
+            {
+                listener.Stop();
+            }
+        }
+
+        [Fact]
+        public void PortOwnerLookup_WithNoPort_AsksForAPort()
+        {
+            using (var frm = new ToolStore())
+            {
+                Assert.Equal("请填写正确的端口", Click(frm, "btnCheckAdbConnect_Click"));
+            }
+        }
+
+        [Fact]
+        public void ConnectionTest_ShowsTheServerTime()
+        {
+            using (var frm = new ToolStore())
+            {
+                Assert.StartsWith("网络连接成功:" + DateTime.Now.ToString("yyyy-MM-dd"), Click(frm, "btnConnectTest_Click"));
+            }
+        }
+
+        [Fact]
+        public void DnsCheck_ServerReached_ReportsSuccess()
+        {
+            using (var frm = new ToolStore())
+            {
+                Assert.Equal("DNS设置(a):成功", Click(frm, "button1_Click"));
+            }
+        }
+
+        [Fact]
+        public void DnsCheck_ServerNeverReached_ReportsFailureAfterEveryDns()
+        {
+            Assert.False(BNetSetting.GetInstance().LoopCheckDNS("http://unknown.repair-service.example/testConn.php"));
+        }
+
+        [Fact]
+        public void WebProxyRepair_RunsBothResetsAndShowsTheShellsWholeAnswer()
+        {
+            using (var frm = new ToolStore())
+            {
+                string sBox = Click(frm, "btnResetWinSock_Click");
+                Assert.Contains("netsh winhttp reset proxy (命令行替身", sBox);
+                Assert.Contains("netsh winsock reset (命令行替身", sBox);
+                // The shell's last line, its closing prompt, is part of the result.
+                Assert.EndsWith(AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/') + ">\n\r\n", sBox);
+            }
+        }
+
+        [Fact]
+        public void IEProxyReset_TurnsOffProxyPacAndAutoDetect()
+        {
+            const string sKey = @"Software\Microsoft\Windows\CurrentVersion\Internet Settings";
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(sKey))
+            {
+                key.SetValue("ProxyEnable", 1, RegistryValueKind.DWord);
+                key.SetValue("AutoConfigURL", "http://proxy.example/proxy.pac");
+            }
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(sKey + @"\Connections"))
+            {
+                key.SetValue("DefaultConnectionSettings", new byte[] { 0x46, 0, 0, 0, 2, 0, 0, 0, 0x0B, 0, 0, 0 }, RegistryValueKind.Binary);
+            }
+            using (var frm = new ToolStore())
+            {
+                Assert.Equal("(repairV1.4.5)禁用IE网络代理，操作：完成\r\n清除IE连接自动化配置,操作:完成\r\n禁用IE连接自动检测配置,操作完成",
+                    Click(frm, "btnIENetSetting_Click"));
+            }
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(sKey))
+            {
+                Assert.Equal(0, key.GetValue("ProxyEnable"));
+                Assert.Null(key.GetValue("AutoConfigURL"));
+            }
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(sKey + @"\Connections"))
+            {
+                Assert.Equal(0x03, ((byte[])key.GetValue("DefaultConnectionSettings"))[8]);
+            }
+        }
+    }
+}
