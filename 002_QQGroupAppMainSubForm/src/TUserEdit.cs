@@ -106,14 +106,14 @@ namespace QQGroup.AppMain.SubForm
             // 
             // txt_UserName
             // 
-            this.txt_UserName.Location = new Point(115, 20);
+            this.txt_UserName.Location = new Point(125, 20);
             this.txt_UserName.Name = "txt_UserName";
             this.txt_UserName.Size = new Size(160, 21);
             this.txt_UserName.TabIndex = 0;
             // 
             // txt_UserPass
             // 
-            this.txt_UserPass.Location = new Point(115, 52);
+            this.txt_UserPass.Location = new Point(125, 52);
             this.txt_UserPass.Name = "txt_UserPass";
             this.txt_UserPass.Size = new Size(160, 21);
             this.txt_UserPass.TabIndex = 1;
@@ -121,14 +121,14 @@ namespace QQGroup.AppMain.SubForm
             // cbo_UserStatc
             // 
             this.cbo_UserStatc.Items.AddRange(new object[] { "在线", "隐身" });
-            this.cbo_UserStatc.Location = new Point(115, 84);
+            this.cbo_UserStatc.Location = new Point(125, 84);
             this.cbo_UserStatc.Name = "cbo_UserStatc";
             this.cbo_UserStatc.Size = new Size(160, 20);
             this.cbo_UserStatc.TabIndex = 2;
             // 
             // btn_OK
             // 
-            this.btn_OK.Location = new Point(119, 122);
+            this.btn_OK.Location = new Point(129, 122);
             this.btn_OK.Name = "btn_OK";
             this.btn_OK.Size = new Size(75, 25);
             this.btn_OK.TabIndex = 3;
@@ -138,7 +138,7 @@ namespace QQGroup.AppMain.SubForm
             // btn_Cancel
             // 
             this.btn_Cancel.DialogResult = DialogResult.Cancel;
-            this.btn_Cancel.Location = new Point(200, 122);
+            this.btn_Cancel.Location = new Point(210, 122);
             this.btn_Cancel.Name = "btn_Cancel";
             this.btn_Cancel.Size = new Size(75, 25);
             this.btn_Cancel.TabIndex = 4;
@@ -150,7 +150,7 @@ namespace QQGroup.AppMain.SubForm
             this.CancelButton = this.btn_Cancel;
             this.AutoScaleDimensions = new SizeF(6F, 12F);
             this.AutoScaleMode = AutoScaleMode.Font;
-            this.ClientSize = new Size(300, 165);
+            this.ClientSize = new Size(310, 165);
             this.Controls.Add(this.lbl_UserName);
             this.Controls.Add(this.lbl_UserPass);
             this.Controls.Add(this.lbl_UserStatc);
