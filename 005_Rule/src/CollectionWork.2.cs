@@ -1,7 +1,6 @@
 using CollectionInterFace.InterFace.V1;
 using CollectionInterFace.Entity.V1;
 using CollectionInterFace.InterFace.Kernel.V1;
-using CollectionInterFace.Kernel.V1;
 
 
 namespace Rule

@@ -3,7 +3,6 @@ using System.Text;
 using CollectionInterFace.InterFace.V1;
 using CollectionInterFace.Entity.V1;
 using CollectionInterFace.InterFace.Kernel.V1;
-using CollectionInterFace.Kernel.V1;
 using HtmlAgilityPack;
 
 namespace Rule

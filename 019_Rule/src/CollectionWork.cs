@@ -5,8 +5,6 @@ using CollectionInterFace.Entity.V1;
 using HtmlAgilityPack;
 using CollectionInterFace.InterFace.Kernel.V1;
 using CollectionInterFace.InterFace.V1;
-using CollectionInterFace.Entity.Kernel.V1;
-using CollectionInterFace.Entity.Kernel;
 namespace Rule
 {
     public class CollectionWork : MainKernel_V1, RuleInterFace_V1

@@ -7,7 +7,6 @@ using HtmlAgilityPack;
 using CollectionInterFace.InterFace.V1;
 using CollectionInterFace.Entity.V1;
 using CollectionInterFace.InterFace.Kernel.V1;
-using CollectionInterFace.Entity.V1.Enum;
 
 
 namespace Rule

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using CollectionInterFace.Entity.V1;
 using CollectionInterFace.InterFace.V1;
-using CollectionInterFace.Tools.V1;
 using CollectionInterFace.InterFace.Kernel.V1;
 using HtmlAgilityPack;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 
-using CollectionInterFace.EnumType.V1;
 using CollectionInterFace.InterFace.V1;
 using CollectionInterFace.InterFace.Kernel.V1;
 using CollectionInterFace.Entity.V1;

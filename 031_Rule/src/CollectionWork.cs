@@ -3,7 +3,6 @@ using System.Text;
 using System.Net.NetworkInformation;
 using CollectionInterFace.Entity.V1;
 using CollectionInterFace.InterFace.Kernel.V1;
-using CollectionInterFace.Common;
 using HtmlAgilityPack;
 namespace Rule
 {

@@ -7,7 +7,6 @@ using CollectionInterFace;
 using CollectionInterFace.Entity.V1;
 using CollectionInterFace.InterFace.V1;
 using CollectionInterFace.InterFace.Kernel.V1;
-using CollectionInterFace.InterFace.Base.V1;
 
 namespace Rule
 {

@@ -4,7 +4,6 @@ using System.Text;
 using HtmlAgilityPack;
 
 using CollectionInterFace.InterFace.V1;
-using CollectionInterFace.InterFace.DAL.V1;
 using CollectionInterFace.Entity.V1;
 using CollectionInterFace.InterFace.Kernel.V1;
 

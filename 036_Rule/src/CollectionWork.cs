@@ -3,7 +3,6 @@ using System.Text;
 using HtmlAgilityPack;
 using System.Drawing.Design;
 using CollectionInterFace.Entity.V1;
-using CollectionInterFace.Collect.V1;
 using CollectionInterFace.InterFace.Kernel.V1;
 using CollectionInterFace.InterFace.V1;
 
