@@ -3,7 +3,11 @@ namespace CollectionInterFace.Enum
     public enum  DataWorkMode
     {
         Disk=0,
-        Memory=1
+        Memory=1,
+        /// <summary>
+        /// 单线程 - 计划在一个线程中依次执行，数据同Disk保存到计划文件
+        /// </summary>
+        单线程=2
     }
 
     /// <summary>
