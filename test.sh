@@ -15,7 +15,9 @@ fi
 
 dotnet build quaravel.sln -nologo -v:q
 
-runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe"
+# The runner is copied beside Tests.dll, so that the program's Application.StartupPath is tests/bin/Debug.
+cp -r "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net472/* tests/bin/Debug/
+runner=tests/bin/Debug/xunit.console.exe
 result="$(pwd)/tests/bin/TestResult.xml"
 rm -f "$result"
 set +e
