@@ -31,7 +31,7 @@ namespace StandInServer
 
             byte[] body = File.ReadAllBytes(file);
             string charsetFile = Path.Combine(hostDir, "_charset");
-            string ext = Path.GetExtension(file).ToLowerInvariant();
+            string ext = Path.GetExtension(Path.GetFileName(file).Split('@')[0]).ToLowerInvariant();
             string charset = "utf-8";
             if (File.Exists(charsetFile) && new[] { ".htm", ".html", ".txt", ".js", ".json", ".xml", "" }.Contains(ext))
             {
