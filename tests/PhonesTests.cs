@@ -16,8 +16,12 @@ namespace Tests
         /// <summary>The segment table ships in Data beside the program; under the test runner StartupPath is the runner's folder.</summary>
         public PhonesTests()
         {
-            Directory.CreateDirectory(Path.GetDirectoryName(sSegments));
-            File.Copy(Path.Combine(Path.GetDirectoryName(typeof(PhonesTests).Assembly.Location), "Data", "MobileSegment.txt"), sSegments, true);
+            string sShipped = Path.Combine(Path.GetDirectoryName(typeof(PhonesTests).Assembly.Location), "Data", "MobileSegment.txt");
+            if (Path.GetFullPath(sShipped) != Path.GetFullPath(sSegments))
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(sSegments));
+                File.Copy(sShipped, sSegments, true);
+            }
         }
 
         [Fact]
