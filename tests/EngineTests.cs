@@ -136,8 +136,7 @@ namespace Tests
             long iPlanId = cm1.CreatePlan(Plan("abc"));
             callback1.onCompany = c => { if (callback1.lstCompany.Count == 2) cm1.AllPlanClose(); };
             cm1.PlanStart(iPlanId);
-            Thread.Sleep(1000);
-            while (cm1.getCollectionPlanEntiyByPlanId(iPlanId).thPlan.IsAlive) Thread.Sleep(100);
+            Assert.True(cm1.getCollectionPlanEntiyByPlanId(iPlanId).thPlan.Join(60000));
             Assert.Equal(2, callback1.lstCompany.Count);
 
             // The next start: the saved plan comes back with its two companies and carries on.
@@ -154,6 +153,27 @@ namespace Tests
             Assert.True(callback2.evComplete.WaitOne(60000));
             Assert.Equal(arrAbc, callback2.Names());
             Assert.Equal(PlanRunState.Over_Complete, PlanHelper.readPlan(sFile).iPlanRunState);
+        }
+
+        [Fact]
+        public void Plans_beyond_iAutoMaxPlanCount_wait_until_a_running_one_ends()
+        {
+            CallBack callback = new CallBack();
+            CollectionManager cm = Manager(callback, DataWorkMode.Disk);
+            cm.Configuration.iAutoMaxPlanCount = 1;
+            long iPlan1 = cm.CreatePlan(Plan("bad"));
+            long iPlan2 = cm.CreatePlan(Plan("bad"));
+            cm.PlanStart(iPlan1);
+            cm.PlanStart(iPlan2);
+            Assert.Equal(PlanRunState.Wait_Standard, cm.getCollectionPlanEntiyByPlanId(iPlan2).iPlanRunState);
+
+            Assert.True(callback.evComplete.WaitOne(60000));
+            callback.evComplete.Reset();
+            Thread.Sleep(500);
+            Assert.Equal(PlanRunState.Over_Complete, cm.getCollectionPlanEntiyByPlanId(iPlan1).iPlanRunState);
+            Assert.Equal(PlanRunState.Run_Run, cm.getCollectionPlanEntiyByPlanId(iPlan2).iPlanRunState);
+            Assert.True(callback.evComplete.WaitOne(60000));
+            Assert.Equal(2, callback.lstCompany.Count);
         }
 
         [Fact]
