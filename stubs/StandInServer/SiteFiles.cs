@@ -2,7 +2,7 @@
 // A request with a query is looked up first as "<path>@<query>" (characters a file name can't
 // hold turned into '_'), then as the path alone; a path ending in '/' takes "index.html".
 // A host folder may hold a file "_charset" naming the site's encoding (for example gb2312):
-// its .htm/.html/.txt/.js/.json/.xml pages are written in UTF-8 and sent in that encoding.
+// its pages (all files but images and archives) are written in UTF-8 and sent in that encoding.
 using System;
 using System.IO;
 using System.Linq;
@@ -33,7 +33,7 @@ namespace StandInServer
             string charsetFile = Path.Combine(hostDir, "_charset");
             string ext = Path.GetExtension(Path.GetFileName(file).Split('@')[0]).ToLowerInvariant();
             string charset = "utf-8";
-            if (File.Exists(charsetFile) && new[] { ".htm", ".html", ".txt", ".js", ".json", ".xml", "" }.Contains(ext))
+            if (File.Exists(charsetFile) && !new[] { ".jpg", ".jpeg", ".png", ".gif", ".zip", ".zhyx" }.Contains(ext))
             {
                 charset = File.ReadAllText(charsetFile).Trim();
                 body = Encoding.GetEncoding(charset).GetBytes(Encoding.UTF8.GetString(body));
