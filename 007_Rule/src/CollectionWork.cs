@@ -76,7 +76,7 @@ namespace Rule
             }
 
             string sEncodeKeyWord = Main_UrlEncoding(sKeyWord, Encoding.UTF8);
-            UrlEntity FirstUrlEntity = Main_GetDefaultUrlEntity("http://www.jcbmt.com/membersearch.html?searchname=" + sEncodeKeyWord, Encoding.UTF8);
+            UrlEntity FirstUrlEntity = Main_GetDefaultUrlEntity("http://www.mumen.com.cn/mumen/so.php?searchword=" + sEncodeKeyWord, Encoding.UTF8);
             FirstUrlEntity.iTimeOut = 20000;
             HtmlAgilityPack.HtmlNode htmlNode = Main_GetWebFileToHtmlNode(FirstUrlEntity);
             string sPageCount = Main_GetElementDataToString(htmlNode, "/html/body/div[4]/div[5]/div/div[2]/div/a[2]");
