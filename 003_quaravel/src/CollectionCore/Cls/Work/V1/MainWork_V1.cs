@@ -668,9 +668,9 @@ namespace CollectionCore.Cls.Work.V1
         /// </summary>
         private static void WaitInterval(int iInterval)
         {
-            int iWait = iInterval - (int)(DateTime.Now - dtLastFetch).TotalMilliseconds;
-            if (iWait > 0 && iWait <= iInterval)
-                Thread.Sleep(iWait);
+            double dWait = iInterval - (DateTime.Now - dtLastFetch).TotalMilliseconds;
+            if (dWait > 0)
+                Thread.Sleep((int)dWait);
             dtLastFetch = DateTime.Now;
         }
 
