@@ -40,5 +40,35 @@ namespace Tests
             Assert.Equal(new[] { "Wanglin", "70017001", "0579-7001001", "13800007001", "0579-7001002", "sales@jiahe.example", "321300", "http://www.jiahe.example", "Yongkang,Zhejiang", "SteelDoor" },
                 new[] { c1.sLinkMan, c1.sQQ, c1.sTel, c1.sMobile, c1.sFax, c1.sEmail, c1.sZipCode, c1.sWebSite, c1.sAddress, c1.sProduct });
         }
+
+        [Fact]
+        public void Rule008_collects_qiyesou_companies_with_their_labelled_fields()
+        {
+            var lst = RuleRun.Collect("008_Rule", "abc");
+            Assert.Equal(new[] { "杭州金工电动工具有限公司", "湖州天和竹木有限公司" }, lst.Select(c => c.sCompanyName).OrderBy(s => s));
+            CompanyInfoEntity c1 = lst.Single(c => c.sCompanyName == "杭州金工电动工具有限公司");
+            Assert.Equal(new[] { "浙江杭州", "五金,工具,", "电动工具", "私营企业", "生产型", "周八", "100万元", "2008", "杭州市余杭区临平路8号", "311100", "50人", "500万元", "2000平方米", "0571-8010001", "0571-8010002", "13800008001", "周八（经理）", "经理", "sales@c801.example" },
+                new[] { c1.sProvince, c1.sIndustry, c1.sProduct, c1.sCompanyType, c1.sBusiness, c1.sLegal, c1.sRegeditInfo, c1.sCompanyCreateTime, c1.sAddress, c1.sZipCode, c1.sStaffNumber, c1.sAnnualTurnover, c1.sFactoryArea, c1.sTel, c1.sFax, c1.sMobile, c1.sLinkMan, c1.sPosition, c1.sEmail });
+        }
+
+        [Fact]
+        public void Rule009_collects_makepolo_contact_pages()
+        {
+            var lst = RuleRun.Collect("009_Rule", "abc");
+            Assert.Equal(new[] { "杭州通达阀门有限公司", "绍兴恒丰纺织有限公司" }, lst.Select(c => c.sCompanyName).OrderBy(s => s));
+            CompanyInfoEntity c1 = lst.Single(c => c.sCompanyName == "杭州通达阀门有限公司");
+            Assert.Equal(new[] { "http://www.c901.example", "郑十", "杭州市拱墅区湖墅路9号", "0571-9010001", "13800009001", "0571-9010002", "90019001", "310005", "阀门 管件" },
+                new[] { c1.sWebSite, c1.sLinkMan, c1.sAddress, c1.sTel, c1.sMobile, c1.sFax, c1.sQQ, c1.sZipCode, c1.sProduct });
+        }
+
+        [Fact]
+        public void Rule010_collects_diytrade_company_info_tables()
+        {
+            var lst = RuleRun.Collect("010_Rule", "abc");
+            Assert.Equal(new[] { "义乌华美饰品有限公司", "嘉兴新丰皮革有限公司" }, lst.Select(c => c.sCompanyName).OrderBy(s => s));
+            CompanyInfoEntity c1 = lst.Single(c => c.sCompanyName == "义乌华美饰品有限公司");
+            Assert.Equal(new[] { "中国浙江", "义乌市稠州北路11号", "322000", "0579-1001001", "0579-1001002", "钱明", "经理", "13800010001", "www.huamei.example", "饰品", "制造商", "2003", "100人", "华美饰品生产发饰和项链。" },
+                new[] { c1.sCity, c1.sAddress, c1.sZipCode, c1.sTel, c1.sFax, c1.sLinkMan, c1.sPosition, c1.sMobile, c1.sWebSite, c1.sIndustry, c1.sBusiness, c1.sCompanyCreateTime, c1.sStaffNumber, c1.sCompanyInfo });
+        }
     }
 }
