@@ -70,5 +70,30 @@ namespace Tests
             Assert.Equal(new[] { "中国浙江", "义乌市稠州北路11号", "322000", "0579-1001001", "0579-1001002", "钱明", "经理", "13800010001", "www.huamei.example", "饰品", "制造商", "2003", "100人", "华美饰品生产发饰和项链。" },
                 new[] { c1.sCity, c1.sAddress, c1.sZipCode, c1.sTel, c1.sFax, c1.sLinkMan, c1.sPosition, c1.sMobile, c1.sWebSite, c1.sIndustry, c1.sBusiness, c1.sCompanyCreateTime, c1.sStaffNumber, c1.sCompanyInfo });
         }
+
+        [Fact]
+        public void Rule012_collects_c_bm_profile_and_contact_pages()
+        {
+            var lst = RuleRun.Collect("012_Rule", "abc");
+            Assert.Equal(new[] { "杭州金盾门业有限公司", "温州华东建材有限公司" }, lst.Select(c => c.sCompanyName).OrderBy(s => s));
+            CompanyInfoEntity c1 = lst.Single(c => c.sCompanyName == "杭州金盾门业有限公司");
+            Assert.Equal(new[] { "防盗门,铁艺门,", "门窗,", "是", "何金", "杭州市萧山区金城路12号", "13800012001", "0571-1201001", "0571-1201002", "311200", "sales@m1201.example", "http://m1201.c-bm.com" },
+                new[] { c1.sProduct, c1.sIndustry, c1.sOEM, c1.sLinkMan, c1.sAddress, c1.sMobile, c1.sTel, c1.sFax, c1.sZipCode, c1.sEmail, c1.sWebSite });
+            // The strong-labelled cells come whole, label included.
+            Assert.EndsWith("私营企业", c1.sCompanyType);
+            Assert.EndsWith("生产型", c1.sBusiness);
+            Assert.EndsWith("浙江杭州", c1.sRegeditCity);
+            Assert.EndsWith("3000平方米", c1.sFactoryArea);
+        }
+
+        [Fact]
+        public void Rule013_pages_wood365_until_a_page_lists_no_company()
+        {
+            var lst = RuleRun.Collect("013_Rule", "abc");
+            Assert.Equal(new[] { "安吉竹海家具有限公司", "德清森林木业有限公司" }, lst.Select(c => c.sCompanyName).OrderBy(s => s));
+            CompanyInfoEntity c1 = lst.Single(c => c.sCompanyName == "德清森林木业有限公司");
+            Assert.Equal(new[] { "私营企业", "60人", "胶合板", "林森", "2004", "300万元", "森林木业生产胶合板。", "德清县武康镇英溪路1号", "0572-1301002", "sales@senlin.example", "http://www.senlin.example", "林森", "0572-1301001", "13800013001" },
+                new[] { c1.sCompanyType, c1.sStaffNumber, c1.sProduct, c1.sLegal, c1.sCompanyCreateTime, c1.sRegeditInfo, c1.sCompanyInfo, c1.sAddress, c1.sFax, c1.sEmail, c1.sWebSite, c1.sLinkMan, c1.sTel, c1.sMobile });
+        }
     }
 }
