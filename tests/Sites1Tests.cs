@@ -95,5 +95,27 @@ namespace Tests
             Assert.Equal(new[] { "私营企业", "60人", "胶合板", "林森", "2004", "300万元", "森林木业生产胶合板。", "德清县武康镇英溪路1号", "0572-1301002", "sales@senlin.example", "http://www.senlin.example", "林森", "0572-1301001", "13800013001" },
                 new[] { c1.sCompanyType, c1.sStaffNumber, c1.sProduct, c1.sLegal, c1.sCompanyCreateTime, c1.sRegeditInfo, c1.sCompanyInfo, c1.sAddress, c1.sFax, c1.sEmail, c1.sWebSite, c1.sLinkMan, c1.sTel, c1.sMobile });
         }
+
+        [Fact]
+        public void Rule014_collects_ca800_companies_of_both_page_layouts()
+        {
+            var lst = RuleRun.Collect("014_Rule", "abc");
+            CompanyInfoEntity c1 = lst.Single(c => c.sCompanyName == "宁波华通自动化有限公司");
+            Assert.Equal(new[] { "褚通", "宁波市江北区人民路14号", "315020", "0574-1401001", "0574-1401002", "http://www.huatong.example", "sales@huatong.example", "14011401" },
+                new[] { c1.sLinkMan, c1.sAddress, c1.sZipCode, c1.sTel, c1.sFax, c1.sWebSite, c1.sEmail, c1.sQQ });
+            CompanyInfoEntity c2 = lst.Single(c => c.sCompanyName == "上海东控电气有限公司");
+            Assert.Equal(new[] { "021-14020001", "sales@dongkong.example", "021-14020002", "上海市闵行区莘庄路14号", "201100", "东控电气生产变频器。", "14021402" },
+                new[] { c2.sTel, c2.sEmail, c2.sFax, c2.sAddress, c2.sZipCode, c2.sCompanyInfo, c2.sQQ });
+        }
+
+        [Fact]
+        public void Rule015_pages_cnjxsb_search_from_page_1()
+        {
+            var lst = RuleRun.Collect("015_Rule", "abc");
+            Assert.Equal(new[] { "台州三力机械有限公司", "金华精工机床有限公司" }, lst.Select(c => c.sCompanyName).OrderBy(s => s));
+            CompanyInfoEntity c1 = lst.Single(c => c.sCompanyName == "台州三力机械有限公司");
+            Assert.Equal(new[] { "台州市路桥区银安街15号", "0576-1501001", "13800015001", "蒋力", "0576-1501002", "http://www.sanli.example", "sales@sanli.example" },
+                new[] { c1.sAddress, c1.sTel, c1.sMobile, c1.sLinkMan, c1.sFax, c1.sWebSite, c1.sEmail });
+        }
     }
 }

@@ -106,9 +106,8 @@ namespace Rule
 
             for (int i = 0; i < iPageCount; i++)
             {
-                // Page numbers in the URL start at 20 and run for iPageCount pages: with 3 pages
-                // the URLs use 20, 21 and 22.
-                etSearchInfo.lstSearchUrl.Add("http://www.cnjxsb.com.cn/search/all/" + (i + 20).ToString() + ".html?search_type=3&q=" + sKeyWordByUrlEncoding);
+                // Page numbers in the URL start at 1: with 3 pages the URLs use 1, 2 and 3.
+                etSearchInfo.lstSearchUrl.Add("http://www.cnjxsb.com.cn/search/all/" + (i + 1).ToString() + ".html?search_type=3&q=" + sKeyWordByUrlEncoding);
             }
         }
 
