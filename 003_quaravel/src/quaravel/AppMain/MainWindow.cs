@@ -464,7 +464,7 @@ namespace quaravel.AppMain
 				empty = UserCenter.Check(UserCenter.m_Uid, UserCenter.m_PassWord);
 				if (string.IsNullOrEmpty(empty))
 				{
-					if (UserCenter.Login(UserCenter.m_UserName, UserCenter.m_PassWord, Constant.OEM2, out LoginUser).Contains("Success"))
+					if (UserCenter.Login(UserCenter.m_UserName, UserCenter.m_PassWord, Constant.OEM2, ref LoginUser).Contains("Success"))
 					{
 						break;
 					}

@@ -15,7 +15,7 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using quaravel.PublicLib;
-using quaravel.PublicLib.UserCenter;
+using static quaravel.PublicLib.UserCenter;
 using quaravel.AppMain.SubWindows;
 using Sunisoft.IrisSkin;
 using quaravel.AppObject.Variable;

@@ -12,7 +12,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using quaravel.PublicLib;
-using quaravel.PublicLib.UserCenter;
+using static quaravel.PublicLib.UserCenter;
 using System.Collections;
 using System.Linq;
 using System.Data;

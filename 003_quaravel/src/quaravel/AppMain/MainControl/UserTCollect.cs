@@ -21,7 +21,7 @@ using System.Windows.Forms;
 using quaravel.AppMain.SubWindows;
 using quaravel.AppObject;
 using quaravel.PublicLib;
-using quaravel.PublicLib.UserCenter;
+using static quaravel.PublicLib.UserCenter;
 using MailSend.Spider.Core;
 using MailSend.Spider.Core.Worker.EngineSpider;
 using Newtonsoft.Json;
