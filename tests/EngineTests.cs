@@ -19,9 +19,18 @@ namespace Tests
     /// the stand-in site: keyword "abc" lists five companies on two pages, "bad" lists one company
     /// whose pages are missing beside one that has them.
     /// </summary>
-    public class EngineTests
+    public class EngineTests : IDisposable
     {
         private const string sRuleName = "035_Rule";
+
+        /// <summary>Plans made here; their plan files are removed afterwards, so no later start restores them.</summary>
+        private readonly List<long> lstPlanId = new List<long>();
+
+        public void Dispose()
+        {
+            foreach (long iPlanId in lstPlanId)
+                File.Delete(PlanHelper.getPlanFilePath(iPlanId));
+        }
 
         public EngineTests()
         {
@@ -78,12 +87,14 @@ namespace Tests
             return new CollectionManager(config);
         }
 
-        private static PlanBaseEntity Plan(string sKeyWord)
+        private long CreatePlan(CollectionManager cm, string sKeyWord)
         {
             PlanBaseEntity etPlanBase = new PlanBaseEntity();
             etPlanBase.etKeyWord.sKeyWord = sKeyWord;
             etPlanBase.etRuleFile.sRuleName = sRuleName;
-            return etPlanBase;
+            long iPlanId = cm.CreatePlan(etPlanBase);
+            lstPlanId.Add(iPlanId);
+            return iPlanId;
         }
 
         private static readonly string[] arrAbc = new[] { "嘉兴百顺装饰材料有限公司", "宁波安家门窗有限公司", "杭州明德木业有限公司", "温州恒远五金厂", "湖州永安门业有限公司" }.OrderBy(s => s).ToArray();
@@ -93,7 +104,7 @@ namespace Tests
         {
             CallBack callback = new CallBack();
             CollectionManager cm = Manager(callback, DataWorkMode.Disk);
-            long iPlanId = cm.CreatePlan(Plan("abc"));
+            long iPlanId = CreatePlan(cm, "abc");
             cm.PlanStart(iPlanId);
 
             Assert.True(callback.evComplete.WaitOne(60000));
@@ -115,7 +126,7 @@ namespace Tests
         {
             CallBack callback = new CallBack();
             CollectionManager cm = Manager(callback, DataWorkMode.Disk);
-            long iPlanId = cm.CreatePlan(Plan("abc"));
+            long iPlanId = CreatePlan(cm, "abc");
             callback.onSearchOk = p => cm.PlanPause(p.iPlanId);
             cm.PlanStart(iPlanId);
 
@@ -133,7 +144,7 @@ namespace Tests
         {
             CallBack callback1 = new CallBack();
             CollectionManager cm1 = Manager(callback1);
-            long iPlanId = cm1.CreatePlan(Plan("abc"));
+            long iPlanId = CreatePlan(cm1, "abc");
             callback1.onCompany = c => { if (callback1.lstCompany.Count == 2) cm1.AllPlanClose(); };
             cm1.PlanStart(iPlanId);
             Assert.True(cm1.getCollectionPlanEntiyByPlanId(iPlanId).thPlan.Join(60000));
@@ -161,8 +172,8 @@ namespace Tests
             CallBack callback = new CallBack();
             CollectionManager cm = Manager(callback, DataWorkMode.Disk);
             cm.Configuration.iAutoMaxPlanCount = 1;
-            long iPlan1 = cm.CreatePlan(Plan("bad"));
-            long iPlan2 = cm.CreatePlan(Plan("bad"));
+            long iPlan1 = CreatePlan(cm, "bad");
+            long iPlan2 = CreatePlan(cm, "bad");
             cm.PlanStart(iPlan1);
             cm.PlanStart(iPlan2);
             Assert.Equal(PlanRunState.Wait_Standard, cm.getCollectionPlanEntiyByPlanId(iPlan2).iPlanRunState);
@@ -181,7 +192,7 @@ namespace Tests
         {
             CallBack callback = new CallBack();
             CollectionManager cm = Manager(callback, DataWorkMode.Disk);
-            long iPlanId = cm.CreatePlan(Plan("bad"));
+            long iPlanId = CreatePlan(cm, "bad");
             cm.PlanStart(iPlanId);
 
             Assert.True(callback.evComplete.WaitOne(60000));
