@@ -108,15 +108,10 @@ namespace Rule
             string sPageCountText = Main_GetElementTextToString(odPageNode, "//div[@class='p_bar']/a[10]");
             int iPageCount = 1;
             // When the tenth pager link exists the page count is fixed at 10; when it is absent
-            // the count is 0 and no search URL is added, even if the keyword has one short page of
-            // results.
+            // the first page alone is read.
             if (true == !string.IsNullOrEmpty(sPageCountText))
             {
                 iPageCount = 10;
-            }
-            else
-            {
-                iPageCount = 0;
             }
 
             for (int i = 1; i <= iPageCount; i++)

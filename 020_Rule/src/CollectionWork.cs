@@ -120,9 +120,8 @@ namespace Rule
                 nPage = 0;
             }
 
-            // Pages are added from beginPage=1 up to nPage-1, so a count of 0 or 1 adds no URLs;
-            // with a count of 5, pages 1 to 4 are added.
-            for (int i = 1; i < nPage; i++)
+            // Pages are added from beginPage=1 up to nPage; a count of 0 adds no URLs.
+            for (int i = 1; i <= nPage; i++)
             {
                 etSearchInfo.lstSearchUrl.Add("http://m.1688.com/gongsi_search/-" + sTypeUrltext + ".html?spm=a26g8.7662816.0.0.OCwq4B&sortType=pmSort&beginPage=" + (i));
             }

@@ -182,7 +182,7 @@ namespace Rule
                 //传真
                etCompanyInfo.sFax = Main_GetElementDataToString(a, "//ul[@class='vsb-contact']/dl[1]/dd[5]").Replace("传真：", "");
                 //手机
-               etCompanyInfo.sMobile = Main_GetElementDataToString(a, "//ul[@class='vsb-contact']/dl[1]/dd[4]").Replace("移动电话：", "");
+               etCompanyInfo.sMobile = Main_GetElementDataToString(a, "//ul[@class='vsb-contact']/dl[1]/dd[6]").Replace("移动电话：", "");
                 //邮编
                etCompanyInfo.sZipCode = Main_GetElementDataToString(a, "/html/body/div[4]/div[4]/ul[2]/li[4]/text()[7]").Replace("邮编：", "");
                 //地址
@@ -199,8 +199,6 @@ namespace Rule
 
                //网址
                etCompanyInfo.sWebSite = Main_GetElementDataToString(a, "//ul[@class='vsb-contact']/dl[1]/dd[7]/a ");
-               // The create time is read from the same path as the website.
-               etCompanyInfo.sCompanyCreateTime = Main_GetElementDataToString(a, "//ul[@class='vsb-contact']/dl[1]/dd[7]/a ");
 
             }
 

@@ -111,9 +111,9 @@ namespace Rule
             // so Substring(2) gives "12页" and Substring(0, 4 - 1 - 1) gives "12".
             page_total = page_index.Substring(int_XIE + 1).Substring(0, int_page - int_XIE - 1);
             int int_page_total = Convert.ToInt32(page_total);
-            // Adds one address for each page from 1 up to one less than the parsed total. For a
-            // total of 12 that makes 11 addresses, from p1 to p11.
-            for (int i = 1; i < int_page_total; i++)
+            // Adds one address for each page from 1 up to the parsed total. For a total of 12 that
+            // makes 12 addresses, from p1 to p12.
+            for (int i = 1; i <= int_page_total; i++)
             {
                 // Each result page address carries the keyword encoded the same way as the first
                 // search request.

@@ -84,9 +84,9 @@ namespace Rule
 			// label must hold "共" before "页". For example "共12页" gives j=0, t=3 and spage "12".
 			spage = PagerAll.Substring(j + 1).Substring(0, t - j - 1);
 			int dPageCount = Convert.ToInt32(spage);
-			// Starts at 1 and stops before dPageCount, so for a count of 12 it adds pageNow 1 to
-			// 11. A count of 0 or 1 adds no links.
-			for (int iIndex = 1; iIndex < dPageCount; iIndex++)
+			// Starts at 1 and runs to dPageCount, so for a count of 12 it adds pageNow 1 to 12.
+			// A count of 0 adds no links.
+			for (int iIndex = 1; iIndex <= dPageCount; iIndex++)
 			{
 				etSearchInfo.lstSearchUrl.Add("http://s.co188.com/search/company?keyword=" + Main_UrlEncoding(sKeyWordEncode, Encoding.GetEncoding("GB2312")) + "&pageNow=" + iIndex + "&s_phrase=true");
 			}

@@ -138,7 +138,7 @@ namespace Rule
             etCompanyInfo.sBusiness = Main_GetElementDataToString(tt2, "//table[7]/tr[1]/td/table/tr[td[contains(text(),'经营模式')]]/td[2] "); 
             etCompanyInfo.sProduct = Main_GetElementDataToString(tt2, "//tbody/tr[3]/td/table/tr[1]/td[4]"); 
             etCompanyInfo.sAnnualTurnover = Main_GetElementDataToString(tt2, "//table[7]/tr[1]/td/table/tr[td[contains(text(),'经济规模')]]/td[4]"); 
-            etCompanyInfo.sCompanyType = Main_GetElementDataToString(tt2, "//table[7]/tr[1]/td/table/tr[td[contains(text(),'员工人数')]]/td[4]"); 
+            etCompanyInfo.sStaffNumber = Main_GetElementDataToString(tt2, "//table[7]/tr[1]/td/table/tr[td[contains(text(),'员工人数')]]/td[4]"); 
             etCompanyInfo.sCompanyCreateTime = Main_GetElementDataToString(tt2, "//table[7]/tr[1]/td/table/tr[td[contains(text(),'成立时间')]]/td[2]"); 
             etCompanyInfo.sRegeditCity = Main_GetElementDataToString(tt2, "//table[7]/tr[1]/td/table/tr[td[contains(text(),'注册地')]]/td[2]"); 
             
