@@ -18,6 +18,8 @@ namespace Tests
                     server = new Server(Server.FindRoot());
                     server.Start(0);
                     WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + server.iPort + "/") { BypassProxyOnLocal = false };
+                    // the company-data service behind UserCenter (the program reads it from its app.config)
+                    quaravel.PublicLib.UserCenter.sServiceUrl = "http://127.0.0.1:" + server.iPort + "/usercenter/";
                 }
                 return server;
             }
