@@ -191,6 +191,14 @@ namespace quaravel.PublicLib
         {
             Call("Out", new { uid = m_Uid });
         }
+
+        /// <summary>
+        /// 提交投诉建议
+        /// </summary>
+        public static string Complaints(string UserName, string Contact, string Content)
+        {
+            return Result(Call("Complaints", new { UserName, Contact, Content }));
+        }
         #endregion
 
         #region 企业数据

@@ -11,6 +11,7 @@
 //   GetMapData  companies inside the area (polygon "lng,lat;lng,lat;..."; two points = rectangle)
 //               whose name or business scope holds the keyword -> MapData list and province ids
 //   GetMapDataAll / GetMapDataNum  the records of the ids / of one id
+//   Complaints  a complaint or suggestion (UserName, Contact, Content), kept in lstComplaints
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -28,6 +29,8 @@ namespace StandInServer
         private readonly List<Dictionary<string, object>> lstCompanies;
         private readonly List<Dictionary<string, object>> lstContacts;
         private readonly List<KeyValuePair<string, DateTime>> lstSearches = new List<KeyValuePair<string, DateTime>>();
+        /// <summary>The complaints and suggestions received (投诉建议), in the order they came.</summary>
+        public static readonly List<Dictionary<string, string>> lstComplaints = new List<Dictionary<string, string>>();
 
         public DataApi(Server server)
         {
@@ -113,6 +116,10 @@ namespace StandInServer
                         else reply["Data"] = company;
                         break;
                     }
+                case "Complaints":
+                    lock (lstComplaints) lstComplaints.Add(new Dictionary<string, string> {
+                        { "UserName", Arg(args, "UserName") }, { "Contact", Arg(args, "Contact") }, { "Content", Arg(args, "Content") } });
+                    break;
                 default:
                     reply["Result"] = "Unknown Method";
                     break;

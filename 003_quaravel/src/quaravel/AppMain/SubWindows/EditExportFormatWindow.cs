@@ -28,6 +28,15 @@ namespace quaravel.AppMain.SubWindows
             txt_SplitString.Text = Variable.ExportCfg.SplitString;
         }
 
+        /// <param name="isAppLogon">false：采集方案的导出（NewUserDataCollect），只列它能导出的字段</param>
+        public EditExportFormatWindow(bool isAppLogon) : this()
+        {
+            if (isAppLogon) return;
+            cmb_ExportField.Items.Clear();
+            AppList.AddRange(cmb_ExportField.Items, AppList.CreateFieldList("CompanyName,Contact,Phone,Tel,Fax,Email,sQQ,Address,Zip,BusinessScope"));
+            cmb_ExportField.SelectedIndex = 0;
+        }
+
         private void btn_Add_Click(object sender, EventArgs e)
         {
             lst_ExportField.Items.Add(cmb_ExportField.SelectedItem);
