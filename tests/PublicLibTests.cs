@@ -11,6 +11,7 @@ using NPOI.SS.UserModel;
 using quaravel.AppMain;
 using quaravel.PublicLib;
 using quaravel.PublicLib.quaravel;
+using static quaravel.PublicLib.UserCenter;
 using Xunit;
 
 namespace Tests
@@ -127,6 +128,23 @@ namespace Tests
                 Assert.Equal(lstItems[i].Value, lstRead[i].Value);
                 Assert.Equal(lstItems[i].ToString(), lstRead[i].ToString());
             }
+        }
+
+        [Fact]
+        public void Site_script_hands_each_record_to_the_callback_and_returns_chinese_status()
+        {
+            string sKey = Path.Combine(NewDir(), "hc360");
+            File.WriteAllText(sKey + ".lua", "function Collect(kw, page)\n  OutDataItem({CompanyName = kw .. '公司', Phone = '13800000000', isExport = true})\n  return '当前IP被封'\nend\n", new UTF8Encoding(false));
+            List<TDataItem> lstItems = new List<TDataItem>();
+
+            LuaManager lm = new LuaManager(sKey, new DOutDataItem(lstItems.Add));
+            object[] results = lm.luaVM.GetFunction("Collect").Call("北京", 1);
+
+            Assert.Equal("当前IP被封", results[0].ToString());
+            Assert.Single(lstItems);
+            Assert.Equal("北京公司", lstItems[0].CompanyName);
+            Assert.Equal("13800000000", lstItems[0].Phone);
+            Assert.True(lstItems[0].isExport);
         }
 
         [Fact]
