@@ -50,7 +50,7 @@ namespace MailSend.Spider.Core
             ShowLog("开始抓取");
             if (EngineSpider != null)
             {
-                EngineSpider.Start((MailSend.Spider.Core.Worker.EngineSpider.TEngineSetting)p);
+                EngineSpider.Start((MailSend.Spider.Core.TEngineSetting)p);
             }
             ShowLog("抓取完成");
             m_isRun = false;
