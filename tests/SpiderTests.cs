@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using MailSend.Spider.Core;
 using MailSend.Spider.Core.Worker.EngineSpider;
@@ -68,6 +69,28 @@ namespace Tests
             Assert.Equal(-1, etJinda.ParentId);
             Assert.All(lstRows.Where(r => r.Url.StartsWith(sJinda) && r.Url != sJinda), r => Assert.Equal(etJinda.NodeID, r.ParentId));
             Assert.Equal(lstRows.Count, lstRows.Select(r => r.NodeID).Distinct().Count());
+        }
+
+        [Fact]
+        public void Crawl_FollowsTheSettingsOfBothDialogs_SkipWordsOtherSitesAndCustomPattern()
+        {
+            string sDir = Path.GetDirectoryName(TSpiderConfig.FilePath.Replace('\\', Path.DirectorySeparatorChar));
+            Directory.CreateDirectory(sDir);
+            var etConfig = new TSpiderConfig { SameSite = false, CreatRegex = @"传真[:：]\s*([\d-]+)" };
+            etConfig.FilterUrl.Add("PRODUCTS");
+            Assert.True(etConfig.Save());
+            try
+            {
+                List<Model> lstRows = Crawl(new TEngineSetting { ThreadNum = 2, Depth = 2, CehckCreat = true, ListUrlAddress = Seeds(sJinda) });
+
+                Assert.Equal(new[] { sHengtai, sJinda, sJinda + "about.html", sJinda + "contact.html" },
+                    lstRows.Select(r => r.Url).OrderBy(s => s, System.StringComparer.Ordinal).ToArray());
+                Assert.Equal("0571-88123457", lstRows.Single(r => r.Url == sJinda + "contact.html").Creat);
+            }
+            finally
+            {
+                File.Delete(TSpiderConfig.FilePath.Replace('\\', Path.DirectorySeparatorChar));
+            }
         }
 
         [Fact]
