@@ -37,9 +37,9 @@ namespace PrinoVio
         public static string GetHostDomainUrl()
         {
             if (IsDefaultDomain)
-                return string.Format("http://{0}", Domain);
+                return string.Format("http://{0}/", Domain);
             else
-                return string.Format("http://{0}", Domain2);
+                return string.Format("http://{0}/", Domain2);
         }
 
         /// <summary>

@@ -174,9 +174,8 @@ namespace PrinoVio.APISdk.Utils
                 objRequest.Method = string.Compare(sMethod, "GET", true) == 0 ? "GET" : "POST";
                 objRequest.Accept = "image/gif, image/x-xbitmap, image/jpeg, image/pjpeg, application/x-shockwave-flash, application/vnd.ms-excel, application/msword, application/vnd.ms-powerpoint, application/x-ms-xbap, application/vnd.ms-xpsdocument, application/xaml+xml, application/x-ms-application, */*";
                 objRequest.Headers.Add(HttpRequestHeader.AcceptLanguage, "zh-cn");
-                // Asking for gzip or deflate while no AutomaticDecompression is set means the
-                // reader below gets the compressed bytes as they arrive.
                 objRequest.Headers.Add(HttpRequestHeader.AcceptEncoding, "gzip, deflate");
+                objRequest.AutomaticDecompression = DecompressionMethods.GZip | DecompressionMethods.Deflate;
                 objRequest.UserAgent = "Mozilla/4.0 (compatible; MSIE 7.0; Windows NT 6.2; WOW64; Trident/6.0; .NET4.0C)";
                 ///MONO不支持
                 ///.NET支持
