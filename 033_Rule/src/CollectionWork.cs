@@ -138,6 +138,7 @@ namespace Rule
 
             for (int i = 0; i < iRecords; i++)
             {
+                etSearchInfo.lstSearchUrl.Add("http://www.sonhoo.com/search/searchcor.aspx?keywords=" + Main_UrlEncoding(etSearchInfo.etPlanBase.etKeyWord.sKeyWord.Trim(), Encoding.GetEncoding("GB2312")) + "&page=" + (i + 1));
             }
         }
         //==============================================================

@@ -74,14 +74,14 @@ namespace Rule
         public void Rule_GetSearchUrlArray(SearchInfoEntity etSearchInfo)
         {
             string keyWord = this.Main_UrlEncoding(etSearchInfo.etPlanBase.etKeyWord.sKeyWord, System.Text.Encoding.GetEncoding("GB2312"));
-            // The keyword encoded above is not used in this request; the fetched URL is fixed.
-            HtmlNode html = this.Main_GetWebFileToHtmlNode("http://company.stone365.com/list-pa1.html?keyword=%bf%c6%bc%bc", System.Text.Encoding.GetEncoding("GB2312"));
+            HtmlNode html = this.Main_GetWebFileToHtmlNode("http://company.stone365.com/list-pa1.html?keyword=" + keyWord, System.Text.Encoding.GetEncoding("GB2312"));
             string companyNumber = this.Main_GetElementDataToString(html, "//span[@class='red_red']/strong");
             // The red count is parsed as the loop bound; Convert.ToInt32 throws on text that is
             // not a whole number and gives 0 for null, which skips the loop.
             int pageNumber = Convert.ToInt32(companyNumber);
             for (int i = 0; i < pageNumber; i++)
             {
+                etSearchInfo.lstSearchUrl.Add("http://company.stone365.com/list-pa" + (i + 1) + ".html?keyword=" + keyWord);
             }
         }
         #endregion

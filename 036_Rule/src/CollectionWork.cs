@@ -125,9 +125,9 @@ namespace Rule
             // character matches any label that contains it.
             etCompanyInfo.sLinkMan = this.Main_GetElementDataToString(nodeHtml, "//div[@class='flo_d cle']/ul/li[contains(text(),'系')]/following-sibling::li[1]");
             etCompanyInfo.sTel = this.Main_GetElementDataToString(nodeHtml, "//div[@class='flo_d cle']/ul/li[contains(text(),'电话')]/following-sibling::li[1]");
-            etCompanyInfo.sFax = this.Main_GetElementDataToString(nodeHtml, "//div[@class='flo_d cle']/ul/li[contains(text(),'机')]/following-sibling::li[1]");
-            // The mobile field is looked up by the label text shown here.
-            etCompanyInfo.sMobile = this.Main_GetElementDataToString(nodeHtml, "//div[@class='flo_d cle']/ul/li[contains(text(),'联系传真')]/following-sibling::li[1]");
+            etCompanyInfo.sMobile = this.Main_GetElementDataToString(nodeHtml, "//div[@class='flo_d cle']/ul/li[contains(text(),'机')]/following-sibling::li[1]");
+            // The fax field is looked up by the label text shown here.
+            etCompanyInfo.sFax = this.Main_GetElementDataToString(nodeHtml, "//div[@class='flo_d cle']/ul/li[contains(text(),'联系传真')]/following-sibling::li[1]");
             etCompanyInfo.sEmail = this.Main_GetElementDataToString(nodeHtml, "//div[@class='flo_d cle']/ul/li[contains(text(),'电子邮件')]/following-sibling::li[1]");
             // Like the other fields, the website is matched on a single-character fragment, so it
             // takes the first label in the list that contains that character.

@@ -103,10 +103,10 @@ namespace Rule
 
         public void Rule_GetCompanyInfoEntity(CompanyInfoEntity etCompanyInfo)
         {
-            // The stored company link is relative, starting "../b2b/"; the ".." is swapped for a
-            // host here and the result is then appended to a second host.
+            // The stored company link is relative, starting "../b2b/"; the ".." is swapped for the
+            // host of the search pages here.
             string tem_sCompanyUrl = etCompanyInfo.sCompanyUrl.Replace("..", "http://www.100trade.com").Trim();//底层信息网页
-            string sCompanyUrl1 = "http://www.vooec.com" + tem_sCompanyUrl;
+            string sCompanyUrl1 = tem_sCompanyUrl;
 
             HtmlNode theHtmlNode = Main_GetWebFileToHtmlNode(sCompanyUrl1, Encoding.GetEncoding("GBK"));
 
