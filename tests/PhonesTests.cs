@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using quaravel.AppMain.MainControl;
 using Xunit;
+using static Tests.FormHelper;
 
 namespace Tests
 {
@@ -86,34 +87,6 @@ namespace Tests
             Find<ComboBox>(ctl, "cmb_City").SelectedItem = sCity;
             Find<ComboBox>(ctl, "cmb_Telecom").SelectedItem = sTelecom;
             Find<NumericUpDown>(ctl, "num_Count").Value = iCount;
-        }
-
-        /// <summary>Runs the action and returns the text of the message box it shows (closed at once), or null.</summary>
-        private static string ShownBox(Action act)
-        {
-            string sText = null;
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms)
-                {
-                    FieldInfo fi = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                    if (fi == null) continue;
-                    sText = (string)fi.GetValue(f);
-                    timer.Stop();
-                    f.Close();
-                    return;
-                }
-            };
-            timer.Start();
-            act();
-            timer.Dispose();
-            return sText;
-        }
-
-        private static T Find<T>(Control parent, string sName) where T : Control
-        {
-            return (T)parent.Controls.Find(sName, true)[0];
         }
     }
 }

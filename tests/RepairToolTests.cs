@@ -27,24 +27,7 @@ namespace Tests
         /// <summary>Runs a button's handler and returns the text of the message box it shows (closed at once).</summary>
         private static string Click(ToolStore frm, string sHandler)
         {
-            string sText = null;
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms)
-                {
-                    FieldInfo fi = f.GetType().GetField("msgbox_text", Private);
-                    if (fi == null) continue;
-                    sText = (string)fi.GetValue(f);
-                    timer.Stop();
-                    f.Close();
-                    return;
-                }
-            };
-            timer.Start();
-            typeof(ToolStore).GetMethod(sHandler, Private).Invoke(frm, new object[] { frm, EventArgs.Empty });
-            timer.Dispose();
-            return sText;
+            return FormHelper.ShownBox(() => typeof(ToolStore).GetMethod(sHandler, Private).Invoke(frm, new object[] { frm, EventArgs.Empty }));
         }
 
         private static void Type(ToolStore frm, string sBox, string sText)

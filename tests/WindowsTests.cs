@@ -8,6 +8,7 @@ using quaravel.AppObject;
 using quaravel.PublicLib;
 using StandInServer;
 using Xunit;
+using static Tests.FormHelper;
 
 namespace Tests
 {
@@ -91,34 +92,6 @@ namespace Tests
             {
                 Variable.ExportCfg = old;
             }
-        }
-
-        /// <summary>Runs the action and returns the text of the message box it shows (closed at once), or null.</summary>
-        private static string ShownBox(Action act)
-        {
-            string sText = null;
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms)
-                {
-                    FieldInfo fi = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                    if (fi == null) continue;
-                    sText = (string)fi.GetValue(f);
-                    timer.Stop();
-                    f.Close();
-                    return;
-                }
-            };
-            timer.Start();
-            act();
-            timer.Dispose();
-            return sText;
-        }
-
-        private static T Find<T>(Control parent, string sName) where T : Control
-        {
-            return (T)parent.Controls.Find(sName, true)[0];
         }
     }
 }

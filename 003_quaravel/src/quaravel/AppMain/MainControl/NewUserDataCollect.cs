@@ -110,7 +110,7 @@ namespace quaravel.AppMain.MainControl
 
                     foreach (CompanyInfo FilterCompanyInfo in listCompanyInfo)
                     {
-                        if (!CanExport(FilterCompanyInfo, FilterList))
+                        if (!CanExport(m_LoginUser, FilterCompanyInfo, FilterList))
                         {
                             listRemoveCompanyInfo.Add(FilterCompanyInfo);
                         }
@@ -157,7 +157,7 @@ namespace quaravel.AppMain.MainControl
         /// rejects it. A record that matches neither kind is kept. Any exception, such as a field
         /// value that will not parse, is swallowed and also keeps the record.
         /// </summary>
-        private bool CanExport(CompanyInfo Data, List<TFilterItem> FilterList)
+        internal static bool CanExport(quaravel.PublicLib.UserCenter.TUserInfo m_LoginUser, CompanyInfo Data, List<TFilterItem> FilterList)
         {
             // The user-type check runs before the rule list is examined, so a user whose type
             // differs from the compared value gets false for every record, and FilterSetting
