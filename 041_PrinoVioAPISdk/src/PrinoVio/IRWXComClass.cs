@@ -16,7 +16,6 @@ namespace PrinoVio
     /// <summary>
     /// COM接口，公开RENSATRAComClass的属性与方法
     /// </summary>
-    [Guid("5C0E7A3B-2F4D-4E61-9B8A-1D3C6F2E4A70")]
     public interface IRWXComClass
     {
         string UserName { get; }
@@ -51,7 +50,7 @@ namespace PrinoVio
     /// <summary>
     /// COM事件接口，方法名与事件名一致
     /// </summary>
-    [Guid("8E4B1F62-7A3C-4D95-B0E2-6C5F9A1D3B48"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface IRWXComClassEvent
     {
         void LoginOut(EnumerationOutCauses OutCauses);
