@@ -15,7 +15,7 @@ namespace quaravel.AppObject
         /// <summary>
         /// Shared by the whole application; every caller gets this one instance.
         /// </summary>
-        public static PrinoVio.RWXComClass RwxCom;
+        public static PrinoVio.RENSATRAComClass RwxCom;
         public static Icon AppIcon;                     //应用程序图标
         public static Image ADImg;                      //广告图
 
@@ -25,7 +25,7 @@ namespace quaravel.AppObject
         /// </summary>
         static PublicVariablesService()
         {
-            RwxCom = new PrinoVio.RWXComClass();
+            RwxCom = new PrinoVio.RENSATRAComClass();
         }
     }
 }
