@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using PrinoVio.APISdk.EnumData;
+using quaravel.AppMain;
 using quaravel.AppObject;
 using quaravel.PublicLib;
 using static quaravel.PublicLib.UserCenter;
@@ -132,9 +133,9 @@ namespace quaravel.AppLogin
                 SaveSetting("qiyeminglu", sUserName + "'" + (chk_Remember.Checked ? sPassWord : "") + "'" + chk_Remember.Checked + "'" + chk_AutoLogin.Checked);
                 AntiCrack.getSoftData();
 
-                // 打开主窗口：MainWindow.cs 加入编译时（[join]）在此接上
-                //Hide();
-                //new MainWindow(userInfo).Show();
+                // 打开主窗口
+                Hide();
+                new MainWindow(userInfo).Show();
             }
             finally
             {

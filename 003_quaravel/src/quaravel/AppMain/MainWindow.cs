@@ -4,8 +4,8 @@ using quaravel.AppMain.SubWindows;
 using quaravel.AppObject;
 using quaravel.PublicLib;
 using quaravel.PublicLib.quaravel;
+using quaravel.Type;
 using static quaravel.PublicLib.UserCenter;
-using QQGroup.AppMain.SubForm;
 using PrinoVio.APISdk.Model.UCenterOutput;
 using PrinoVio.APISdk.ServiceAPI;
 using PrinoVio.Enumeration;
@@ -682,8 +682,15 @@ namespace quaravel.AppMain
         private void MainWindow_Load(object sender, EventArgs e)
 		{
 			ShowAdTip();
-			WebClient webClient = new WebClient();
-			UnZipClass.UnZip(webClient.DownloadData("http://api.vendor.example/QYML.zhyx"), "");
+			// 资源包下载失败（离线）时主窗口照常打开
+			try
+			{
+				WebClient webClient = new WebClient();
+				UnZipClass.UnZip(webClient.DownloadData("http://api.vendor.example/QYML.zhyx"), "");
+			}
+			catch
+			{
+			}
 			if (LoginUser.AgentID == "221120")
 			{
 				ToolStripButton4.Visible = false;

@@ -24,7 +24,6 @@ using CollectionInterFace.Entity.V1;
 using System.Threading;
 using quaravel.AppObject;
 using System.Data;
-using quaravel.PublicLib.Helper;
 using quaravel.AppMain.SubWindows;
 using System.IO;
 using Newtonsoft.Json;

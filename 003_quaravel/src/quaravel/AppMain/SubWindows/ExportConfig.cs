@@ -495,7 +495,7 @@ namespace quaravel.AppMain.SubWindows
             }
             else if (IsPlen == "2")
             {
-                UserDataCollect.IsFilter = true;
+                NewUserDataCollect.IsFilter = true;
             }
             else if (IsPlen == "3")
             {
