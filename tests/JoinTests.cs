@@ -10,14 +10,29 @@ using quaravel.AppMain.SubWindows;
 using quaravel.AppObject;
 using quaravel.PublicLib;
 using Xunit;
+using Xunit.Abstractions;
+using Xunit.Sdk;
 using static quaravel.PublicLib.UserCenter;
 using static Tests.FormHelper;
+
+[assembly: TestCollectionOrderer("Tests.MainWindowLast", "Tests")]
 
 namespace Tests
 {
     /// <summary>Runs alone, after the other tests: it leaves the data service unreachable (see below).</summary>
     [CollectionDefinition("MainWindow", DisableParallelization = true)]
     public class MainWindowCollection { }
+
+    /// <summary>The default order, with the MainWindow collection last (also when test.sh runs the collections one by one).</summary>
+    public class MainWindowLast : ITestCollectionOrderer
+    {
+        private readonly DefaultTestCollectionOrderer orderer = new DefaultTestCollectionOrderer();
+
+        public IEnumerable<ITestCollection> OrderTestCollections(IEnumerable<ITestCollection> testCollections)
+        {
+            return orderer.OrderTestCollections(testCollections).OrderBy(c => c.DisplayName == "MainWindow");
+        }
+    }
 
     /// <summary>
     /// The main window behind the login: a paid user made here, AntiCrack.DicSoftData filled as the
