@@ -373,11 +373,9 @@ namespace quaravel.AppMain
 		{
 			try
 			{
-				if (e.CloseReason == CloseReason.UserClosing && !(e.Cancel = MsgBox.Show(MsgBox.MsgBoxType.Questions, this, "真的要退出吗？") != DialogResult.Yes))
+				if (e.CloseReason == CloseReason.UserClosing)
 				{
-					Dispose();
-					Environment.Exit(0);
-					Application.Exit();
+					e.Cancel = MsgBox.Show(MsgBox.MsgBoxType.Questions, this, "真的要退出吗？") != DialogResult.Yes;
 				}
 			}
 			catch
