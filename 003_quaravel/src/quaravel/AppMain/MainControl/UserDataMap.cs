@@ -867,6 +867,7 @@ namespace quaravel.AppMain.MainControl
                     }
                 }
                 lst_Main.VirtualListSize = DataList.Count;
+                lbl_DataCount.Text = DataList.Count.ToString();
             }
         }
 
@@ -881,6 +882,7 @@ namespace quaravel.AppMain.MainControl
             // data until Init supplies a new list.
             DataList = null;
             lst_Main.VirtualListSize = 0;
+            lbl_DataCount.Text = "0";
         }
     }
 }

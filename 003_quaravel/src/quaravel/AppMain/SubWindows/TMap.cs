@@ -91,7 +91,8 @@ namespace quaravel.AppMain.SubWindows
             StartCoordinate();
         }
 
-        private static void StartCoordinate()
+        /// <param name="Area">页面 myfunction() 给出的区域；为 null 时向页面取</param>
+        private static void StartCoordinate(string Area = null)
         {
             if (KeyWordTextBox.Text.Length == 1)
             {
@@ -107,11 +108,12 @@ namespace quaravel.AppMain.SubWindows
             {
                 try
                 {
-                    string Coordinate = "";
-                    lv_SaticCompany.Invoke(new MethodInvoker(() =>
-                    {
-                        Coordinate = WebStaticMap.Document.InvokeScript("myfunction").ToString();
-                    }));
+                    string Coordinate = Area;
+                    if (Coordinate == null)
+                        lv_SaticCompany.Invoke(new MethodInvoker(() =>
+                        {
+                            Coordinate = WebStaticMap.Document.InvokeScript("myfunction").ToString();
+                        }));
                     if (Coordinate == "-101")
                     {
                         MsgBox.ShowErrorBox("您还没有选择区域，请选择区域在进行采集!!!");
@@ -180,8 +182,9 @@ namespace quaravel.AppMain.SubWindows
                     lv_SaticCompany.VirtualListSize = DataListMap[PageMapData].Length;
                     lv_SaticCompany.Invoke(new MethodInvoker(() =>
                     {
-                        WebStaticMap.Document.InvokeScript("collection");
-                        WebStaticMap.Document.InvokeScript("addOverlay", new object[] { Json, UserCenter.m_Uid.ToString() });
+                        // 没有载入页面（Mono 下没有浏览器内核）时不标点
+                        WebStaticMap.Document?.InvokeScript("collection");
+                        WebStaticMap.Document?.InvokeScript("addOverlay", new object[] { Json, UserCenter.m_Uid.ToString() });
                     }));
                     lv_SaticCompany.Invalidate();
                     lb_StaticThisPage.Text = (PageMapData + 1).ToString();
