@@ -187,7 +187,9 @@ namespace Tests
             {
                 Run(() => StartCoordinate("机", sAreaGuangdong));
                 Run(() => StartCoordinate("有限公司", sAreaGuangdong));
-                Assert.Equal(new[] { "关键词不能为一个字符!!!", "您输入的关键词不合法，请更换关键词!!!" }, lstBoxes);
+                // the page's answer when no area is drawn
+                Run(() => StartCoordinate("科技", "-101"), () => lstBoxes.Count == 3);
+                Assert.Equal(new[] { "关键词不能为一个字符!!!", "您输入的关键词不合法，请更换关键词!!!", "您还没有选择区域，请选择区域在进行采集!!!" }, lstBoxes);
 
                 Collect("科技", sAreaGuangdong);
                 Assert.Equal("2", Find<Label>(tmap, "lbl_DataCount").Text);
