@@ -94,6 +94,20 @@ namespace Tests
             Assert.Equal("http://www.quaravel.example/", Item<ToolStripItem>("menu_Help_Website").Tag);
         }
 
+        /// <summary>
+        /// 关键词排行榜: TopWindow (WPF, it does not run under Mono) lists UserCenter.GetTop() and hands the
+        /// keyword picked to the main window, which searches it on the 大数据采集 screen.
+        /// </summary>
+        [Fact]
+        public void KeywordRanking_PickedKeyword_IsSearchedOnTheDatabaseScreen()
+        {
+            List<string> lstBoxes = Opened(() => typeof(MainWindow).GetMethod("TopWindow_OutKeyword", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, new object[] { "科技" }));
+            Assert.True(Item<Panel>("MainPanel").Visible);
+            Assert.Equal("科技", main.userData.txt_SearchSetting_Keyword.Text);
+            // the search started: it asks for the region first (the data service is unreachable in this process)
+            Assert.Equal("您还没有选择城市", lstBoxes.First());
+        }
+
         [Fact]
         public void CancelAutoLogin_SavesTheLoginWithoutAutoLogin()
         {
@@ -228,7 +242,7 @@ namespace Tests
 
         /// <summary>
         /// Runs the main window in a process of its own (these jobs end the process): "exit" closes it through
-        /// the menu and answers Yes, "online" lets the session check meet the refusing data service. Returns
+        /// the menu and answers Yes, "online" lets the session check (every 30 s) meet the refusing data service. Returns
         /// the lines it printed: each box it answered, then whether the plans were closed when it ended, and its exit code.
         /// </summary>
         private static List<string> RunAlone(string sJob)
@@ -282,7 +296,9 @@ static class MainWindowAlone
     static void Main(string[] args)
     {
         Tests.StandIn.Start();
-        if (args[0] == ""exit"") UserCenter.sServiceUrl = ""http://127.0.0.1:1/usercenter/"";
+        // unreachable while the window is built (a box before it has a handle would open on the check's own thread)
+        string sService = UserCenter.sServiceUrl;
+        UserCenter.sServiceUrl = ""http://127.0.0.1:1/usercenter/"";
         AntiCrack.DicSoftData = new Dictionary<string, string> { { ""AutoMaxPlanCount"", ""5"" }, { ""Export"", ""4"" }, { ""phone"", ""Phone"" } };
         UserCenter.TUserInfo user = new UserCenter.TUserInfo { uid = 7, UserName = ""测试账号"", Password = ""pw"", UserType = UserCenter.UserTypeEnum.Charged, ExpTime = DateTime.Now.AddDays(30) };
         UserCenter.m_Uid = user.uid; UserCenter.m_UserName = user.UserName; UserCenter.m_PassWord = user.Password;
@@ -302,6 +318,7 @@ static class MainWindowAlone
             }
         };
         timer.Start();
+        if (args[0] == ""online"") main.Shown += (s, e) => UserCenter.sServiceUrl = sService;
         if (args[0] == ""exit"") main.Shown += (s, e) => main.BeginInvoke((Action)(() => ((ToolStripMenuItem)typeof(MainWindow).GetField(""menu_Function_Exit"", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(main)).PerformClick()));
         Application.Run(main);
         Console.WriteLine(""ended without exit"");
