@@ -1,8 +1,10 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using CollectionCore;
 using CollectionCore.Cls;
+using CollectionCore.Cls.Help;
 using CollectionInterFace.Entity.V1;
 using CollectionInterFace.Enum;
 using CollectionInterFace.InterFace.V1;
@@ -50,9 +52,18 @@ namespace Tests
             etPlanBase.etRuleFile.sRuleName = sRuleName;
             long iPlanId = cm.CreatePlan(etPlanBase);
             cm.PlanStart(iPlanId);
-            Assert.True(callback.evComplete.WaitOne(120000), sRuleName + " did not complete");
-            Assert.Equal(PlanRunState.Over_Complete, cm.getCollectionPlanEntiyByPlanId(iPlanId).iPlanRunState);
-            return callback.lstCompany;
+            try
+            {
+                Assert.True(callback.evComplete.WaitOne(120000), sRuleName + " did not complete");
+                Assert.Equal(PlanRunState.Over_Complete, cm.getCollectionPlanEntiyByPlanId(iPlanId).iPlanRunState);
+                return callback.lstCompany;
+            }
+            finally
+            {
+                // the plan file would be restored by the plan screen's next start
+                cm.AllPlanClose();
+                File.Delete(PlanHelper.getPlanFilePath(iPlanId));
+            }
         }
     }
 }

@@ -46,7 +46,7 @@ namespace quaravel.AppMain.MainControl
 
         /// <summary>
         /// Stop flag read by FilterSetting after each record is judged; while it is true, each grid
-        /// checks only one record and keeps all the rest.
+        /// checks only one record and keeps all the rest. FilterSetting clears it when it starts.
         /// </summary>
         public static bool IsFilter = false;
         public delegate void DExportProgressBar(int Max, int Value);
@@ -85,6 +85,7 @@ namespace quaravel.AppMain.MainControl
         {
             try
             {
+                IsFilter = false;
                 foreach (KeyValuePair<long, ucGridPlan> item in GlobalCache.htGrid)
                 {
                     int index = 0;
@@ -609,8 +610,7 @@ namespace quaravel.AppMain.MainControl
         /// <summary>
         /// Restores saved plans. readPlanConfig maps each plan id to a file path, the manager
         /// reloads the plan from that file, and addPlan recreates its controls with state 1. A plan
-        /// that cannot be loaded returns from the method, so plans after it in the map are not
-        /// restored either.
+        /// that cannot be loaded is skipped.
         /// </summary>
         private void GetDate()
         {
@@ -624,7 +624,7 @@ namespace quaravel.AppMain.MainControl
                     PlanBaseEntity etPlanBaseIndex = GlobalCache.cm.GetPlanBaseByDB(iPlanIdIndex, strFilePath);
                     if (etPlanBaseIndex == null)
                     {
-                        return;
+                        continue;
                     }
                     Thread.Sleep(200); 
                     addPlan(iPlanIdIndex, etPlanBaseIndex, 1);
