@@ -259,6 +259,7 @@ namespace Tests
             finally
             {
                 File.Delete(sExe);
+                File.Delete(sSrc);
             }
         }
 
