@@ -70,6 +70,8 @@ namespace Tests
 
         private readonly SavedPlans saved;
         private readonly List<string> lstFile = new List<string>();
+        /// <summary>Plan files left by other tests, set aside while these run (the program would restore them).</summary>
+        private readonly string sAside = Path.Combine(AppPath.sDataPath, "Plan." + Guid.NewGuid().ToString("N"));
         private MainWindow main;
         private NewUserDataCollect nudc;
         private readonly string sFilterFile = Path.Combine(Application.StartupPath, "Data", "ExportConfig.txt");
@@ -85,12 +87,13 @@ namespace Tests
             GlobalCache.htGrid.Clear();
             GlobalCache.htPlan.Clear();
             File.Delete(sFilterFile);
+            Directory.CreateDirectory(AppPath.sPlanPath);
+            Directory.Move(AppPath.sPlanPath, sAside);
         }
 
         /// <summary>Closes the program as MainWindow_FormClosed does (without ending the process) and removes the files made.</summary>
         public void Dispose()
         {
-            lstFile.AddRange(GlobalCache.htPlan.Keys.Select(PlanHelper.getPlanFilePath));
             GlobalCache.htGrid.Clear();
             GlobalCache.htPlan.Clear();
             GlobalCache.cm?.AllPlanClose();
@@ -100,6 +103,9 @@ namespace Tests
             main?.Hide();
             main?.Dispose();
             lstFile.ForEach(File.Delete);
+            if (Directory.Exists(AppPath.sPlanPath))
+                Directory.Delete(AppPath.sPlanPath, true);
+            Directory.Move(sAside, AppPath.sPlanPath);
             File.Delete(sFilterFile);
             Variable.ExportCfg.ExportFormat = etExportCfg.ExportFormat;
             Variable.ExportCfg.SplitString = etExportCfg.SplitString;
@@ -258,7 +264,6 @@ namespace Tests
         {
             // a plan saved by a rule that was removed since: it can't come back, the others still do
             string sGone = PlanHelper.getPlanFilePath(1);
-            lstFile.Add(sGone);
             Directory.CreateDirectory(AppPath.sPlanPath);
             File.WriteAllText(sGone, "{\"iPlanId\":1,\"sRuleName\":\"099_Rule\",\"etKeyWord\":{\"sKeyWord\":\"abc\"}}");
 
