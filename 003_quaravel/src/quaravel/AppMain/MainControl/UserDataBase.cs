@@ -312,7 +312,7 @@ namespace quaravel.AppMain.MainControl
                 int blocksize = 1000;
                 double num4 = 1000;
 
-                if (LoginUser.UserType != UserCenter.UserTypeEnum.BaseUser && DataList == null)
+                if (LoginUser.UserType != UserCenter.UserTypeEnum.BaseUser)
                 {
                     MsgBox.Show(MsgBox.MsgBoxType.Tip, BaseFrom, "免费试用用户和普通用户只可以查看前100条数据\n若有需要请联系在线客服购买");
                     this.txtPageStart.Text = "1";
@@ -1657,7 +1657,7 @@ namespace quaravel.AppMain.MainControl
 		}
 
 		/// <summary>
-		/// Passes "Mail" as the format; the menu item bound to this handler starts hidden.
+		/// Exports only the Email field of each row; the menu item bound to this handler starts hidden.
 		/// </summary>
 		private void menu_Export_Mail_Click(object sender, EventArgs e)
 		{
@@ -1666,7 +1666,7 @@ namespace quaravel.AppMain.MainControl
 			saveFileDialog.DefaultExt = "xls";
 			if (saveFileDialog.ShowDialog(this) == DialogResult.OK)
 			{
-				this.ExportData("Mail", Variable.ExportCfg.SplitString, saveFileDialog.FileName);
+				this.ExportData("Email", Variable.ExportCfg.SplitString, saveFileDialog.FileName);
 			}
 		}
 
@@ -1829,13 +1829,14 @@ namespace quaravel.AppMain.MainControl
 		}
 
 		/// <summary>
-		/// Clears only the tree after confirmation; DataList and the counts are left as they are.
+		/// Clears the tree and DataList after confirmation; the counts are left as they are.
 		/// </summary>
 		private void toolStripMenuClear_Click(object sender, EventArgs e)
 		{
 			if (System.Windows.Forms.MessageBox.Show(this, "是否清空数据!", "提示", MessageBoxButtons.YesNo) == DialogResult.Yes)
 			{
 				this.Adv_TreeList.Nodes.Clear();
+				this.DataList.Clear();
 			}
 		}
 

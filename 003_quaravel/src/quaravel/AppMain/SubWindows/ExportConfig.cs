@@ -277,11 +277,11 @@ namespace quaravel.AppMain.SubWindows
                     tFilterItem.Value = (tFilterItem.Field.InputControl as TextBox).Text;
                     break;
             }
-            // Duplicates are found with TFilterItem.Equals; on a match nothing is inserted and
-            // focus returns to the value input.
+            // Duplicates are found by their text (TFilterItem is a class, so Equals would compare
+            // references); on a match nothing is inserted and focus returns to the value input.
             foreach (object existing in lst_FilterSetting.Items)
             {
-                if (((TFilterItem)existing).Equals(tFilterItem))
+                if (existing.ToString() == tFilterItem.ToString())
                 {
                     MsgBox.Show(MsgBox.MsgBoxType.XPWarning, this, "已有相同项目");
                     if (tFilterItem.Field.InputControl != null)
