@@ -249,6 +249,7 @@ namespace Tests
         public void Filter_keeps_the_rows_of_the_rule_set_in_its_dialog()
         {
             string sRules = Application.StartupPath + "\\Data\\ExportConfig.txt";
+            File.Delete(sRules);
             Open(UserTypeEnum.Charged);
             try
             {
@@ -284,6 +285,7 @@ namespace Tests
         public void Filter_dialog_refuses_a_rule_it_already_holds()
         {
             string sRules = Application.StartupPath + "\\Data\\ExportConfig.txt";
+            File.Delete(sRules);
             Open(UserTypeEnum.Charged);
             try
             {
