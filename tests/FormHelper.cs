@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -11,13 +13,15 @@ namespace Tests
         public static string ShownBox(Action act)
         {
             string sText = null;
+            // boxes already open (another test's window left one on its own thread) are not this action's
+            var lstBefore = new HashSet<Form>(Application.OpenForms.Cast<Form>());
             var timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms)
                 {
                     FieldInfo fi = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                    if (fi == null) continue;
+                    if (fi == null || lstBefore.Contains(f)) continue;
                     sText = (string)fi.GetValue(f);
                     timer.Stop();
                     f.Close();
