@@ -282,10 +282,9 @@ namespace quaravel.AppMain.MainControl
                 {
                     var item = new ListViewItem();
                     item.Text = Info.URL.ToString();
-                    // The keyword column is filled only when the keyword is longer than one
-                    // character, so an empty keyword from an imported line leaves the row with
-                    // just the URL.
-                    if (Info.KeyWord.Length > 1)
+                    // The keyword column is filled only when there is a keyword, so an empty
+                    // keyword from an imported line leaves the row with just the URL.
+                    if (Info.KeyWord.Length > 0)
                     {
                         item.SubItems.Add(Info.KeyWord.ToString());
                     }
@@ -308,7 +307,7 @@ namespace quaravel.AppMain.MainControl
         /// </summary>
         private void btnUrlAddress_Click(object sender, EventArgs e)
         {
-            if (string.IsNullOrEmpty(TextKey.Text))
+            if (string.IsNullOrEmpty(TextKey.Text) && btnUrlAddress.Text == "开始采集")
             {
                 MessageBox.Show("关键词不能为空!!!");
                 return;
@@ -381,9 +380,6 @@ namespace quaravel.AppMain.MainControl
         {
             try
             {
-                // Quit is cleared before the spider starts, so a true value left over from an
-                // earlier stop does not end the loop below at once.
-                EngineSpider.Quit = false;
                 Mag_ShowLog("开始抓取网页");
                 if (EngineSpider != null)
                 {
@@ -414,7 +410,7 @@ namespace quaravel.AppMain.MainControl
         private void btn_Start_Click(object sender, EventArgs e)
         {
             TEngineSetting p;
-            if (ListBoxUrlAddress.Items.Count <= 0)
+            if (ListBoxUrlAddress.Items.Count <= 0 && btn_Start.Text == "开始采集")
             {
                 MessageBox.Show("您还没有采集网址!!!");
                 return;
@@ -1411,7 +1407,7 @@ namespace quaravel.AppMain.MainControl
 
         /// <summary>
         /// Switches between the list view and the tree view by caption. Every switch to the tree
-        /// calls InitChildNodeForParent(null, -1) on the current rows.
+        /// rebuilds it with InitChildNodeForParent(null, -1) from the current rows.
         /// </summary>
         private void button1_Click(object sender, EventArgs e)
         {
@@ -1420,6 +1416,7 @@ namespace quaravel.AppMain.MainControl
                 lv_ListData.Visible = false;
                 At_TreeList.Visible = true;
                 btn_ShowList.Text = "列表结构";
+                At_TreeList.Nodes.Clear();
                 InitChildNodeForParent(null, -1);
             }
             else
