@@ -1,0 +1,406 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using quaravel.AppMain;
+using quaravel.AppMain.MainControl;
+using quaravel.AppMain.SubWindows;
+using quaravel.AppObject;
+using quaravel.PublicLib;
+using Xunit;
+using static quaravel.PublicLib.UserCenter;
+using static Tests.FormHelper;
+
+namespace Tests
+{
+    /// <summary>
+    /// 大数据采集 (UserDataBase) as the main window joins it, behind the login, against the data API stand-in
+    /// (companies.json: 12 companies in 广东, two of them "科技"). Modal windows and boxes are answered by a timer.
+    /// </summary>
+    public class DatabaseJobsTests
+    {
+        private MainWindow main;
+        private UserDataBase db;
+        private readonly List<string> lstBoxes = new List<string>();
+        private readonly Dictionary<Type, Action<Form>> dicAnswers = new Dictionary<Type, Action<Form>>();
+        private readonly HashSet<Form> setAnswered = new HashSet<Form>();
+        private string sSavePath;
+
+        private void Open(UserTypeEnum type)
+        {
+            StandIn.Start();
+            AppList.Locals = GetLocal();
+            AntiCrack.DicSoftData = new Dictionary<string, string> { { "AutoMaxPlanCount", "5" }, { "Export", "4" }, { "phone", "Phone" } };
+            TUserInfo user = new TUserInfo { uid = 7, UserName = "测试用户", Password = "pw", UserType = type, ExpTime = DateTime.Now.AddDays(30) };
+            m_Uid = user.uid; m_UserName = user.UserName; m_PassWord = user.Password;
+            main = new MainWindow(user);
+            main.Show();
+            // 大数据采集 in the tool strip
+            ToolStrip strip = (ToolStrip)typeof(MainWindow).GetField("ToolStrip", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(main);
+            typeof(ToolStrip).GetMethod("OnItemClicked", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(strip, new object[] { new ToolStripItemClickedEventArgs(strip.Items["ToolStripButton2"]) });
+            db = main.userData;
+            Assert.True(db.Visible);
+            // 地区选择: 广东
+            dicAnswers[typeof(Provincial)] = f =>
+            {
+                Find<TreeView>(f, "tv_Locals").Nodes.Cast<TreeNode>().Single(n => n.Text == "广东").Checked = true;
+                Find<Button>(f, "btn_Accept").PerformClick();
+            };
+            Run(() => Find<Button>(db, "btn_ProvincialShow").PerformClick());
+            Assert.Equal("广东", Find<Label>(db, "lbl_ProvinceText").Text);
+        }
+
+        private void Close()
+        {
+            main.Hide();
+            main.Dispose();
+        }
+
+        /// <summary>Runs the action, answering the windows and boxes it opens, until done() holds (or 20 s).</summary>
+        private void Run(Action act, Func<bool> done = null)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (setAnswered.Contains(f)) continue;
+                    FieldInfo fiText = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                    FieldInfo fiOwner = f.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic);
+                    if (fiText != null)
+                    {
+                        string sText = (string)fiText.GetValue(f);
+                        // the online check of the main window refuses (the licence stays in force); closing it ends the process
+                        if (sText.StartsWith("您的登录密码可能被修改")) continue;
+                        setAnswered.Add(f);
+                        lstBoxes.Add(sText);
+                        Button[] buttons = (Button[])f.GetType().GetField("buttons", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
+                        Button yes = buttons.FirstOrDefault(b => b != null && (b.Text.Contains("Yes") || b.Text.Contains("是")));
+                        if (yes != null) yes.PerformClick(); else f.Close();
+                    }
+                    else if (fiOwner != null && fiOwner.GetValue(f) is FileDialog dialog)
+                    {
+                        setAnswered.Add(f);
+                        Type t = typeof(FileDialog);
+                        ((ComboBox)t.GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).Text = sSavePath;
+                        ((Button)t.GetField("openSaveButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).PerformClick();
+                    }
+                    else if (dicAnswers.ContainsKey(f.GetType()))
+                    {
+                        setAnswered.Add(f);
+                        // run from the message queue, so the timer keeps ticking in the boxes it opens
+                        f.BeginInvoke((Action)(() => dicAnswers[f.GetType()](f)));
+                    }
+                }
+            };
+            timer.Start();
+            act();
+            Stopwatch sw = Stopwatch.StartNew();
+            while (done != null && !done() && sw.ElapsedMilliseconds < 20000)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            Wait(300);
+            timer.Dispose();
+        }
+
+        private static void Wait(int iMs)
+        {
+            Stopwatch sw = Stopwatch.StartNew();
+            while (sw.ElapsedMilliseconds < iMs)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        /// <summary>Searches 公司名称 containing the keyword in 广东 and waits for the block to arrive.</summary>
+        private void Search(string sKeyword)
+        {
+            Find<TextBox>(db, "txt_SearchSetting_Keyword").Text = sKeyword;
+            Button btnStart = Find<Button>(db, "btn_SearchSetting_StrartSearch");
+            bool bStarted = false;
+            Run(() => { btnStart.PerformClick(); bStarted = btnStart.Text == "停止搜索"; }, () => bStarted && btnStart.Text == "开始搜索");
+        }
+
+        private static void Click(LinkLabel link)
+        {
+            typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
+        }
+
+        private List<TDataItem> Rows()
+        {
+            return (List<TDataItem>)typeof(UserDataBase).GetField("DataList", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(db);
+        }
+
+        private ToolStripMenuItem Menu(string sName)
+        {
+            return (ToolStripMenuItem)typeof(UserDataBase).GetField(sName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(db);
+        }
+
+        private static string TempFile(string sExt)
+        {
+            return Path.Combine(Path.GetTempPath(), "databasejobs_" + Guid.NewGuid().ToString("N") + sExt);
+        }
+
+        [Fact]
+        public void Search_counts_a_regions_matches_then_fetches_them_into_the_tree_and_can_be_stopped()
+        {
+            Open(UserTypeEnum.Charged);
+            try
+            {
+                Find<TextBox>(db, "txt_SearchSetting_Keyword").Text = "有限公司";
+                Assert.Equal("CompanyName", ((TFieldItem)Find<ComboBox>(db, "cmb_SearchSetting_SearchField").SelectedItem).Key);
+                Run(() => Find<Button>(db, "btn_Check").PerformClick());
+                Assert.Equal("12", Find<Label>(db, "lbl_DatasCount").Text);
+                Assert.Equal("12", Find<TextBox>(db, "txtPageStop").Text);
+
+                Search("有限公司");
+                DevComponents.AdvTree.AdvTree tree = Find<DevComponents.AdvTree.AdvTree>(db, "Adv_TreeList");
+                Assert.Equal(12, tree.Nodes.Count);
+                Assert.Contains(tree.Items.Cast<ListViewItem>(), i => i.Text == "广州市佳美电子科技有限公司" && i.SubItems[1].Text != "");
+                Assert.Equal("1", Find<Label>(db, "lb_PageCount").Text);
+                Assert.Equal("1", Find<Label>(db, "lb_PageThis").Text);
+                Assert.Equal("12", Find<Label>(db, "lbl_DataCount").Text);
+                Assert.True(Rows().Count > 12);
+                lstBoxes.Clear();
+                Run(() => Click(Find<LinkLabel>(db, "lkb_PageDowm")));
+                Assert.Equal(new[] { "您当前已经是最后一页!!!" }, lstBoxes);
+
+                // 停止搜索 before the first block: nothing more is fetched
+                Button btnStart = Find<Button>(db, "btn_SearchSetting_StrartSearch");
+                Run(() => { btnStart.PerformClick(); btnStart.PerformClick(); }, () => false);
+                Assert.Equal("开始搜索", btnStart.Text);
+                Assert.Empty(Rows());
+            }
+            finally
+            {
+                Close();
+            }
+        }
+
+        [Fact]
+        public void Search_with_an_empty_keyword_asks_for_one()
+        {
+            Open(UserTypeEnum.Charged);
+            try
+            {
+                Run(() => Find<Button>(db, "btn_SearchSetting_StrartSearch").PerformClick());
+                Assert.Equal(new[] { "请输入关键词" }, lstBoxes);
+                Assert.Equal("开始搜索", Find<Button>(db, "btn_SearchSetting_StrartSearch").Text);
+            }
+            finally
+            {
+                Close();
+            }
+        }
+
+        [Fact]
+        public void Search_of_a_trial_user_is_limited_to_the_first_100_rows()
+        {
+            Open(UserTypeEnum.Tester);
+            try
+            {
+                Search("有限公司");
+                Assert.Contains("免费试用用户和普通用户只可以查看前100条数据\n若有需要请联系在线客服购买", lstBoxes);
+                Assert.Equal("1", Find<TextBox>(db, "txtPageStart").Text);
+                Assert.Equal("100", Find<TextBox>(db, "txtPageStop").Text);
+            }
+            finally
+            {
+                Close();
+            }
+        }
+
+        [Fact]
+        public void Delete_removes_the_selected_row_and_clear_empties_the_list()
+        {
+            Open(UserTypeEnum.Charged);
+            try
+            {
+                Search("有限公司");
+                DevComponents.AdvTree.AdvTree tree = Find<DevComponents.AdvTree.AdvTree>(db, "Adv_TreeList");
+                TDataItem first = (TDataItem)tree.Nodes[0].Tag;
+                int iRows = Rows().Count;
+                tree.Items.Cast<ListViewItem>().First(i => i.Tag == tree.Nodes[0]).Selected = true;
+                Run(() => Menu("toolStripMenuDel").PerformClick());
+                Assert.Equal(11, tree.Nodes.Count);
+                Assert.Equal(iRows - 1, Rows().Count);
+                Assert.DoesNotContain(first, Rows());
+
+                Run(() => Menu("toolStripMenuClear").PerformClick());
+                Assert.Equal(new[] { "是否清空数据!" }, lstBoxes);
+                Assert.Empty(tree.Nodes);
+                Assert.Empty(Rows());
+            }
+            finally
+            {
+                Close();
+            }
+        }
+
+        [Fact]
+        public void Filter_keeps_the_rows_of_the_rule_set_in_its_dialog()
+        {
+            string sRules = Application.StartupPath + "\\Data\\ExportConfig.txt";
+            File.Delete(sRules);
+            Open(UserTypeEnum.Charged);
+            try
+            {
+                Search("有限公司");
+                dicAnswers[typeof(ExportConfig)] = f =>
+                {
+                    ComboBox cmbField = Find<ComboBox>(f, "cmb_FilterSetting_Field");
+                    cmbField.SelectedItem = cmbField.Items.Cast<TFilterFieldItem>().Single(t => t.Key == "CompanyName");
+                    ComboBox cmbLogic = Find<ComboBox>(f, "cmb_FilterSetting_Logic");
+                    cmbLogic.SelectedItem = cmbLogic.Items.Cast<TFilterLogic>().Single(t => t.Name == "包含");
+                    ((TFilterFieldItem)cmbField.SelectedItem).InputControl.Text = "科技";
+                    Find<RadioButton>(f, "rdo_FilterSetting_Action_Include").Checked = true;
+                    Find<Button>(f, "btn_FilterSetting_Add").PerformClick();
+                    Find<Button>(f, "btn_FilterSetting").PerformClick();
+                    f.Close();
+                };
+                Run(() => Find<Button>(db, "btn_ExportConfig").PerformClick());
+                // every screen made in this run is subscribed to the static event, each says so
+                Assert.NotEmpty(lstBoxes);
+                Assert.All(lstBoxes, t => Assert.Equal("筛选完成!!!", t));
+                Assert.Equal(new[] { "广州市佳美电子科技有限公司", "深圳市正浩电子科技有限公司" }, Rows().Select(t => t.CompanyName).OrderBy(t => t));
+                Assert.True(Find<ListView>(db, "lst_Main").Visible);
+                Assert.Equal("2", Find<Label>(db, "lbl_DataCount").Text);
+            }
+            finally
+            {
+                File.Delete(sRules);
+                Close();
+            }
+        }
+
+        [Fact]
+        public void Filter_dialog_refuses_a_rule_it_already_holds()
+        {
+            string sRules = Application.StartupPath + "\\Data\\ExportConfig.txt";
+            File.Delete(sRules);
+            Open(UserTypeEnum.Charged);
+            try
+            {
+                int iCount = 0;
+                dicAnswers[typeof(ExportConfig)] = f =>
+                {
+                    ComboBox cmbField = Find<ComboBox>(f, "cmb_FilterSetting_Field");
+                    cmbField.SelectedItem = cmbField.Items.Cast<TFilterFieldItem>().Single(t => t.Key == "Contact");
+                    for (int i = 0; i < 2; i++)
+                    {
+                        ((TFilterFieldItem)cmbField.SelectedItem).InputControl.Text = "高洋";
+                        Find<Button>(f, "btn_FilterSetting_Add").PerformClick();
+                    }
+                    iCount = Find<ListBox>(f, "lst_FilterSetting").Items.Count;
+                    Find<Button>(f, "btn_FilterSetting_Empty").PerformClick();
+                    f.Close();
+                };
+                Run(() => Find<Button>(db, "btn_ExportConfig").PerformClick());
+                Assert.Equal(new[] { "已有相同项目" }, lstBoxes);
+                Assert.Equal(1, iCount);
+            }
+            finally
+            {
+                File.Delete(sRules);
+                Close();
+            }
+        }
+
+        [Fact]
+        public void Export_is_refused_to_a_normal_user()
+        {
+            Open(UserTypeEnum.Normal);
+            try
+            {
+                Run(() => Find<Button>(db, "btn_Export").PerformClick());
+                Assert.Equal(new[] { "免费试用用户和普通用户暂不支持导出功能\n若有需要请联系在线客服购买" }, lstBoxes);
+                Assert.False(Menu("menu_Export_Phone").Owner.Visible);
+            }
+            finally
+            {
+                Close();
+            }
+        }
+
+        [Fact]
+        public void Single_field_exports_write_the_mobile_telephone_fax_or_email_of_each_row()
+        {
+            Open(UserTypeEnum.Charged);
+            try
+            {
+                Search("科技");
+                Run(() => Find<Button>(db, "btn_Export").PerformClick());
+                Assert.True(Menu("menu_Export_Phone").Owner.Visible);
+                foreach (var export in new[] { new { sMenu = "menu_Export_Phone", sExt = ".txt", sQuote = "", fValue = (Func<TDataItem, string>)(t => t.Phone) },
+                                               new { sMenu = "menu_Export_Tel", sExt = ".csv", sQuote = "\"", fValue = (Func<TDataItem, string>)(t => t.Tel) },
+                                               new { sMenu = "menu_Export_Fax", sExt = ".xls", sQuote = "\"", fValue = (Func<TDataItem, string>)(t => t.Fax) },
+                                               new { sMenu = "menu_Export_Mail", sExt = ".txt", sQuote = "", fValue = (Func<TDataItem, string>)(t => t.Email) } })
+                {
+                    sSavePath = TempFile(export.sExt);
+                    lstBoxes.Clear();
+                    Run(() => Menu(export.sMenu).PerformClick(), () => lstBoxes.Count > 0);
+                    Assert.Equal(new[] { "导出完成。" }, lstBoxes);
+                    Assert.Equal(Rows().Select(t => export.sQuote + export.fValue(t) + export.sQuote), File.ReadAllLines(sSavePath, Encoding.UTF8));
+                    File.Delete(sSavePath);
+                }
+            }
+            finally
+            {
+                Close();
+            }
+        }
+
+        [Fact]
+        public void Custom_format_set_in_its_editor_exports_to_txt_and_to_excel()
+        {
+            Variable.TExportConfig old = Variable.ExportCfg;
+            Variable.ExportCfg = new Variable.TExportConfig();
+            Open(UserTypeEnum.Charged);
+            try
+            {
+                Search("科技");
+                dicAnswers[typeof(EditExportFormatWindow)] = f =>
+                {
+                    ComboBox cmb = Find<ComboBox>(f, "cmb_ExportField");
+                    foreach (string sKey in new[] { "Phone", "CompanyName" })
+                    {
+                        cmb.SelectedItem = cmb.Items.Cast<TFieldItem>().Single(t => t.Key == sKey);
+                        Find<Button>(f, "btn_Add").PerformClick();
+                    }
+                    Find<TextBox>(f, "txt_SplitString").Text = "|";
+                    Find<Button>(f, "btn_Accept").PerformClick();
+                };
+                Run(() => Find<Button>(db, "btn_SetConfig").PerformClick());
+                Assert.Equal("Phone,CompanyName", Variable.ExportCfg.ExportFormat);
+
+                sSavePath = TempFile(".txt");
+                Run(() => Menu("menu_Export_Custom").PerformClick(), () => lstBoxes.Count > 0);
+                Assert.Equal(new[] { "导出完成。" }, lstBoxes);
+                Assert.Equal(Rows().Select(t => t.Phone + "|" + t.CompanyName), File.ReadAllLines(sSavePath, Encoding.UTF8));
+                File.Delete(sSavePath);
+
+                sSavePath = TempFile(".xls");
+                lstBoxes.Clear();
+                Run(() => Menu("menu_Export_Custom").PerformClick(), () => lstBoxes.Count > 0);
+                Assert.Equal(new[] { "导出完成!!!" }, lstBoxes);
+                string[] lines = File.ReadAllLines(sSavePath, Encoding.GetEncoding("gb2312"));
+                Assert.Equal("公司名称\t手机\t", lines[0]);
+                Assert.Equal(Rows().Select(t => t.CompanyName + "\t" + t.Phone + "\t"), lines.Skip(1));
+                File.Delete(sSavePath);
+            }
+            finally
+            {
+                Variable.ExportCfg = old;
+                Close();
+            }
+        }
+    }
+}
