@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Reflection;
 using System.Text;
 using System.Threading;
@@ -21,9 +22,28 @@ namespace Tests
     /// <summary>
     /// 大数据采集 (UserDataBase) as the main window joins it, behind the login, against the data API stand-in
     /// (companies.json: 12 companies in 广东, two of them "科技"). Modal windows and boxes are answered by a timer.
+    /// The main window's session check and login find the service unreachable, as in JoinTests (the stand-in
+    /// refuses them, and the window would end the process); the data calls reach it.
     /// </summary>
+    [Collection("MainWindow")]
     public class DatabaseJobsTests
     {
+        /// <summary>Sends Check and Login to an unreachable address, the other methods to the stand-in.</summary>
+        private class DataOnly : IWebRequestCreate
+        {
+            public WebRequest Create(Uri uri)
+            {
+                string sMethod = uri.Segments.Last();
+                string sHost = sMethod == "Check" || sMethod == "Login" ? "127.0.0.1:1" : "127.0.0.1:" + StandIn.Start().iPort;
+                return WebRequest.CreateDefault(new Uri("http://" + sHost + uri.PathAndQuery));
+            }
+        }
+
+        static DatabaseJobsTests()
+        {
+            WebRequest.RegisterPrefix("http://dataservice.test/", new DataOnly());
+        }
+
         private MainWindow main;
         private UserDataBase db;
         private readonly List<string> lstBoxes = new List<string>();
@@ -34,6 +54,7 @@ namespace Tests
         private void Open(UserTypeEnum type)
         {
             StandIn.Start();
+            sServiceUrl = "http://dataservice.test/usercenter/";
             AppList.Locals = GetLocal();
             AntiCrack.DicSoftData = new Dictionary<string, string> { { "AutoMaxPlanCount", "5" }, { "Export", "4" }, { "phone", "Phone" } };
             TUserInfo user = new TUserInfo { uid = 7, UserName = "测试用户", Password = "pw", UserType = type, ExpTime = DateTime.Now.AddDays(30) };
@@ -75,8 +96,6 @@ namespace Tests
                     if (fiText != null)
                     {
                         string sText = (string)fiText.GetValue(f);
-                        // the online check of the main window refuses (the licence stays in force); closing it ends the process
-                        if (sText.StartsWith("您的登录密码可能被修改")) continue;
                         setAnswered.Add(f);
                         lstBoxes.Add(sText);
                         Button[] buttons = (Button[])f.GetType().GetField("buttons", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
