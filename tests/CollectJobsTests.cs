@@ -120,7 +120,7 @@ namespace Tests
             main = new MainWindow(user);
             main.Show();
             nudc = main.userDataCollect;
-            Pump(() => false, 2000);
+            Pump(2000);
             Assert.NotNull(GlobalCache.cm);
             return nudc;
         }
@@ -134,16 +134,6 @@ namespace Tests
                 File.WriteAllText(PlanHelper.getPlanFilePath(item.Key), item.Value);
             }
             return Open();
-        }
-
-        private static void Pump(Func<bool> until, int iTimeout = 60000)
-        {
-            Stopwatch sw = Stopwatch.StartNew();
-            while (!until() && sw.ElapsedMilliseconds < iTimeout)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
         }
 
         /// <summary>A failure inside a modal window, closed at once; rethrown by Click.</summary>
@@ -237,7 +227,7 @@ namespace Tests
 
             row.btnStart.PerformClick();
             Assert.Equal("采集中", Find<Label>(row, "lblState").Text);
-            Pump(() => dgvList.Items.Count > 0);
+            Pump(60000, () => dgvList.Items.Count > 0);
             Assert.StartsWith("企业1/", Find<Label>(row, "lblNumber").Text);
 
             row.btnPause.PerformClick();
@@ -245,14 +235,14 @@ namespace Tests
             Assert.Equal("继续", row.btnStart.Text);
             Assert.True(row.btnStart.Enabled);
             Assert.False(row.btnPause.Enabled);
-            Pump(() => false, 4500);
+            Pump(4500);
             int iCount = dgvList.Items.Count;
-            Pump(() => false, 2500);
+            Pump(2500);
             Assert.Equal(iCount, dgvList.Items.Count);
             Assert.True(iCount < 5);
 
             row.btnStart.PerformClick();
-            Pump(() => Find<Label>(row, "lblState").Text == "采集完成");
+            Pump(60000, () => Find<Label>(row, "lblState").Text == "采集完成");
             Assert.Equal(new[] { "嘉兴百顺装饰材料有限公司", "宁波安家门窗有限公司", "杭州明德木业有限公司", "温州恒远五金厂", "湖州永安门业有限公司" }, Names(GlobalCache.htGrid[iPlanId]).OrderBy(s => s));
             Assert.Equal("企业5/5(失败0) 页2/2 预计40", Find<Label>(row, "lblNumber").Text);
             Assert.False(row.btnStart.Enabled);

@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Reflection;
 using System.Text;
-using System.Threading;
 using System.Windows.Forms;
 using quaravel.AppMain;
 using quaravel.AppMain.MainControl;
@@ -46,10 +44,7 @@ namespace Tests
 
         private MainWindow main;
         private UserDataBase db;
-        private readonly List<string> lstBoxes = new List<string>();
-        private readonly Dictionary<Type, Action<Form>> dicAnswers = new Dictionary<Type, Action<Form>>();
-        private readonly HashSet<Form> setAnswered = new HashSet<Form>();
-        private string sSavePath;
+        private readonly Answerer answerer = new Answerer();
 
         private void Open(UserTypeEnum type)
         {
@@ -67,12 +62,12 @@ namespace Tests
             db = main.userData;
             Assert.True(db.Visible);
             // 地区选择: 广东
-            dicAnswers[typeof(Provincial)] = f =>
+            answerer.dicAnswers[typeof(Provincial)] = f =>
             {
                 Find<TreeView>(f, "tv_Locals").Nodes.Cast<TreeNode>().Single(n => n.Text == "广东").Checked = true;
                 Find<Button>(f, "btn_Accept").PerformClick();
             };
-            Run(() => Find<Button>(db, "btn_ProvincialShow").PerformClick());
+            answerer.Run(() => Find<Button>(db, "btn_ProvincialShow").PerformClick());
             Assert.Equal("广东", Find<Label>(db, "lbl_ProvinceText").Text);
         }
 
@@ -82,70 +77,13 @@ namespace Tests
             main.Dispose();
         }
 
-        /// <summary>Runs the action, answering the windows and boxes it opens, until done() holds (or 20 s).</summary>
-        private void Run(Action act, Func<bool> done = null)
-        {
-            var timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    if (setAnswered.Contains(f)) continue;
-                    FieldInfo fiText = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                    FieldInfo fiOwner = f.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic);
-                    if (fiText != null)
-                    {
-                        string sText = (string)fiText.GetValue(f);
-                        setAnswered.Add(f);
-                        lstBoxes.Add(sText);
-                        Button[] buttons = (Button[])f.GetType().GetField("buttons", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
-                        Button yes = buttons.FirstOrDefault(b => b != null && (b.Text.Contains("Yes") || b.Text.Contains("是")));
-                        if (yes != null) yes.PerformClick(); else f.Close();
-                    }
-                    else if (fiOwner != null && fiOwner.GetValue(f) is FileDialog dialog)
-                    {
-                        setAnswered.Add(f);
-                        Type t = typeof(FileDialog);
-                        ((ComboBox)t.GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).Text = sSavePath;
-                        ((Button)t.GetField("openSaveButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).PerformClick();
-                    }
-                    else if (dicAnswers.ContainsKey(f.GetType()))
-                    {
-                        setAnswered.Add(f);
-                        // run from the message queue, so the timer keeps ticking in the boxes it opens
-                        f.BeginInvoke((Action)(() => dicAnswers[f.GetType()](f)));
-                    }
-                }
-            };
-            timer.Start();
-            act();
-            Stopwatch sw = Stopwatch.StartNew();
-            while (done != null && !done() && sw.ElapsedMilliseconds < 20000)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            Wait(300);
-            timer.Dispose();
-        }
-
-        private static void Wait(int iMs)
-        {
-            Stopwatch sw = Stopwatch.StartNew();
-            while (sw.ElapsedMilliseconds < iMs)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-        }
-
         /// <summary>Searches 公司名称 containing the keyword in 广东 and waits for the block to arrive.</summary>
         private void Search(string sKeyword)
         {
             Find<TextBox>(db, "txt_SearchSetting_Keyword").Text = sKeyword;
             Button btnStart = Find<Button>(db, "btn_SearchSetting_StrartSearch");
             bool bStarted = false;
-            Run(() => { btnStart.PerformClick(); bStarted = btnStart.Text == "停止搜索"; }, () => bStarted && btnStart.Text == "开始搜索");
+            answerer.Run(() => { btnStart.PerformClick(); bStarted = btnStart.Text == "停止搜索"; }, () => bStarted && btnStart.Text == "开始搜索");
         }
 
         private static void Click(LinkLabel link)
@@ -176,7 +114,7 @@ namespace Tests
             {
                 Find<TextBox>(db, "txt_SearchSetting_Keyword").Text = "有限公司";
                 Assert.Equal("CompanyName", ((TFieldItem)Find<ComboBox>(db, "cmb_SearchSetting_SearchField").SelectedItem).Key);
-                Run(() => Find<Button>(db, "btn_Check").PerformClick());
+                answerer.Run(() => Find<Button>(db, "btn_Check").PerformClick());
                 Assert.Equal("12", Find<Label>(db, "lbl_DatasCount").Text);
                 Assert.Equal("12", Find<TextBox>(db, "txtPageStop").Text);
 
@@ -188,13 +126,13 @@ namespace Tests
                 Assert.Equal("1", Find<Label>(db, "lb_PageThis").Text);
                 Assert.Equal("12", Find<Label>(db, "lbl_DataCount").Text);
                 Assert.True(Rows().Count > 12);
-                lstBoxes.Clear();
-                Run(() => Click(Find<LinkLabel>(db, "lkb_PageDowm")));
-                Assert.Equal(new[] { "您当前已经是最后一页!!!" }, lstBoxes);
+                answerer.lstBoxes.Clear();
+                answerer.Run(() => Click(Find<LinkLabel>(db, "lkb_PageDowm")));
+                Assert.Equal(new[] { "您当前已经是最后一页!!!" }, answerer.lstBoxes);
 
                 // 停止搜索 before the first block: nothing more is fetched
                 Button btnStart = Find<Button>(db, "btn_SearchSetting_StrartSearch");
-                Run(() => { btnStart.PerformClick(); btnStart.PerformClick(); }, () => false);
+                answerer.Run(() => { btnStart.PerformClick(); btnStart.PerformClick(); }, () => false);
                 Assert.Equal("开始搜索", btnStart.Text);
                 Assert.Empty(Rows());
             }
@@ -210,8 +148,8 @@ namespace Tests
             Open(UserTypeEnum.Charged);
             try
             {
-                Run(() => Find<Button>(db, "btn_SearchSetting_StrartSearch").PerformClick());
-                Assert.Equal(new[] { "请输入关键词" }, lstBoxes);
+                answerer.Run(() => Find<Button>(db, "btn_SearchSetting_StrartSearch").PerformClick());
+                Assert.Equal(new[] { "请输入关键词" }, answerer.lstBoxes);
                 Assert.Equal("开始搜索", Find<Button>(db, "btn_SearchSetting_StrartSearch").Text);
             }
             finally
@@ -227,7 +165,7 @@ namespace Tests
             try
             {
                 Search("有限公司");
-                Assert.Contains("免费试用用户和普通用户只可以查看前100条数据\n若有需要请联系在线客服购买", lstBoxes);
+                Assert.Contains("免费试用用户和普通用户只可以查看前100条数据\n若有需要请联系在线客服购买", answerer.lstBoxes);
                 Assert.Equal("1", Find<TextBox>(db, "txtPageStart").Text);
                 Assert.Equal("100", Find<TextBox>(db, "txtPageStop").Text);
             }
@@ -248,13 +186,13 @@ namespace Tests
                 TDataItem first = (TDataItem)tree.Nodes[0].Tag;
                 int iRows = Rows().Count;
                 tree.Items.Cast<ListViewItem>().First(i => i.Tag == tree.Nodes[0]).Selected = true;
-                Run(() => Menu("toolStripMenuDel").PerformClick());
+                answerer.Run(() => Menu("toolStripMenuDel").PerformClick());
                 Assert.Equal(11, tree.Nodes.Count);
                 Assert.Equal(iRows - 1, Rows().Count);
                 Assert.DoesNotContain(first, Rows());
 
-                Run(() => Menu("toolStripMenuClear").PerformClick());
-                Assert.Equal(new[] { "是否清空数据!" }, lstBoxes);
+                answerer.Run(() => Menu("toolStripMenuClear").PerformClick());
+                Assert.Equal(new[] { "是否清空数据!" }, answerer.lstBoxes);
                 Assert.Empty(tree.Nodes);
                 Assert.Empty(Rows());
             }
@@ -273,7 +211,7 @@ namespace Tests
             try
             {
                 Search("有限公司");
-                dicAnswers[typeof(ExportConfig)] = f =>
+                answerer.dicAnswers[typeof(ExportConfig)] = f =>
                 {
                     ComboBox cmbField = Find<ComboBox>(f, "cmb_FilterSetting_Field");
                     cmbField.SelectedItem = cmbField.Items.Cast<TFilterFieldItem>().Single(t => t.Key == "CompanyName");
@@ -285,10 +223,10 @@ namespace Tests
                     Find<Button>(f, "btn_FilterSetting").PerformClick();
                     f.Close();
                 };
-                Run(() => Find<Button>(db, "btn_ExportConfig").PerformClick());
+                answerer.Run(() => Find<Button>(db, "btn_ExportConfig").PerformClick());
                 // every screen made in this run is subscribed to the static event, each says so
-                Assert.NotEmpty(lstBoxes);
-                Assert.All(lstBoxes, t => Assert.Equal("筛选完成!!!", t));
+                Assert.NotEmpty(answerer.lstBoxes);
+                Assert.All(answerer.lstBoxes, t => Assert.Equal("筛选完成!!!", t));
                 Assert.Equal(new[] { "广州市佳美电子科技有限公司", "深圳市正浩电子科技有限公司" }, Rows().Select(t => t.CompanyName).OrderBy(t => t));
                 Assert.True(Find<ListView>(db, "lst_Main").Visible);
                 Assert.Equal("2", Find<Label>(db, "lbl_DataCount").Text);
@@ -309,7 +247,7 @@ namespace Tests
             try
             {
                 int iCount = 0;
-                dicAnswers[typeof(ExportConfig)] = f =>
+                answerer.dicAnswers[typeof(ExportConfig)] = f =>
                 {
                     ComboBox cmbField = Find<ComboBox>(f, "cmb_FilterSetting_Field");
                     cmbField.SelectedItem = cmbField.Items.Cast<TFilterFieldItem>().Single(t => t.Key == "Contact");
@@ -322,8 +260,8 @@ namespace Tests
                     Find<Button>(f, "btn_FilterSetting_Empty").PerformClick();
                     f.Close();
                 };
-                Run(() => Find<Button>(db, "btn_ExportConfig").PerformClick());
-                Assert.Equal(new[] { "已有相同项目" }, lstBoxes);
+                answerer.Run(() => Find<Button>(db, "btn_ExportConfig").PerformClick());
+                Assert.Equal(new[] { "已有相同项目" }, answerer.lstBoxes);
                 Assert.Equal(1, iCount);
             }
             finally
@@ -339,8 +277,8 @@ namespace Tests
             Open(UserTypeEnum.Normal);
             try
             {
-                Run(() => Find<Button>(db, "btn_Export").PerformClick());
-                Assert.Equal(new[] { "免费试用用户和普通用户暂不支持导出功能\n若有需要请联系在线客服购买" }, lstBoxes);
+                answerer.Run(() => Find<Button>(db, "btn_Export").PerformClick());
+                Assert.Equal(new[] { "免费试用用户和普通用户暂不支持导出功能\n若有需要请联系在线客服购买" }, answerer.lstBoxes);
                 Assert.False(Menu("menu_Export_Phone").Owner.Visible);
             }
             finally
@@ -356,19 +294,19 @@ namespace Tests
             try
             {
                 Search("科技");
-                Run(() => Find<Button>(db, "btn_Export").PerformClick());
+                answerer.Run(() => Find<Button>(db, "btn_Export").PerformClick());
                 Assert.True(Menu("menu_Export_Phone").Owner.Visible);
                 foreach (var export in new[] { new { sMenu = "menu_Export_Phone", sExt = ".txt", sQuote = "", fValue = (Func<TDataItem, string>)(t => t.Phone) },
                                                new { sMenu = "menu_Export_Tel", sExt = ".csv", sQuote = "\"", fValue = (Func<TDataItem, string>)(t => t.Tel) },
                                                new { sMenu = "menu_Export_Fax", sExt = ".xls", sQuote = "\"", fValue = (Func<TDataItem, string>)(t => t.Fax) },
                                                new { sMenu = "menu_Export_Mail", sExt = ".txt", sQuote = "", fValue = (Func<TDataItem, string>)(t => t.Email) } })
                 {
-                    sSavePath = TempFile(export.sExt);
-                    lstBoxes.Clear();
-                    Run(() => Menu(export.sMenu).PerformClick(), () => lstBoxes.Count > 0);
-                    Assert.Equal(new[] { "导出完成。" }, lstBoxes);
-                    Assert.Equal(Rows().Select(t => export.sQuote + export.fValue(t) + export.sQuote), File.ReadAllLines(sSavePath, Encoding.UTF8));
-                    File.Delete(sSavePath);
+                    answerer.sSavePath = TempFile(export.sExt);
+                    answerer.lstBoxes.Clear();
+                    answerer.Run(() => Menu(export.sMenu).PerformClick(), () => answerer.lstBoxes.Count > 0);
+                    Assert.Equal(new[] { "导出完成。" }, answerer.lstBoxes);
+                    Assert.Equal(Rows().Select(t => export.sQuote + export.fValue(t) + export.sQuote), File.ReadAllLines(answerer.sSavePath, Encoding.UTF8));
+                    File.Delete(answerer.sSavePath);
                 }
             }
             finally
@@ -386,7 +324,7 @@ namespace Tests
             try
             {
                 Search("科技");
-                dicAnswers[typeof(EditExportFormatWindow)] = f =>
+                answerer.dicAnswers[typeof(EditExportFormatWindow)] = f =>
                 {
                     ComboBox cmb = Find<ComboBox>(f, "cmb_ExportField");
                     foreach (string sKey in new[] { "Phone", "CompanyName" })
@@ -397,23 +335,23 @@ namespace Tests
                     Find<TextBox>(f, "txt_SplitString").Text = "|";
                     Find<Button>(f, "btn_Accept").PerformClick();
                 };
-                Run(() => Find<Button>(db, "btn_SetConfig").PerformClick());
+                answerer.Run(() => Find<Button>(db, "btn_SetConfig").PerformClick());
                 Assert.Equal("Phone,CompanyName", Variable.ExportCfg.ExportFormat);
 
-                sSavePath = TempFile(".txt");
-                Run(() => Menu("menu_Export_Custom").PerformClick(), () => lstBoxes.Count > 0);
-                Assert.Equal(new[] { "导出完成。" }, lstBoxes);
-                Assert.Equal(Rows().Select(t => t.Phone + "|" + t.CompanyName), File.ReadAllLines(sSavePath, Encoding.UTF8));
-                File.Delete(sSavePath);
+                answerer.sSavePath = TempFile(".txt");
+                answerer.Run(() => Menu("menu_Export_Custom").PerformClick(), () => answerer.lstBoxes.Count > 0);
+                Assert.Equal(new[] { "导出完成。" }, answerer.lstBoxes);
+                Assert.Equal(Rows().Select(t => t.Phone + "|" + t.CompanyName), File.ReadAllLines(answerer.sSavePath, Encoding.UTF8));
+                File.Delete(answerer.sSavePath);
 
-                sSavePath = TempFile(".xls");
-                lstBoxes.Clear();
-                Run(() => Menu("menu_Export_Custom").PerformClick(), () => lstBoxes.Count > 0);
-                Assert.Equal(new[] { "导出完成!!!" }, lstBoxes);
-                string[] lines = File.ReadAllLines(sSavePath, Encoding.GetEncoding("gb2312"));
+                answerer.sSavePath = TempFile(".xls");
+                answerer.lstBoxes.Clear();
+                answerer.Run(() => Menu("menu_Export_Custom").PerformClick(), () => answerer.lstBoxes.Count > 0);
+                Assert.Equal(new[] { "导出完成!!!" }, answerer.lstBoxes);
+                string[] lines = File.ReadAllLines(answerer.sSavePath, Encoding.GetEncoding("gb2312"));
                 Assert.Equal("公司名称\t手机\t", lines[0]);
                 Assert.Equal(Rows().Select(t => t.CompanyName + "\t" + t.Phone + "\t"), lines.Skip(1));
-                File.Delete(sSavePath);
+                File.Delete(answerer.sSavePath);
             }
             finally
             {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -95,9 +96,74 @@ namespace Tests
             return sText;
         }
 
+        /// <summary>Pumps messages until done() holds or the time is over (without done(), for the whole time).</summary>
+        public static void Pump(int iMs, Func<bool> done = null)
+        {
+            Stopwatch sw = Stopwatch.StartNew();
+            while ((done == null || !done()) && sw.ElapsedMilliseconds < iMs)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+        }
+
         public static T Find<T>(Control parent, string sName) where T : Control
         {
             return (T)parent.Controls.Find(sName, true)[0];
+        }
+    }
+
+    /// <summary>
+    /// Answers the windows and boxes an action opens (a timer on this thread, also inside modal loops): a box by its
+    /// Yes button or by closing it, its text kept in lstBoxes; a file dialog with sSavePath; a window whose type is in
+    /// dicAnswers by its action, run from the message queue so that the timer keeps ticking in the boxes it opens.
+    /// </summary>
+    public class Answerer
+    {
+        public readonly List<string> lstBoxes = new List<string>();
+        public readonly Dictionary<Type, Action<Form>> dicAnswers = new Dictionary<Type, Action<Form>>();
+        public string sSavePath;
+
+        /// <summary>Runs the action, answering what it opens, until done() holds (or 20 s).</summary>
+        public void Run(Action act, Func<bool> done = null)
+        {
+            var setAnswered = new HashSet<Form>();
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (setAnswered.Contains(f)) continue;
+                    FieldInfo fiText = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                    FieldInfo fiOwner = f.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic);
+                    if (fiText != null)
+                    {
+                        setAnswered.Add(f);
+                        lstBoxes.Add((string)fiText.GetValue(f));
+                        Button[] buttons = (Button[])f.GetType().GetField("buttons", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
+                        Button yes = buttons.FirstOrDefault(b => b != null && (b.Text.Contains("Yes") || b.Text.Contains("是")));
+                        if (yes != null) yes.PerformClick(); else f.Close();
+                    }
+                    else if (fiOwner != null && fiOwner.GetValue(f) is FileDialog dialog)
+                    {
+                        setAnswered.Add(f);
+                        Type t = typeof(FileDialog);
+                        ((ComboBox)t.GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).Text = sSavePath;
+                        ((Button)t.GetField("openSaveButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).PerformClick();
+                    }
+                    else if (dicAnswers.ContainsKey(f.GetType()))
+                    {
+                        setAnswered.Add(f);
+                        f.BeginInvoke((Action)(() => dicAnswers[f.GetType()](f)));
+                    }
+                }
+            };
+            timer.Start();
+            act();
+            if (done != null)
+                FormHelper.Pump(20000, done);
+            FormHelper.Pump(300);
+            timer.Dispose();
         }
     }
 }

@@ -11,6 +11,7 @@ using quaravel.AppObject;
 using quaravel.PublicLib;
 using Xunit;
 using static quaravel.PublicLib.UserCenter;
+using static Tests.FormHelper;
 
 namespace Tests
 {
@@ -228,16 +229,6 @@ namespace Tests
             close();
             Pump(100);
             return lst;
-        }
-
-        public static void Pump(int iMs)
-        {
-            Stopwatch sw = Stopwatch.StartNew();
-            while (sw.ElapsedMilliseconds < iMs)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(10);
-            }
         }
 
         /// <summary>

@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Reflection;
 using System.Text;
-using System.Threading;
 using System.Windows.Forms;
 using NPOI.HSSF.UserModel;
 using quaravel.AppMain;
@@ -37,10 +35,7 @@ namespace Tests
         private Form host;
         private UserDataMap map;
         private TMap tmap;
-        private readonly List<string> lstBoxes = new List<string>();
-        private readonly Dictionary<Type, Action<Form>> dicAnswers = new Dictionary<Type, Action<Form>>();
-        private readonly HashSet<Form> setAnswered = new HashSet<Form>();
-        private string sSavePath;
+        private readonly Answerer answerer = new Answerer();
 
         private void Open(UserTypeEnum type)
         {
@@ -55,7 +50,7 @@ namespace Tests
             // the program has one such screen: the screens of earlier tests stay subscribed to the static event
             typeof(ExportConfig).GetField("EventMapSetting", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, new ExportConfig.DelegateMapSetting(map.FilterSetting));
             host.Show();
-            Wait(200);
+            Pump(200);
             tmap = Application.OpenForms.OfType<TMap>().Last();
         }
 
@@ -65,65 +60,11 @@ namespace Tests
             host.Dispose();
         }
 
-        /// <summary>Runs the action, answering the windows and boxes it opens, until done() holds (or 20 s).</summary>
-        private void Run(Action act, Func<bool> done = null)
-        {
-            setAnswered.Clear();   // the save dialog's window comes back as the same form
-            var timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    if (setAnswered.Contains(f)) continue;
-                    FieldInfo fiText = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                    FieldInfo fiOwner = f.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic);
-                    if (fiText != null)
-                    {
-                        setAnswered.Add(f);
-                        lstBoxes.Add((string)fiText.GetValue(f));
-                        f.Close();
-                    }
-                    else if (fiOwner != null && fiOwner.GetValue(f) is FileDialog dialog)
-                    {
-                        setAnswered.Add(f);
-                        Type t = typeof(FileDialog);
-                        ((ComboBox)t.GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).Text = sSavePath;
-                        ((Button)t.GetField("openSaveButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).PerformClick();
-                    }
-                    else if (dicAnswers.ContainsKey(f.GetType()))
-                    {
-                        setAnswered.Add(f);
-                        dicAnswers[f.GetType()](f);
-                    }
-                }
-            };
-            timer.Start();
-            act();
-            Stopwatch sw = Stopwatch.StartNew();
-            while (done != null && !done() && sw.ElapsedMilliseconds < 20000)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            Wait(300);
-            timer.Dispose();
-        }
-
-        private static void Wait(int iMs)
-        {
-            Stopwatch sw = Stopwatch.StartNew();
-            while (sw.ElapsedMilliseconds < iMs)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-        }
-
         /// <summary>The page's 采集标点: the keyword typed in TMap, the area as the page's myfunction() gives it.</summary>
         private void Collect(string sKeyword, string sArea)
         {
             Button btnGetData = Find<Button>(tmap, "btn_GetData");
-            Run(() => StartCoordinate(sKeyword, sArea), () => btnGetData.Enabled);
+            answerer.Run(() => StartCoordinate(sKeyword, sArea), () => btnGetData.Enabled);
         }
 
         private void StartCoordinate(string sKeyword, string sArea)
@@ -136,7 +77,7 @@ namespace Tests
         private void Extract(string sKeyword, string sArea, int iCount)
         {
             Collect(sKeyword, sArea);
-            Run(() => Find<Button>(tmap, "btn_GetData").PerformClick(), () => UserDataMap.DataList != null && UserDataMap.DataList.Count == iCount);
+            answerer.Run(() => Find<Button>(tmap, "btn_GetData").PerformClick(), () => UserDataMap.DataList != null && UserDataMap.DataList.Count == iCount);
         }
 
         private ToolStripMenuItem Menu(string sName)
@@ -163,13 +104,13 @@ namespace Tests
 
                 Collect("科技", sAreaGuangdong);
                 Assert.Equal("2", Find<Label>(tmap, "lbl_DataCount").Text);
-                Run(() => Find<Button>(tmap, "btn_LoadMap").PerformClick());
+                answerer.Run(() => Find<Button>(tmap, "btn_LoadMap").PerformClick());
                 Assert.Equal("0", Find<Label>(tmap, "lbl_DataCount").Text);
                 Assert.False(Find<Button>(tmap, "btn_GetData").Enabled);
 
                 tmap.Close();
                 Assert.True(map.btn_ShowMap.Visible);
-                Run(() => map.btn_ShowMap.PerformClick());
+                answerer.Run(() => map.btn_ShowMap.PerformClick());
                 Assert.False(map.btn_ShowMap.Visible);
                 Assert.Contains(Application.OpenForms.OfType<TMap>(), f => f.Visible);
             }
@@ -185,11 +126,11 @@ namespace Tests
             Open(UserTypeEnum.Charged);
             try
             {
-                Run(() => StartCoordinate("机", sAreaGuangdong));
-                Run(() => StartCoordinate("有限公司", sAreaGuangdong));
+                answerer.Run(() => StartCoordinate("机", sAreaGuangdong));
+                answerer.Run(() => StartCoordinate("有限公司", sAreaGuangdong));
                 // the page's answer when no area is drawn
-                Run(() => StartCoordinate("科技", "-101"), () => lstBoxes.Count == 3);
-                Assert.Equal(new[] { "关键词不能为一个字符!!!", "您输入的关键词不合法，请更换关键词!!!", "您还没有选择区域，请选择区域在进行采集!!!" }, lstBoxes);
+                answerer.Run(() => StartCoordinate("科技", "-101"), () => answerer.lstBoxes.Count == 3);
+                Assert.Equal(new[] { "关键词不能为一个字符!!!", "您输入的关键词不合法，请更换关键词!!!", "您还没有选择区域，请选择区域在进行采集!!!" }, answerer.lstBoxes);
 
                 Collect("科技", sAreaGuangdong);
                 Assert.Equal("2", Find<Label>(tmap, "lbl_DataCount").Text);
@@ -199,10 +140,10 @@ namespace Tests
                 Assert.Equal(2, lvCompany.VirtualListSize);
                 Assert.Equal(new[] { "广州市佳美电子科技有限公司", "深圳市正浩电子科技有限公司" },
                     new[] { lvCompany.Items[0].SubItems[1].Text, lvCompany.Items[1].SubItems[1].Text }.OrderBy(s => s));
-                lstBoxes.Clear();
-                Run(() => typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.Instance | BindingFlags.NonPublic)
+                answerer.lstBoxes.Clear();
+                answerer.Run(() => typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.Instance | BindingFlags.NonPublic)
                     .Invoke(Find<LinkLabel>(tmap, "Llk_PageDowe"), new object[] { new LinkLabelLinkClickedEventArgs(Find<LinkLabel>(tmap, "Llk_PageDowe").Links[0]) }));
-                Assert.Equal(new[] { "已经是最后一页" }, lstBoxes);
+                Assert.Equal(new[] { "已经是最后一页" }, answerer.lstBoxes);
 
                 // a marker clicked on the page asks for its company
                 string sInfo = new TMap.CommonOperation().ShowMsg(lvCompany.Items[0].SubItems[2].Text, lvCompany.Items[0].SubItems[3].Text);
@@ -249,8 +190,8 @@ namespace Tests
                 UserDataMap.Init(lstRows);
                 Assert.Equal("3", Find<Label>(map, "lbl_DataCount").Text);
 
-                Run(() => map.btn_DuplicateFilter.PerformClick());
-                Assert.Equal(new[] { "过滤重复完成!!!" }, lstBoxes);
+                answerer.Run(() => map.btn_DuplicateFilter.PerformClick());
+                Assert.Equal(new[] { "过滤重复完成!!!" }, answerer.lstBoxes);
                 Assert.Equal(new[] { "广州市佳美电子科技有限公司", "深圳市正浩电子科技有限公司" }, Names());
                 Assert.Equal("2", Find<Label>(map, "lbl_DataCount").Text);
             }
@@ -268,7 +209,7 @@ namespace Tests
             {
                 Extract("科技", sAreaAll, 6);
                 // 过滤数据: drop (the window's default action) 公司名称 包含 "深圳", then start
-                dicAnswers[typeof(ExportConfig)] = f =>
+                answerer.dicAnswers[typeof(ExportConfig)] = f =>
                 {
                     ListBox lstRules = Find<ListBox>(f, "lst_FilterSetting");
                     lstRules.Items.Clear();
@@ -280,8 +221,8 @@ namespace Tests
                     Find<Button>(f, "btn_FilterSetting_Add").PerformClick();
                     f.BeginInvoke(new Action(() => { Find<Button>(f, "btn_FilterSetting").PerformClick(); f.Close(); }));
                 };
-                Run(() => map.btn_ExportConfig.PerformClick(), () => lstBoxes.Contains("筛选完成!!!"));
-                Assert.Contains("筛选完成!!!", lstBoxes);
+                answerer.Run(() => map.btn_ExportConfig.PerformClick(), () => answerer.lstBoxes.Contains("筛选完成!!!"));
+                Assert.Contains("筛选完成!!!", answerer.lstBoxes);
                 Assert.Equal(5, UserDataMap.DataList.Count);
                 Assert.DoesNotContain(UserDataMap.DataList, d => d.CompanyName.Contains("深圳"));
                 Assert.Equal("5", Find<Label>(map, "lbl_DataCount").Text);
@@ -299,8 +240,8 @@ namespace Tests
             try
             {
                 Extract("科技", sAreaGuangdong, 2);
-                Run(() => Find<Button>(map, "btn_Export").PerformClick());
-                Assert.Equal(new[] { "免费试用用户和普通用户暂不支持导出功能\n若有需要请联系在线客服购买" }, lstBoxes);
+                answerer.Run(() => Find<Button>(map, "btn_Export").PerformClick());
+                Assert.Equal(new[] { "免费试用用户和普通用户暂不支持导出功能\n若有需要请联系在线客服购买" }, answerer.lstBoxes);
             }
             finally
             {
@@ -317,13 +258,13 @@ namespace Tests
                 TDataItem first = UserDataMap.DataList[0];
                 string sMasked = first.RegNumber.Substring(0, first.RegNumber.Length - 2) + "**";
 
-                sSavePath = sTxt;
-                Run(() => Find<Button>(map, "btn_Export").PerformClick(), () => File.Exists(sTxt));
+                answerer.sSavePath = sTxt;
+                answerer.Run(() => Find<Button>(map, "btn_Export").PerformClick(), () => File.Exists(sTxt));
                 Assert.Equal(first.CompanyName + "," + first.Phone + "," + sMasked, File.ReadAllLines(sTxt, Encoding.UTF8)[0]);
                 Assert.Equal(2, File.ReadAllLines(sTxt).Length);
 
-                sSavePath = sXls;
-                Run(() => Find<Button>(map, "btn_Export").PerformClick(), () => File.Exists(sXls));
+                answerer.sSavePath = sXls;
+                answerer.Run(() => Find<Button>(map, "btn_Export").PerformClick(), () => File.Exists(sXls));
                 using (FileStream fs = File.OpenRead(sXls))
                 {
                     var sheet = new HSSFWorkbook(fs).GetSheetAt(0);
@@ -351,13 +292,13 @@ namespace Tests
                 string sKept = UserDataMap.DataList[1].CompanyName;
                 lstMain.SelectedIndices.Add(0);
                 lstMain.SelectedIndices.Add(2);
-                Run(() => Menu("toolStripMenuDel").PerformClick());
+                answerer.Run(() => Menu("toolStripMenuDel").PerformClick());
                 Assert.Equal(4, UserDataMap.DataList.Count);
                 Assert.Equal(sKept, UserDataMap.DataList[0].CompanyName);
                 Assert.Equal(4, lstMain.VirtualListSize);
                 Assert.Equal("4", Find<Label>(map, "lbl_DataCount").Text);
 
-                Run(() => Menu("toolStripMenuClear").PerformClick());
+                answerer.Run(() => Menu("toolStripMenuClear").PerformClick());
                 Assert.Null(UserDataMap.DataList);
                 Assert.Equal(0, lstMain.VirtualListSize);
                 Assert.Equal("0", Find<Label>(map, "lbl_DataCount").Text);

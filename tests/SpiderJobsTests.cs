@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -46,12 +45,7 @@ namespace Tests
 
         private static void Until(Func<bool> done, int iTimeoutMs = 30000)
         {
-            Stopwatch sw = Stopwatch.StartNew();
-            while (!done() && sw.ElapsedMilliseconds < iTimeoutMs)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
-            }
+            Pump(iTimeoutMs, done);
             Assert.True(done(), "timed out");
         }
 
