@@ -142,25 +142,18 @@ namespace Tests
         /// <summary>Acts on the next modal window of the given type (or type name) once it is shown.</summary>
         private void OnDialog<T>(Action<T> act, string sTypeName = null) where T : Form
         {
-            EventHandler handler = null;
-            handler = (s, e) =>
+            FormHelper.OnDialog<T>(f =>
             {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (sTypeName == null || f.GetType().Name == sTypeName));
-                if (form != null)
+                try
                 {
-                    Application.Idle -= handler;
-                    try
-                    {
-                        act(form);
-                    }
-                    catch (Exception ex)
-                    {
-                        exDialog = ex;
-                        form.Close();
-                    }
+                    act(f);
                 }
-            };
-            Application.Idle += handler;
+                catch (Exception ex)
+                {
+                    exDialog = ex;
+                    f.Close();
+                }
+            }, sTypeName);
         }
 
         private void Click(Control parent, string sButton)

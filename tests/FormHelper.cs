@@ -52,6 +52,12 @@ namespace Tests
             timer.Start();
         }
 
+        /// <summary>Acts once on the next shown window of the type (or of the type's name).</summary>
+        public static void OnDialog<T>(Action<T> act, string sTypeName = null) where T : Form
+        {
+            OnDialog(f => f is T && (sTypeName == null || f.GetType().Name == sTypeName), f => act((T)f));
+        }
+
         /// <summary>The next file dialog (open or save) gets the path typed in and is confirmed.</summary>
         public static void OnFileDialog(string sPath)
         {

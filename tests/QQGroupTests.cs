@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using QQGroup.AppMain.SubForm;
 using Xunit;
+using static Tests.FormHelper;
 
 namespace Tests
 {
@@ -93,30 +94,9 @@ namespace Tests
             }
         }
 
-        /// <summary>Acts on the next modal window of the given type (or type name) once it is shown.</summary>
-        private static void OnDialog<T>(Action<T> act, string sTypeName = null) where T : Form
-        {
-            EventHandler handler = null;
-            handler = (s, e) =>
-            {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (sTypeName == null || f.GetType().Name == sTypeName));
-                if (form != null)
-                {
-                    Application.Idle -= handler;
-                    act(form);
-                }
-            };
-            Application.Idle += handler;
-        }
-
         private static ToolStripItem ToolButton(Form form, string sName)
         {
             return Find<ToolStrip>(form, "toolStrip1").Items[sName];
-        }
-
-        private static T Find<T>(Control parent, string sName) where T : Control
-        {
-            return (T)parent.Controls.Find(sName, true)[0];
         }
     }
 }
