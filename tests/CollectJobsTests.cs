@@ -111,11 +111,11 @@ namespace Tests
             Variable.ExportCfg.SplitString = etExportCfg.SplitString;
         }
 
-        /// <summary>The main window behind the login (a trial user), on its plan screen once the screen's start-up steps ran.</summary>
-        private NewUserDataCollect Open()
+        /// <summary>The main window behind the login (a trial user unless given), on its plan screen once the screen's start-up steps ran.</summary>
+        private NewUserDataCollect Open(UserTypeEnum type = UserTypeEnum.Tester)
         {
             AntiCrack.DicSoftData = new Dictionary<string, string> { { "AutoMaxPlanCount", "5" }, { "Export", "4" } };
-            TUserInfo user = new TUserInfo { uid = 7, UserName = "测试用户", Password = "pw", UserType = UserTypeEnum.Tester, ExpTime = DateTime.Now.AddDays(30) };
+            TUserInfo user = new TUserInfo { uid = 7, UserName = "测试用户", Password = "pw", UserType = type, ExpTime = DateTime.Now.AddDays(30) };
             m_Uid = user.uid; m_UserName = user.UserName; m_PassWord = user.Password;
             main = new MainWindow(user);
             main.Show();
@@ -126,14 +126,14 @@ namespace Tests
         }
 
         /// <summary>The saved plans written back, then the program started: GetDate restores them.</summary>
-        private NewUserDataCollect Restart()
+        private NewUserDataCollect Restart(UserTypeEnum type = UserTypeEnum.Tester)
         {
             foreach (KeyValuePair<long, string> item in saved.htFile)
             {
                 Directory.CreateDirectory(AppPath.sPlanPath);
                 File.WriteAllText(PlanHelper.getPlanFilePath(item.Key), item.Value);
             }
-            return Open();
+            return Open(type);
         }
 
         /// <summary>A failure inside a modal window, closed at once; rethrown by Click.</summary>
@@ -265,7 +265,8 @@ namespace Tests
         [Fact]
         public void Filter_RulesSavedToExportConfigTxtAreAppliedToEveryGrid_WithProgressAndStop()
         {
-            Restart();
+            // a paid user: the filter removes only the rows its rules name
+            Restart(UserTypeEnum.Charged);
             ProgressBar progBar = null;
             string sBox = null;
             OnDialog<ExportConfig>(f =>

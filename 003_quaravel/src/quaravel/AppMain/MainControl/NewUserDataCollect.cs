@@ -1,4 +1,4 @@
-/*
+﻿/*
  * Runs the collection screen. Each task gets a progress control in the left panel and a result
  * grid on its own tab, and both are registered in GlobalCache under the plan id so that the
  * collection manager's callbacks can find them. On load the control builds the shared
@@ -159,10 +159,9 @@ namespace quaravel.AppMain.MainControl
         /// </summary>
         internal static bool CanExport(quaravel.PublicLib.UserCenter.TUserInfo m_LoginUser, CompanyInfo Data, List<TFilterItem> FilterList)
         {
-            // The user-type check runs before the rule list is examined, so a user whose type
-            // differs from the compared value gets false for every record, and FilterSetting
-            // removes all of that user's rows.
-            if (m_LoginUser.UserType != quaravel.PublicLib.UserCenter.UserTypeEnum.试用用户)
+            // Non-premium users get false for every record, so FilterSetting removes all of their
+            // rows.
+            if (m_LoginUser.UserType != quaravel.PublicLib.UserCenter.UserTypeEnum.高级版)
             {
                 return false;
             }
