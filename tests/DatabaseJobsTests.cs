@@ -161,16 +161,29 @@ namespace Tests
         [Fact]
         public void Search_of_a_trial_user_is_limited_to_the_first_100_rows()
         {
+            // 2300 more 广东 companies in the stand-in's sample, named "光电"
+            var lstHandlers = (List<StandInServer.IHostHandler>)typeof(StandInServer.Server).GetField("lstHandlers", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(StandIn.Start());
+            var lstCompanies = (List<Dictionary<string, object>>)typeof(StandInServer.DataApi).GetField("lstCompanies", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(lstHandlers.OfType<StandInServer.DataApi>().Single());
+            var lstMore = Enumerable.Range(1, 2300).Select(i => new Dictionary<string, object>(lstCompanies[0]) { ["CompId"] = (90000 + i).ToString(), ["CompanyName"] = "广州光电" + i + "有限公司" }).ToList();
+            lstCompanies.AddRange(lstMore);
             Open(UserTypeEnum.Tester);
             try
             {
-                Search("有限公司");
-                Assert.Contains("免费试用用户和普通用户只可以查看前100条数据\n若有需要请联系在线客服购买", answerer.lstBoxes);
-                Assert.Equal("1", Find<TextBox>(db, "txtPageStart").Text);
-                Assert.Equal("100", Find<TextBox>(db, "txtPageStop").Text);
+                // the first search sets the stop box to 100, the next one keeps it: each fetches one block of 100
+                for (int i = 0; i < 2; i++)
+                {
+                    answerer.lstBoxes.Clear();
+                    Search("光电");
+                    Assert.Contains("免费试用用户和普通用户只可以查看前100条数据\n若有需要请联系在线客服购买", answerer.lstBoxes);
+                    Assert.Equal("1", Find<TextBox>(db, "txtPageStart").Text);
+                    Assert.Equal("100", Find<TextBox>(db, "txtPageStop").Text);
+                    Assert.Equal("100", Find<Label>(db, "lbl_DataCount").Text);
+                    Assert.Equal(100, Rows().Count);
+                }
             }
             finally
             {
+                lstCompanies.RemoveAll(lstMore.Contains);
                 Close();
             }
         }

@@ -316,13 +316,13 @@ namespace quaravel.AppMain.MainControl
                 {
                     MsgBox.Show(MsgBox.MsgBoxType.Tip, BaseFrom, "免费试用用户和普通用户只可以查看前100条数据\n若有需要请联系在线客服购买");
                     this.txtPageStart.Text = "1";
+                    blocksize = 100;
+                    num4 = 100;
                     dpageStop = Convert.ToInt32(this.txtPageStop.Text.ToString());
                     if (dpageStop > 100)
                     {
                         this.txtPageStop.Text = "100";
-                        blocksize = 100;
                         dpageStop = Convert.ToInt32(this.txtPageStop.Text.ToString());
-                        num4 = 100;
                     }
                 }
                 else if (dpageStop > num)
