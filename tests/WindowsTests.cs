@@ -69,6 +69,8 @@ namespace Tests
         {
             Variable.TExportConfig old = Variable.ExportCfg;
             Variable.ExportCfg = new Variable.TExportConfig();
+            string sCfg = System.IO.Path.Combine(Application.StartupPath, "Data", "Cfg", "ExportConfig.cfg");
+            System.IO.File.Delete(sCfg);
             try
             {
                 using (EditExportFormatWindow form = new EditExportFormatWindow(false))
@@ -87,10 +89,13 @@ namespace Tests
                 }
                 Assert.Equal("Phone,CompanyName", Variable.ExportCfg.ExportFormat);
                 Assert.Equal("|", Variable.ExportCfg.SplitString);
+                // kept in Data\Cfg beside the program
+                Assert.Equal("Phone,CompanyName", Config.XmlDeserialize<Variable.TExportConfig>(sCfg).ExportFormat);
             }
             finally
             {
                 Variable.ExportCfg = old;
+                System.IO.File.Delete(sCfg);
             }
         }
     }
