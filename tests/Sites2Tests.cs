@@ -140,11 +140,8 @@ namespace Tests
                 string n = (2800 + k).ToString();
                 Assert.Equal(new[] { "有限责任公司", "生产型", "200" + k, "法人" + n, "浙江嘉兴", "浙江省嘉兴市" + n + "号", "门业", "产品" + n, "是", c.sCompanyUrl },
                     new[] { c.sCompanyType, c.sBusiness, c.sCompanyCreateTime, c.sLegal, c.sRegeditCity, c.sAddress, c.sIndustry, c.sProduct, c.sOEM, c.sWebSite });
-                Assert.EndsWith("姚" + "一二三四五六七"[k - 1], c.sLinkMan);
-                Assert.EndsWith("0573-8800" + n, c.sTel);
-                Assert.EndsWith("1870000" + n, c.sMobile);
-                Assert.EndsWith("1234" + n, c.sQQ);
-                Assert.Equal(k == 1 || k == 7, c.sFax.EndsWith("0573-8900" + n));
+                Assert.Equal(new[] { "姚" + "一二三四五六七"[k - 1], "0573-8800" + n, "1870000" + n, "1234" + n, k == 1 || k == 7 ? "0573-8900" + n : "" },
+                    new[] { c.sLinkMan, c.sTel, c.sMobile, c.sQQ, c.sFax });
                 Assert.Equal(k == 7 ? "" : "3142" + n.Substring(2), c.sZipCode);
                 Assert.Equal(k == 1 || k == 7 ? "" : "经理", c.sPosition);
             }

@@ -356,15 +356,14 @@ namespace Rule
                 etCompanyInfo.sProduct = Main_GetElementDataToString(node, "//td[contains(text(),'主营产品或服务')]/following-sibling::td[1]");
                 etCompanyInfo.sOEM = Main_GetElementDataToString(node, "//td[contains(text(),'是否提供OEM代加工')]/following-sibling::td[1]");
 
-                // Each li is chosen by the label in its child span. The whole li text is returned,
-                // and no label is stripped here, unlike in the other templates.
-                etCompanyInfo.sLinkMan = Main_GetElementDataToString(webNode, "//ul[@class='c_ul_class']/li[span[contains(text(),'联系人')]]");
-                etCompanyInfo.sTel = Main_GetElementDataToString(webNode, "//ul[@class='c_ul_class']/li[span[contains(text(),'联系电话')]]");
-                etCompanyInfo.sMobile = Main_GetElementDataToString(webNode, "//ul[@class='c_ul_class']/li[span[contains(text(),'手机号码')]]");
+                // Each li is chosen by the label in its child span; the text after the span is the value.
+                etCompanyInfo.sLinkMan = Main_GetElementDataToString(webNode, "//ul[@class='c_ul_class']/li[span[contains(text(),'联系人')]]/span/following-sibling::text()");
+                etCompanyInfo.sTel = Main_GetElementDataToString(webNode, "//ul[@class='c_ul_class']/li[span[contains(text(),'联系电话')]]/span/following-sibling::text()");
+                etCompanyInfo.sMobile = Main_GetElementDataToString(webNode, "//ul[@class='c_ul_class']/li[span[contains(text(),'手机号码')]]/span/following-sibling::text()");
                 // Fax is filled only in this branch and the 皇家 branch. Position is set only in the
                 // five css?v=20130822 branches.
-                etCompanyInfo.sFax = Main_GetElementDataToString(webNode, "//ul[@class='c_ul_class']/li[span[contains(text(),'传真号码')]]");
-                etCompanyInfo.sQQ = Main_GetElementDataToString(webNode, "//ul[@class='c_ul_class']/li[span[contains(text(),'QQ号码')]]");
+                etCompanyInfo.sFax = Main_GetElementDataToString(webNode, "//ul[@class='c_ul_class']/li[span[contains(text(),'传真号码')]]/span/following-sibling::text()");
+                etCompanyInfo.sQQ = Main_GetElementDataToString(webNode, "//ul[@class='c_ul_class']/li[span[contains(text(),'QQ号码')]]/span/following-sibling::text()");
 
                 etCompanyInfo.sWebSite = etCompanyInfo.sCompanyUrl;
             }
