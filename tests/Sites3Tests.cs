@@ -106,8 +106,8 @@ namespace Tests
             var lst = RuleRun.Collect("039_Rule", "abc");
             Assert.Equal(new[] { "台州金鼎门业有限公司", "温岭华远机电有限公司" }, Names(lst));
             CompanyInfoEntity c = lst.Single(x => x.sCompanyName == "台州金鼎门业有限公司");
-            Assert.Equal(new[] { "金鼎生产防盗门。", "金鼎生产防盗门。", "浙江台州", "门业" },
-                new[] { c.sCompanyInfo, c.sProduct, c.sProvince, c.sIndustry });
+            Assert.Equal(new[] { "金鼎生产防盗门。", "金鼎生产防盗门。", "浙江台州", "门业", "金鼎", "0576-88003901" },
+                new[] { c.sCompanyInfo, c.sProduct, c.sProvince, c.sIndustry, c.sLinkMan, c.sTel });
             c = lst.Single(x => x.sCompanyName == "温岭华远机电有限公司");
             Assert.Equal(new[] { "郑华", "0576-88003902", "13600003902", "0576-88003903", "浙江省温岭市城东街道华远路10号", "http://www.wlhy.example" },
                 new[] { c.sLinkMan, c.sTel, c.sMobile, c.sFax, c.sAddress, c.sWebSite });

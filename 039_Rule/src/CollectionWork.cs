@@ -163,18 +163,18 @@ namespace Rule
                 ((CompanyInfoBase)etCompanyInfo).sCompanyInfo = Main_GetElementTextToString(Node, "//div[1]/div[@class='article']/p"); ; //公司介绍
                 ((CompanyInfoBase)etCompanyInfo).sProduct = Main_GetElementTextToString(Node, "//div[@class='article']/p"); ; //产品
                 ((CompanyInfoBase)etCompanyInfo).sCompanyName = Main_GetElementDataToString(Node, "//div[@class='company-info']/table/tbody/tr[1]/td[2]");      //公司名
-                ((CompanyInfoBase)etCompanyInfo).sLinkMan = Main_GetElementTextToString(Node, "//tbody/tr[3]/tr[td[contains(text(),'人')]]/td[2]/strong");   //联系人 
+                ((CompanyInfoBase)etCompanyInfo).sLinkMan = Main_GetElementTextToString(Node, "//tbody/tr[td[contains(text(),'人')]]/td[2]/strong");   //联系人 
                 ((CompanyInfoBase)etCompanyInfo).sProvince = Main_GetElementTextToString(Node, "//tbody/tr[td[contains(text(),'所在地区')]]/td[2]");  //省份
-                ((CompanyInfoBase)etCompanyInfo).sCompanyType = Main_GetElementTextToString(Node, "//tbody/tr[3]/tr[td[contains(text(),'企业类型')]]/td[2]");    //公司类型
+                ((CompanyInfoBase)etCompanyInfo).sCompanyType = Main_GetElementTextToString(Node, "//tbody/tr[td[contains(text(),'企业类型')]]/td[2]");    //公司类型
                 ((CompanyInfoBase)etCompanyInfo).sIndustry = Main_GetElementTextToString(Node, "//table/tr/td[1]/a");      //所属行业
-                ((CompanyInfoBase)etCompanyInfo).sBusiness = Main_GetElementTextToString(Node, "//tbody/tr[3]/tr[td[contains(text(),'经营模式')]]/td[2]");   //经营模式
-                ((CompanyInfoBase)etCompanyInfo).sZipCode = Main_GetElementTextToString(Node, "//tbody/tr[3]/tr[td[contains(text(),'邮政编码')]]/td[2]");         //邮政编码
-                ((CompanyInfoBase)etCompanyInfo).sEmail = Main_GetElementTextToString(Node, "//tbody/tr[3]/tr[td[contains(text(),'邮件')]]/td[2]/strong");        //邮件
-                ((CompanyInfoBase)etCompanyInfo).sWebSite = Main_GetElementTextToString(Node, "//tbody/tr[3]/tr[td[contains(text(),'企业网址')]]/td[2]/a");          //网址
-                ((CompanyInfoBase)etCompanyInfo).sTel = Main_GetElementTextToString(Node, "//tbody/tr[3]/tr[td[contains(text(),'企业电话')]]/td[2]/strong");        //企业电话
-                ((CompanyInfoBase)etCompanyInfo).sMobile = Main_GetElementTextToString(Node, "//tbody/tr[3]/tr[td[contains(text(),'手机号码')]]/td[2]/strong");      //手机
-                ((CompanyInfoBase)etCompanyInfo).sFax = Main_GetElementTextToString(Node, "//tbody/tr[3]/tr[td[contains(text(),'企业传真')]]/td[2]/strong");            //传真
-                ((CompanyInfoBase)etCompanyInfo).sAddress = Main_GetElementTextToString(Node, "//tbody/tr[3]/tr[td[contains(text(),'详细地址')]]/td[2]/strong");        //地址
+                ((CompanyInfoBase)etCompanyInfo).sBusiness = Main_GetElementTextToString(Node, "//tbody/tr[td[contains(text(),'经营模式')]]/td[2]");   //经营模式
+                ((CompanyInfoBase)etCompanyInfo).sZipCode = Main_GetElementTextToString(Node, "//tbody/tr[td[contains(text(),'邮政编码')]]/td[2]");         //邮政编码
+                ((CompanyInfoBase)etCompanyInfo).sEmail = Main_GetElementTextToString(Node, "//tbody/tr[td[contains(text(),'邮件')]]/td[2]/strong");        //邮件
+                ((CompanyInfoBase)etCompanyInfo).sWebSite = Main_GetElementTextToString(Node, "//tbody/tr[td[contains(text(),'企业网址')]]/td[2]/a");          //网址
+                ((CompanyInfoBase)etCompanyInfo).sTel = Main_GetElementTextToString(Node, "//tbody/tr[td[contains(text(),'企业电话')]]/td[2]/strong");        //企业电话
+                ((CompanyInfoBase)etCompanyInfo).sMobile = Main_GetElementTextToString(Node, "//tbody/tr[td[contains(text(),'手机号码')]]/td[2]/strong");      //手机
+                ((CompanyInfoBase)etCompanyInfo).sFax = Main_GetElementTextToString(Node, "//tbody/tr[td[contains(text(),'企业传真')]]/td[2]/strong");            //传真
+                ((CompanyInfoBase)etCompanyInfo).sAddress = Main_GetElementTextToString(Node, "//tbody/tr[td[contains(text(),'详细地址')]]/td[2]/strong");        //地址
             }
         }
     }
