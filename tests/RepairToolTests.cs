@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -129,6 +130,31 @@ namespace Tests
             using (RegistryKey key = Registry.CurrentUser.OpenSubKey(sKey + @"\Connections"))
             {
                 Assert.Equal(0x03, ((byte[])key.GetValue("DefaultConnectionSettings"))[8]);
+            }
+        }
+
+        [Fact]
+        public void PCEnvironment_ShowsSystemRuntimeMachineUserAndIEProxyInTheLogWindow()
+        {
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(BIENetSetting.sInternetSettingsKey))
+            {
+                key.SetValue("ProxyEnable", 1, RegistryValueKind.DWord);
+                key.SetValue("AutoConfigURL", "http://proxy.example/env.pac");
+            }
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(BIENetSetting.sInternetSettingsKey + @"\Connections"))
+            {
+                key.SetValue("DefaultConnectionSettings", new byte[] { 0x46, 0, 0, 0, 2, 0, 0, 0, 0x01, 0, 0, 0 }, RegistryValueKind.Binary);
+            }
+            using (var frm = new ToolStore())
+            {
+                typeof(ToolStore).GetMethod("btnShowPCEnviroment_Click", Private).Invoke(frm, new object[] { frm, EventArgs.Empty });
+                using (WinLogContent log = Assert.Single(Application.OpenForms.OfType<WinLogContent>()))
+                {
+                    string[] arrLine = ((RichTextBox)typeof(WinLogContent).GetField("rtbxWinLog", Private).GetValue(log)).Lines;
+                    Assert.Equal(new[] { "操作系统:" + Environment.OSVersion, "64位系统:" + (Environment.Is64BitOperatingSystem ? "是" : "否"), ".NET版本:" + Environment.Version,
+                        "计算机名:" + Environment.MachineName, "用户名:" + Environment.UserName, "IE网络代理:启用", "IE连接自动化配置:http://proxy.example/env.pac", "IE连接自动检测配置:禁用" },
+                        arrLine.Select(s => s.TrimEnd('\r')).Where(s => s != ""));
+                }
             }
         }
     }

@@ -10,7 +10,7 @@ namespace SoftRepairTool.BLL
     /// </summary>
     public class BIENetSetting
     {
-        private const string sInternetSettingsKey = @"Software\Microsoft\Windows\CurrentVersion\Internet Settings";
+        public const string sInternetSettingsKey = @"Software\Microsoft\Windows\CurrentVersion\Internet Settings";
 
         /// <summary>
         /// 禁用IE网络代理

@@ -7,6 +7,7 @@ namespace SoftRepairTool.ToolUI
     using System.Text;
     using System.Windows.Forms;
     using System.IO;
+    using Microsoft.Win32;
 
     using SoftRepairTool.BLL;
     using SoftRepairTool.Utils;
@@ -236,9 +237,28 @@ namespace SoftRepairTool.ToolUI
             );
         }
 
+        /// <summary>
+        /// 显示当前电脑环境：系统、.NET版本、机器名与用户名、IE代理设置
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
         private void btnShowPCEnviroment_Click(object sender, EventArgs e)
         {
-
+            StringBuilder sbEnv = new StringBuilder();
+            sbEnv.AppendFormat("操作系统:{0}\r\n64位系统:{1}\r\n.NET版本:{2}\r\n计算机名:{3}\r\n用户名:{4}\r\n"
+                , Environment.OSVersion, Environment.Is64BitOperatingSystem ? "是" : "否", Environment.Version, Environment.MachineName, Environment.UserName);
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(BIENetSetting.sInternetSettingsKey))
+            using (RegistryKey keyConn = Registry.CurrentUser.OpenSubKey(BIENetSetting.sInternetSettingsKey + @"\Connections"))
+            {
+                // 自动检测设置：DefaultConnectionSettings第9个字节的0x08位
+                byte[] arrData = keyConn == null ? null : keyConn.GetValue("DefaultConnectionSettings") as byte[];
+                sbEnv.AppendFormat("IE网络代理:{0}\r\nIE连接自动化配置:{1}\r\nIE连接自动检测配置:{2}\r\n"
+                    , key != null && Equals(key.GetValue("ProxyEnable"), 1) ? "启用" : "禁用"
+                    , key == null ? "" : key.GetValue("AutoConfigURL", "")
+                    , arrData != null && arrData.Length > 8 && (arrData[8] & 0x08) != 0 ? "启用" : "禁用");
+            }
+            WinLogContent frm = new WinLogContent(sbEnv.ToString());
+            frm.Show();
         }
 
         private void btnDataGather_Click(object sender, EventArgs e)
