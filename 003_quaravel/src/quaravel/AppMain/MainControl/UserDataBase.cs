@@ -295,11 +295,16 @@ namespace quaravel.AppMain.MainControl
                 // IsAddNode makes the first block that arrives fill the tree. The list view is
                 // hidden so that the tree shows while blocks are fetched.
                 IsAddNode = true;
-                lst_Main.Visible = false;
-                Adv_TreeList.Nodes.Clear();
-                PageListData.Clear();
-                DataList.Clear();
-                lbl_DataCount.Text = "0";
+                // The controls change on the UI thread only: a label's new text lays out the page
+                // links beside it, which must not happen while the UI thread paints them.
+                this.Invoke(new MethodInvoker(() =>
+                {
+                    lst_Main.Visible = false;
+                    Adv_TreeList.Nodes.Clear();
+                    PageListData.Clear();
+                    DataList.Clear();
+                    lbl_DataCount.Text = "0";
+                }));
                double dpageStop = Convert.ToInt32(this.txtPageStop.Text.ToString());
                 now_SearchKeyword = this.txt_SearchSetting_Keyword.Text;
                 now_SearchProvince = this.p.TxtProvincial;
@@ -360,11 +365,14 @@ namespace quaravel.AppMain.MainControl
                         }
                         string sSerach = string.Join(",", lstSearchPage[i]);
                         SwitchPage(item, sSerach);
-                        lb_PageCount.Text = item.ToString();
-                        item++;
                         // The running total grows by the number of ids requested in this block,
                         // not by the rows GetPage returned.
-                        lbl_DataCount.Text = (Convert.ToInt32(this.lbl_DataCount.Text) + Convert.ToInt32(lstSearchPage[i].Length.ToString())).ToString();
+                        this.Invoke(new MethodInvoker(() =>
+                        {
+                            lb_PageCount.Text = item.ToString();
+                            lbl_DataCount.Text = (Convert.ToInt32(this.lbl_DataCount.Text) + Convert.ToInt32(lstSearchPage[i].Length.ToString())).ToString();
+                        }));
+                        item++;
                         // Progress is the block index i, so a run starting past block 0 shows the
                         // bar partly filled from the start.
                         SetProgressBar(max, i);
@@ -413,8 +421,11 @@ namespace quaravel.AppMain.MainControl
                         // PageHome marks this first page as the lowest one the page-up link may
                         // reach.
                         this.PageHome = page;
-                        this.lb_PageThis.Text = page.ToString();
-                        this.AddListNodes(page);
+                        this.Invoke(new MethodInvoker(() =>
+                        {
+                            this.lb_PageThis.Text = page.ToString();
+                            this.AddListNodes(page);
+                        }));
                         this.IsAddNode = false;
                     }
                 }

@@ -124,12 +124,13 @@ namespace quaravel.AppMain.SubWindows
                     {
                         int PageCount = 0;
                         DataListMap = OutMapData.GroupBy(_ => PageCount++ / 500).Select(x => x.ToArray()).ToList();
-                        lb_DataCount.Text = PageCount.ToString();
-                        lb_StaticCountPage.Text = DataListMap.Count.ToString();
-                        lb_StaticCountPage1.Text = DataListMap.Count.ToString();
-                        Page("0");
+                        // 窗口的控件只在窗口线程上改（标签改动会重排旁边的翻页链接）
                         lv_SaticCompany.Invoke(new MethodInvoker(() =>
                         {
+                            lb_DataCount.Text = PageCount.ToString();
+                            lb_StaticCountPage.Text = DataListMap.Count.ToString();
+                            lb_StaticCountPage1.Text = DataListMap.Count.ToString();
+                            Page("0");
                             btnGetData.Enabled = true;
                         }));
                     }
@@ -227,7 +228,7 @@ namespace quaravel.AppMain.SubWindows
                     string str = sb.ToString().TrimEnd(',');
                     if (UserCenter.GetMapDataAll(UserCenter.m_Uid, str, ProvincList, ref OutData) == "Success")
                     {
-                        UserDataMap.Init(OutData);
+                        lv_SaticCompany.Invoke(new MethodInvoker(() => UserDataMap.Init(OutData)));
                     }
                     else
                     {
