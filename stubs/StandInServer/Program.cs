@@ -1,3 +1,5 @@
+// Stand-in server's start: runs the one HTTP server that stands in for the hosts quaravel and
+// SoftRepairTool talk to (licence API, company-data API, the sites), on the port given or set in App.config.
 using System;
 using System.Configuration;
 using System.Threading;
