@@ -104,19 +104,25 @@ namespace Tests
             }
         }
 
+        /// <summary>IE's proxy turned on, with the auto-config script and the ninth byte of the connection settings (0x08: auto-detect).</summary>
+        private static void SetIEProxy(string sPac, byte bFlags)
+        {
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(BIENetSetting.sInternetSettingsKey))
+            {
+                key.SetValue("ProxyEnable", 1, RegistryValueKind.DWord);
+                key.SetValue("AutoConfigURL", sPac);
+            }
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(BIENetSetting.sInternetSettingsKey + @"\Connections"))
+            {
+                key.SetValue("DefaultConnectionSettings", new byte[] { 0x46, 0, 0, 0, 2, 0, 0, 0, bFlags, 0, 0, 0 }, RegistryValueKind.Binary);
+            }
+        }
+
         [Fact]
         public void IEProxyReset_TurnsOffProxyPacAndAutoDetect()
         {
-            const string sKey = @"Software\Microsoft\Windows\CurrentVersion\Internet Settings";
-            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(sKey))
-            {
-                key.SetValue("ProxyEnable", 1, RegistryValueKind.DWord);
-                key.SetValue("AutoConfigURL", "http://proxy.example/proxy.pac");
-            }
-            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(sKey + @"\Connections"))
-            {
-                key.SetValue("DefaultConnectionSettings", new byte[] { 0x46, 0, 0, 0, 2, 0, 0, 0, 0x0B, 0, 0, 0 }, RegistryValueKind.Binary);
-            }
+            const string sKey = BIENetSetting.sInternetSettingsKey;
+            SetIEProxy("http://proxy.example/proxy.pac", 0x0B);
             using (var frm = new ToolStore())
             {
                 Assert.Equal("(repairV1.4.5)禁用IE网络代理，操作：完成\r\n清除IE连接自动化配置,操作:完成\r\n禁用IE连接自动检测配置,操作完成",
@@ -136,15 +142,7 @@ namespace Tests
         [Fact]
         public void PCEnvironment_ShowsSystemRuntimeMachineUserAndIEProxyInTheLogWindow()
         {
-            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(BIENetSetting.sInternetSettingsKey))
-            {
-                key.SetValue("ProxyEnable", 1, RegistryValueKind.DWord);
-                key.SetValue("AutoConfigURL", "http://proxy.example/env.pac");
-            }
-            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(BIENetSetting.sInternetSettingsKey + @"\Connections"))
-            {
-                key.SetValue("DefaultConnectionSettings", new byte[] { 0x46, 0, 0, 0, 2, 0, 0, 0, 0x01, 0, 0, 0 }, RegistryValueKind.Binary);
-            }
+            SetIEProxy("http://proxy.example/env.pac", 0x01);
             using (var frm = new ToolStore())
             {
                 typeof(ToolStore).GetMethod("btnShowPCEnviroment_Click", Private).Invoke(frm, new object[] { frm, EventArgs.Empty });
