@@ -1,4 +1,4 @@
-﻿/*
+/*
  * Runs the collection screen. Each task gets a progress control in the left panel and a result
  * grid on its own tab, and both are registered in GlobalCache under the plan id so that the
  * collection manager's callbacks can find them. On load the control builds the shared
