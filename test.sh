@@ -18,24 +18,29 @@ dotnet build quaravel.sln -nologo -v:q
 # The runner is copied beside Tests.dll, so that the program's Application.StartupPath is tests/bin/Debug.
 cp -r "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net472/* tests/bin/Debug/
 runner=tests/bin/Debug/xunit.console.exe
-result="$(pwd)/tests/bin/TestResult.xml"
-rm -f "$result"
+# Each test class runs in its own runner process, so that what a class leaves behind (threads, windows,
+# a fault in the native drawing library) cannot reach the classes after it. One Xvfb serves them all;
+# -noreset keeps it from resetting, and refusing the next one, when a runner's connection closes.
+results="$(pwd)/tests/bin/results"
+rm -rf "$results"
+mkdir -p "$results"
+classes="$(grep -ho 'public class [A-Za-z0-9]*Tests\b' tests/*.cs | awk '{print "Tests." $3}')"
 set +e
-MONO_IOMAP=all xvfb-run -a mono "$runner" tests/bin/Debug/Tests.dll -noshadow -parallel none -xml "$result"
-rc=$?
+MONO_IOMAP=all xvfb-run -a -s "-screen 0 1280x1024x24 -noreset" bash -c 'for c in $0; do timeout 900 mono "$1" tests/bin/Debug/Tests.dll -noshadow -parallel none -class "$c" -xml "$2/$c.xml"; done' "$classes" "$runner" "$results"
 set -e
-if [ ! -f "$result" ]; then
-  echo "0 passed, 1 failed"
-  exit 1
-fi
-python3 - "$result" <<'PY'
-import sys, xml.etree.ElementTree as ET
-root = ET.parse(sys.argv[1]).getroot()
-a = [x for x in root.iter('assembly')]
-passed = sum(int(x.get('passed', 0)) for x in a)
-failed = sum(int(x.get('failed', 0)) + int(x.get('errors', 0)) for x in a)
-skipped = sum(int(x.get('skipped', 0)) for x in a)
+python3 - "$results" $classes <<'PY'
+import os, sys, xml.etree.ElementTree as ET
+passed = failed = skipped = 0
+for c in sys.argv[2:]:
+    f = os.path.join(sys.argv[1], c + ".xml")
+    if not os.path.exists(f):
+        print("%s: the runner ended without a result" % c)
+        failed += 1
+        continue
+    for x in ET.parse(f).getroot().iter('assembly'):
+        passed += int(x.get('passed', 0))
+        failed += int(x.get('failed', 0)) + int(x.get('errors', 0))
+        skipped += int(x.get('skipped', 0))
 print("%d passed, %d failed" % (passed, failed) + (", %d skipped" % skipped if skipped else ""))
 sys.exit(1 if failed or not passed else 0)
 PY
-exit $rc
