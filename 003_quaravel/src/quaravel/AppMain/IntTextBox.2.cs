@@ -52,7 +52,7 @@ namespace quaravel.AppMain
             {
                 // Map type 2 gives the unshifted character for the key, so Shift combinations are
                 // judged as the plain key.
-                int d = MapVirtualKey((uint)k, 2);
+                int d = MapVirtualKey((uint)k, 2) & 0xFFFF;
                 // Keys with no character mapping give 0, which becomes the '\0' character.
                 Char c = Convert.ToChar(d);
                 return c;
@@ -147,7 +147,7 @@ namespace quaravel.AppMain
                     if (this.Text.StartsWith("-"))
                     {
                         this.Text = this.Text.Substring(1);
-                        this.SelectionStart = selstart -= 1;
+                        this.SelectionStart = Math.Max(0, selstart - 1);
                     }
                     else
                     {
@@ -190,6 +190,8 @@ namespace quaravel.AppMain
                 }
                 base.OnKeyPress(e);
             }
+            else if ((e.KeyChar < '0' || e.KeyChar > '9') && !char.IsControl(e.KeyChar))
+                e.Handled = true;
             else
                 base.OnKeyPress(e);
         }
