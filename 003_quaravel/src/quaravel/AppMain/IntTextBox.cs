@@ -36,7 +36,7 @@ namespace quaravel.AppMain
             {
                 // The Keys value goes straight to the user32 MapVirtualKey call, and the int
                 // result is converted to a char for the digit checks in OnKeyDown.
-                return Convert.ToChar(MapVirtualKey((uint)k, 2u));
+                return Convert.ToChar(MapVirtualKey((uint)k, 2u) & 0x7FFFFFFF);
             }
 
             //功能二：传入System.Windows.Forms.Keys枚举型值，返回一个该键位对应的描述性字符串
@@ -98,7 +98,8 @@ namespace quaravel.AppMain
             if (e.KeyCode == Keys.Back || e.KeyCode == Keys.Delete)
             {
                 //如果文本长度小于 2 或者选中了全部文本
-                if (Text.Length < 2 || SelectionLength == Text.Length)
+                if (Text.Length < 2 || SelectionLength == Text.Length
+                        || (Text.Length == 2 && Text.StartsWith("-") && SelectionStart - (e.KeyCode == Keys.Back && SelectionLength == 0 ? 1 : 0) == 1))
                 {
                     // For example, Text "7" plus Backspace, or "123" fully selected plus Delete,
                     // both leave "0" instead of an empty box.
@@ -143,7 +144,7 @@ namespace quaravel.AppMain
                 if (Text.StartsWith("-"))
                 {
                     Text = Text.Substring(1);
-                    SelectionStart = --idx;
+                    SelectionStart = Math.Max(0, --idx);
                 }
                 else
                 {
@@ -198,6 +199,13 @@ namespace quaravel.AppMain
             #endregion
 
 
+
+            // A shifted digit key gives a symbol here, such as '@' for Shift+2, and is dropped.
+            if (e.KeyChar != '.' && (e.KeyChar < '0' || e.KeyChar > '9') && !char.IsControl(e.KeyChar))
+            {
+                e.Handled = true;
+                return;
+            }
 
             // Digits, and a dot when none is present yet, reach here and are inserted by the
             // standard TextBox handling.
