@@ -336,9 +336,10 @@ namespace quaravel.AppMain.MainControl
             }
             catch (Exception ex)
             {
-                // Any failure, such as a missing rules file or a bad XML value, only reaches the
-                // console, and DataList is left as it was.
+                // Any failure, such as a missing rules file or a bad XML value, is reported to the
+                // user and the console, and DataList is left as it was.
                 Console.WriteLine(ex.Message);
+                MessageBox.Show("筛选失败!!!");
             }
         }
         /// <summary>
@@ -361,14 +362,14 @@ namespace quaravel.AppMain.MainControl
                 return true;
             }
 
-            // The empty catch below swallows any parse failure, such as int.Parse on an empty
-            // field. The method then returns true, so a record with an unparsable field is kept.
+            // Any parse failure, such as int.Parse on an empty field, lands in the catch below,
+            // and the record is dropped.
             try
             {
                 // Include rules are tried in order, and the first match returns true at once.
                 List<TFilterItem> IncludeSetting = FilterList.FindAll(t => t.Include == true);//至少符合一个要求
-                // Exclusion rules are checked only when no include rule returned early. Any match
-                // among them returns false.
+                // Exclusion rules are checked only when there is no include rule. Any match among
+                // them returns false.
                 List<TFilterItem> NotIncludeSetting = FilterList.FindAll(t => t.Include == false); //全部满足要求
 
                 foreach (TFilterItem Item in IncludeSetting)
@@ -478,13 +479,14 @@ namespace quaravel.AppMain.MainControl
                                         return true;
                                     break;
                             }
-                            // A String include rule that does not match returns false at once, so
-                            // later include rules and all exclusion rules are skipped for that
-                            // record. Non-matching Bool, DateTime and Int include rules fall
-                            // through to the next rule instead.
-                            return false;
+                            // A String include rule that does not match falls through to the next
+                            // rule, like non-matching Bool, DateTime and Int include rules.
+                            break;
                     }
                 }
+                // Include rules given and none matched: the record is dropped.
+                if (IncludeSetting.Count > 0)
+                    return false;
 
                 foreach (TFilterItem Item in NotIncludeSetting)
                 {
@@ -593,9 +595,9 @@ namespace quaravel.AppMain.MainControl
             }
             catch
             {
+                return false;
             }
-            // Reached when no include rule matched (other than the String case) and no exclusion
-            // rule matched, or after a swallowed exception.
+            // Reached when there is no include rule and no exclusion rule matched.
             return true;
         }
 
@@ -669,9 +671,9 @@ namespace quaravel.AppMain.MainControl
         {
             try
             {
-                // Each record is appended with a separate AppendAllText call. If the chosen file
-                // already exists, the rows go after its current content, and no header line is
-                // written.
+                // Each record is appended with a separate AppendAllText call. An existing file is
+                // replaced, and no header line is written.
+                File.Delete(saveUserName.FileName);
                 foreach (TDataItem Data in DataList)
                 {
                     string Line = Charvar.StringArrayJoin(GetFormat(Variable.ExportCfg.ExportFormat, Data), ",", true);
@@ -683,8 +685,9 @@ namespace quaravel.AppMain.MainControl
             }
             catch (Exception ex)
             {
-                // Errors only reach the console. The user sees no completion or failure message.
+                // Errors reach the console and the user sees a failure message.
                 Console.WriteLine(ex.Message);
+                MessageBox.Show("导出失败!!!");
             }
         }
 
@@ -738,8 +741,10 @@ namespace quaravel.AppMain.MainControl
             }
             catch (Exception ex)
             {
-                // Exceptions while building the table or writing the file only reach the console.
+                // Exceptions while building the table or writing the file reach the console and
+                // the user sees a failure message.
                 Console.WriteLine(ex.Message);
+                MessageBox.Show("导出失败!!!");
             }
         }
 
