@@ -270,7 +270,7 @@ namespace quaravel.AppMain
 
         private void menu_Function_CancelAutoLogin_Click(object sender, EventArgs e)//取消自登录Click事件
         {
-            File.Create(Application.StartupPath + "\\fal.lock");
+            File.Create(Application.StartupPath + "\\fal.lock").Dispose();
             MsgBox.Show(MsgBox.MsgBoxType.Information, this, "当前账号自动登录功能已取消。\n在您再次打开软件时将不会再自动登录当前账号。");
         }
 
@@ -493,6 +493,11 @@ namespace quaravel.AppMain
                     temp_Pro.Name,
                     temp_City.Name,
                     out dataCount);
+                if (returns != "Success")
+                {
+                    btn_SearchSetting_StrartSearch.Enabled = true;
+                    P_LoadStert.Visible = false;
+                }
                 if (returns == "Success")
                 {
                     DataList = null;
@@ -1297,9 +1302,9 @@ namespace quaravel.AppMain
                             #endregion
                         }
                         #endregion
+                        returns = inc.Count == 0;
                     }
-                    catch { }
-                    returns = true;
+                    catch { returns = false; }
                 }
             }
             LoopEnd:;
@@ -1433,7 +1438,7 @@ namespace quaravel.AppMain
             temp_Sfd.Filter = "Excel表格|*.csv|文本文档|*.txt";
             temp_Sfd.DefaultExt = "csv";
             if (temp_Sfd.ShowDialog(this) == DialogResult.OK)
-                ExportData("Mail", AppObject.Variable.ExportCfg.SplitString, temp_Sfd.FileName);
+                ExportData("Email", AppObject.Variable.ExportCfg.SplitString, temp_Sfd.FileName);
         }
         private void menu_Export_Fax_Click(object sender, EventArgs e)
         {
@@ -1504,7 +1509,12 @@ namespace quaravel.AppMain
                             return;
                         }
                     }
-                    if (Convert.ToInt32(this.txtPageStart.Text.ToString()) >= Convert.ToInt32(this.txtPageStop.Text.ToString()))
+                    int pageStart, pageStop;
+                    if (!int.TryParse(this.txtPageStart.Text, out pageStart) || !int.TryParse(this.txtPageStop.Text, out pageStop))
+                    {
+                        MessageBox.Show("请填写正确的页数！");
+                    }
+                    else if (pageStart > pageStop)
                     {
                         MessageBox.Show("起始页数不能大于结束页数，请重新填写！");
                     }
@@ -1577,7 +1587,7 @@ namespace quaravel.AppMain
                 LuaInterface.LuaFunction YZ = lm.luaVM.GetFunction("Collect");
                 if (YZ != null)
                 {
-                    for (int Index = Convert.ToInt32(txtPageStart.Text); Index < Convert.ToInt32(txtPageStop.Text); Index++)
+                    for (int Index = Convert.ToInt32(txtPageStart.Text); Index <= Convert.ToInt32(txtPageStop.Text); Index++)
                     {
                         object[] L = YZ.Call(txtWebKeyWord.Text, Index);//网页关键字，页码
                     }
@@ -1587,6 +1597,11 @@ namespace quaravel.AppMain
             catch (Exception e)
             {
                 Console.WriteLine(e.Message);
+                if (!(e is ThreadAbortException))
+                {
+                    this.btnStaer.Text = "开　始　采　集";
+                    MessageBox.Show(e.Message);
+                }
             }
         }
         private void LuaManagerOutItem(TDataItem OutItem)
