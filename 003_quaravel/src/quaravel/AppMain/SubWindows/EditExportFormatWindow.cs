@@ -72,9 +72,11 @@ namespace quaravel.AppMain.SubWindows
                     TFieldItem fieldItem = (TFieldItem)lst_ExportField.SelectedItem;
                     // The item is taken out before the drag starts, so the drop puts it back at
                     // its new position instead of adding a copy.
-                    lst_ExportField.Items.RemoveAt(lst_ExportField.SelectedIndex);
+                    int index = lst_ExportField.SelectedIndex;
+                    lst_ExportField.Items.RemoveAt(index);
 
-                    this.DoDragDrop(fieldItem, DragDropEffects.Move);
+                    if (this.DoDragDrop(fieldItem, DragDropEffects.Move) == DragDropEffects.None)
+                        lst_ExportField.Items.Insert(index, fieldItem);
                 }
             }
             catch { }
