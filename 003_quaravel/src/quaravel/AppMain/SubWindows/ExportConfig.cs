@@ -252,6 +252,8 @@ namespace quaravel.AppMain.SubWindows
                     // Each item goes to the top, so the list shows the file in reverse: a file
                     // holding A, B, C shows C, B, A, and saving from that list stores C, B, A.
                     lst_FilterSetting.Items.Insert(0, item);
+                    rdo_FilterSetting_Action_Include.Checked = item.Include;
+                    rdo_FilterSetting_Action_Excluding.Checked = !item.Include;
                 }
             }
         }
@@ -524,6 +526,13 @@ namespace quaravel.AppMain.SubWindows
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                UserDataBase.ExportProgressBar -= BaseProgressBar;
+                NewUserDataCollect.ExportProgressBar -= CollectProgressBar;
+                ucGridPlan.ExportProgressBar -= ucGridProgressBar;
+                UserDataMap.ExportProgressBar -= MapProgressBar;
+            }
             if (disposing && components != null)
             {
                 components.Dispose();
