@@ -101,11 +101,13 @@ namespace quaravel.PublicLib
                 Microsoft.Win32.RegistryKey key;
                 // If the subkey does not exist, OpenSubKey gives null and GetValue throws. The
                 // catch then turns that into "".
-                key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\ixnobex\" + SoftName);
-                object value = key.GetValue(name);
+                using (key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\ixnobex\" + SoftName))
+                {
+                    object value = key.GetValue(name);
 
-                // Whatever type the value is stored as, the caller always gets a string.
-                return (value == null) ? "" : value.ToString();
+                    // Whatever type the value is stored as, the caller always gets a string.
+                    return (value == null) ? "" : value.ToString();
+                }
             }
             catch
             {
@@ -121,8 +123,10 @@ namespace quaravel.PublicLib
                 Microsoft.Win32.RegistryKey key;
                 // CreateSubKey opens the branch or creates it if missing. Writing under
                 // LocalMachine can be refused, and that failure is swallowed silently.
-                key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\ixnobex\" + SoftName);
-                key.SetValue(name, value);
+                using (key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\ixnobex\" + SoftName))
+                {
+                    key.SetValue(name, value);
+                }
             }
             catch
             { }
