@@ -26,7 +26,7 @@ namespace Rule
           HtmlNodeCollection elementNodes = hBody.SelectNodes("//table/tr/td/table/tbody/tr/td[2]/a[1]");
           // Each matched link is the first anchor in the second cell of a listing row. Changing
           // the XPath changes which links are picked up.
-          for (int i = 0; i < elementNodes.Count; i++)
+          for (int i = 0; elementNodes != null && i < elementNodes.Count; i++)
           {
 
               HtmlNode tableRow = elementNodes[i];
