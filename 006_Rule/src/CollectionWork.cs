@@ -63,8 +63,9 @@ namespace Rule
         {
             //获取申请到的搜索链接,将解析好的URL加入到列表中
             HtmlNode mainNode = this.Main_GetWebFileToHtmlNode(etSearchPlan.sSearchUrl, Encoding.GetEncoding("gbk"));
-            // If the page lists no companies, SelectNodes returns null and the loop below throws.
+            // If the page lists no companies, SelectNodes returns null and no URLs are added.
             HtmlNodeCollection sonNodeCollection = mainNode.SelectNodes("//ul[@class='co-lst']/li/div[1]/label/a");
+            if (sonNodeCollection == null) return;
             for (int i = 0; i < sonNodeCollection.Count; i++)
             {
                 HtmlNode sonNode = sonNodeCollection[i];
@@ -107,7 +108,7 @@ namespace Rule
             {
                 // Page numbers start at 1, so index i maps to page i + 1. A total of zero adds no
                 // URLs.
-                etSearchInfo.lstSearchUrl.Add(" http://cn.made-in-china.com/companysearch.do?propertyValues=&action=hunt&senior=0&certFlag=0&order=0&style=b&page=" + (i + 1)
+                etSearchInfo.lstSearchUrl.Add("http://cn.made-in-china.com/companysearch.do?propertyValues=&action=hunt&senior=0&certFlag=0&order=0&style=b&page=" + (i + 1)
                     + "&comProvince=nolimit&comCity=&size=30&viewType=&word=" + strUrl + "&from=hunt&comServiceType=&chooseUniqfield=0");
             }
         }
