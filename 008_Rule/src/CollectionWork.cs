@@ -91,8 +91,8 @@ namespace Rule
             HtmlNode theCompanyListNode = Main_GetWebFileToHtmlNode(etSearchPlan.sSearchUrl, Encoding.UTF8);
             HtmlNodeCollection CompanyPageArray = theCompanyListNode.SelectNodes("//ul/li/a[@class='title']");
             // SelectNodes returns null when nothing matches, so a result page with no company
-            // links throws here instead of adding nothing.
-            for (int i = 0; i < CompanyPageArray.Count; i++)
+            // links adds nothing.
+            for (int i = 0; CompanyPageArray != null && i < CompanyPageArray.Count; i++)
             {
                 // The href is appended after the site root, so it is expected to be relative and
                 // without a leading slash, or the address gets a double slash.
@@ -118,7 +118,7 @@ namespace Rule
             // The industry list comes from SelectNodes as well and is null when the profile has no
             // industry line. Each entry is followed by a comma, so the result always ends with
             // one, for example "a,b,".
-            for (int i = 0; i < product.Count; i++)
+            for (int i = 0; product != null && i < product.Count; i++)
             {
                 product_s = product_s + product[i].InnerText + ",";
             }
