@@ -132,8 +132,8 @@ namespace Rule
             HtmlAgilityPack.HtmlNode etHtmlNode = base.Main_GetWebFileToHtmlNode(sSearchUrl.sSearchUrl,Encoding.Default);
             HtmlNodeCollection etHtmlNodeCollection = etHtmlNode.SelectNodes("//div[@class='h_com_info']/h3/a");
             // SelectNodes gives null when nothing matches, so a result page with no company links
-            // stops here.
-            for (int i = 0; i < etHtmlNodeCollection.Count; i++)
+            // adds nothing.
+            for (int i = 0; etHtmlNodeCollection != null && i < etHtmlNodeCollection.Count; i++)
             {
                 HtmlNode etHtmlNode1 = etHtmlNodeCollection[i];
                 string sCompanyUrl = etHtmlNode1.Attributes["href"].Value;
@@ -152,8 +152,9 @@ namespace Rule
             // overrides the last pager link as the page count.
             HtmlNode etNode = base.Main_GetWebFileToHtmlNode("http://caigou.makepolo.com/scw.php?" +sKeyWord+ "&search_flag=q1&pg=" + 100,Encoding.Default);
             string sPageSize = base.Main_GetElementDataToString(etNode,"//span[@class='current']");
-            // Throws if the pager is missing, so the search page must show a pager.
-            int iPageSize =Convert.ToInt32( etNode.SelectSingleNode("//div[@class='h_nextpage_r']/a[last()]").InnerText);
+            // A missing pager means the results fit on one page.
+            HtmlNode etPager = etNode.SelectSingleNode("//div[@class='h_nextpage_r']/a[last()]");
+            int iPageSize = etPager == null ? 1 : Convert.ToInt32(etPager.InnerText);
             if (sPageSize != "")
                 iPageSize = Convert.ToInt32(sPageSize);
             // Page numbers in the URL start at 1, so i + 1 is used.
