@@ -76,8 +76,12 @@ namespace Rule
             //规则开发测试:[获取并检查网页中属性代码能否取到]
             HtmlNode etMainNode = Main_GetWebFileToHtmlNode(sSearchUrl.sSearchUrl, Encoding.UTF8);
             // SelectNodes returns null when nothing matches, so a results page with no company
-            // headings makes the Count access below throw.
-            HtmlNodeCollection etHtmlNodeTemp = etMainNode.SelectNodes("//h4['comNature']/a");
+            // headings adds no company URLs.
+            HtmlNodeCollection etHtmlNodeTemp = etMainNode.SelectNodes("//h4[@class='comNature']/a");
+            if (etHtmlNodeTemp == null)
+            {
+                return;
+            }
             for(int i=0;i<etHtmlNodeTemp.Count;i++)
             {
                 HtmlNode etNodeTemp = etHtmlNodeTemp[i];
