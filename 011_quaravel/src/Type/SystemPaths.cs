@@ -24,9 +24,12 @@ namespace quaravel.Type
         private RegistryKey OpenRegistryPath(RegistryKey root, string s)
         {
             s = s.Remove(0, 1) + "/";
+            RegistryKey start = root;
             while (s.IndexOf("/") != -1)
             {
+                RegistryKey parent = root;
                 root = root.OpenSubKey(s.Substring(0, s.IndexOf("/")));
+                if (parent != start) parent.Close();
                 s = s.Remove(0, s.IndexOf("/") + 1);
             }
 
