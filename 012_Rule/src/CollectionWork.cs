@@ -62,10 +62,10 @@ namespace Rule
         public void Rule_GetTaskUrlArray(SearchPlanEntity etSearchPlan)
         {
             HtmlNode menuNode = this.Main_GetWebFileToHtmlNode(etSearchPlan.sSearchUrl, Encoding.GetEncoding("GB2312"));
-            // SelectNodes returns null when no result cell matches, and the loop reads Count
-            // without checking for it.
+            // SelectNodes returns null when no result cell matches, which the loop condition
+            // turns into an empty list.
             HtmlNodeCollection companyLinkNodeArray = menuNode.SelectNodes("//td[@class='f']/a");
-            for (int i = 0; i < companyLinkNodeArray.Count; i++)
+            for (int i = 0; companyLinkNodeArray != null && i < companyLinkNodeArray.Count; i++)
             {
                 HtmlNode companyLinkNode = companyLinkNodeArray[i];//节点对象
                 // Each href is added exactly as written on the page, with no check for duplicates
