@@ -66,6 +66,10 @@ namespace Rule
         {
             HtmlAgilityPack.HtmlNode theHtml = Main_GetWebFileToHtmlNode(etSearchPlan.sSearchUrl, System.Text.Encoding.UTF8);
             HtmlAgilityPack.HtmlNodeCollection HtmlNodes = theHtml.SelectNodes("/html/body/div[@class='wrap']/div[@class='top-cont']//td[@class='cont-cy']/a");
+            if (HtmlNodes == null)
+            {
+                return;
+            }
 
             for (int i = 0; i < HtmlNodes.Count; i++)
             {
@@ -83,7 +87,7 @@ namespace Rule
         //可以控制任务搜索条件，初始值可以为任务模板或程序中的初始任务Url
         public void Rule_GetSearchUrlArray(CollectionInterFace.Entity.V1.SearchInfoEntity etSearchInfo)
         {
-            string sKeyWord = etSearchInfo.etPlanBase.etKeyWord.sKeyWord.Trim();
+            string sKeyWord = etSearchInfo.etPlanBase.etKeyWord.sKeyWord;
 
             // An empty keyword adds no search URLs.
             if (sKeyWord == null || sKeyWord.Trim() == "")
@@ -91,7 +95,7 @@ namespace Rule
                 return;
             }
 
-            string sKeyWordByUrlEncoding = Main_UrlEncoding(sKeyWord, System.Text.Encoding.UTF8);
+            string sKeyWordByUrlEncoding = Main_UrlEncoding(sKeyWord.Trim(), System.Text.Encoding.UTF8);
             // The keyword is URL-encoded as UTF-8 to match the encoding used to read the page.
             HtmlAgilityPack.HtmlNode theHtml = Main_GetWebFileToHtmlNode("http://www.cnjxsb.com.cn/search/all?type=3&q=" + sKeyWordByUrlEncoding, System.Text.Encoding.UTF8);
 
