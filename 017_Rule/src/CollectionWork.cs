@@ -92,9 +92,9 @@ namespace Rule
             string page = this.Main_GetElementDataToString(thewebhtmlnode, "/html/body/div[4]/div[5]/div/div[2]/div/a[2]");
                // The pager text holds the total page count after the first "/": "1/12" gives i1 =
                // 2 and a count of 12. With no "/", i1 is 0 and the whole text is parsed. Text that
-               // is not a number makes Convert.ToInt32 throw.
+               // is empty means one page; other text that is not a number makes Convert.ToInt32 throw.
                int i1=page.IndexOf("/")+1;
-            int count = Convert.ToInt32(page.Substring(i1, page.Length - i1));
+            int count = page == "" ? 1 : Convert.ToInt32(page.Substring(i1, page.Length - i1));
             for (int i = 0; i < count; i++)
             {
                 // Page numbers start at 1, so loop index 0 becomes page=1.
