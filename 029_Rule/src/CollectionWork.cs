@@ -51,6 +51,10 @@ namespace Rule
             // Each result entry's first child div holds the company link; its href is added as it
             // stands, and duplicates are not filtered.
             HtmlNodeCollection ecollection = einfo.SelectNodes("//div[@class='box7']/div[1]/a");
+            if (ecollection == null)
+            {
+                return;
+            }
             for (int i = 0; i < ecollection.Count; i++)
             {
                 HtmlNode enode = ecollection[i];
