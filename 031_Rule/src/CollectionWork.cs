@@ -60,7 +60,11 @@ namespace Rule
             //2，分析PageData
             HtmlNodeCollection theList = theNode.SelectNodes("/html/body/div[2]/div[2]/div[2]/div[3]/ul/li[@class='name']/h1/b/a");
             // SelectNodes returns null when nothing matches, so a list page without company
-            // entries throws here.
+            // entries adds no company links.
+            if (theList == null)
+            {
+                return;
+            }
             for (int j = 0; j < theList.Count; j++)
             {
                 HtmlNode theData = theList[j];
