@@ -57,12 +57,16 @@ namespace Rule
             // Sets the rule's encoding to gb2312 so later fetches decode this directory's Chinese
             // pages correctly.
             etSearchInfo.etPlanBase.etRuleFile.etRuleOther.encoding = Encoding.GetEncoding("gb2312");
-            string sKeyWord = @"q=" + this.Main_UrlEncoding(etSearchInfo.etPlanBase.etKeyWord.sKeyWord, Encoding.Default) + @"";
+            string sKeyWord = @"q=" + this.Main_UrlEncoding(etSearchInfo.etPlanBase.etKeyWord.sKeyWord, Encoding.GetEncoding("gb2312")) + @"";
          
             // The total result count is read from the first search page; Convert.ToInt32 throws if
             // the count text is not a plain number.
             HtmlNode theWebHtml = base.Main_GetWebFileToHtmlNode(@"http://search.nowec.com/search?" + sKeyWord + @"&c=4", Encoding.GetEncoding("gb2312"));
             HtmlNode ndFont = theWebHtml.SelectSingleNode("//div[@class='Right']/font[1]/span");
+            if (ndFont == null)
+            {
+                return;
+            }
             int iCount = Convert.ToInt32(ndFont.InnerText);
             // Each result page lists 15 companies, so the page count is the total divided by 15,
             // rounded up: 31 results give 2 full pages plus 1 partial, so 3 pages.
