@@ -58,10 +58,10 @@ namespace Rule
             // Listing pages are GB2312; decoding them with another encoding would garble the
             // Chinese text the XPath results are read from.
             HtmlNode html = this.Main_GetWebFileToHtmlNode(etSearchPlan.sSearchUrl, System.Text.Encoding.GetEncoding("GB2312"));
-            // SelectNodes returns null, not an empty collection, when nothing matches, so Count
-            // below throws if the page layout changes.
+            // SelectNodes returns null, not an empty collection, when nothing matches, so the
+            // loop below checks for null before reading Count.
             HtmlNodeCollection comanyNodes = html.SelectNodes("/html/body/div[6]/ul[@class='qyhylist']/li/div[@class='companytit']/a");
-            for (int j = 0; j < comanyNodes.Count; j++)
+            for (int j = 0; comanyNodes != null && j < comanyNodes.Count; j++)
             {
                 HtmlNode comanyNode = comanyNodes[j];
                 // The href is added as written, so relative links stay relative.
