@@ -65,6 +65,7 @@ namespace Rule
             HtmlNode doc = Main_GetWebFileToHtmlNode(etPlanEntity.sSearchUrl, Encoding.GetEncoding("gbk"));
 
             HtmlNodeCollection colResult = doc.SelectNodes("//a[@class='title']");
+            if (colResult == null) return;
             for (int i = 0; i < colResult.Count; i++)
             {
                 // The href value is stored exactly as the page gives it.
