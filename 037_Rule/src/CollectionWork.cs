@@ -54,7 +54,7 @@ namespace Rule
             HtmlAgilityPack.HtmlNodeCollection cliCollection1 = aHtmlNode.SelectNodes("//a[@class='Contactus']");
             int index;
             // Every Contactus href is queued in page order, and repeated links are queued again.
-            for (index = 0; index < cliCollection1.Count; index++)
+            for (index = 0; cliCollection1 != null && index < cliCollection1.Count; index++)
             {
                 HtmlAgilityPack.HtmlNode node = cliCollection1[index];
                 // 3、获取这个链接里面的 href 这个属性
@@ -77,7 +77,10 @@ namespace Rule
 			// becomes the page count.
 			sNum = this.Main_CutText(sNum,"共","页");
 
-            int iNumStr = Convert.ToInt32(sNum);
+            int iNumStr;
+            // Without a pager the results fit on a single page.
+            if (!int.TryParse(sNum, out iNumStr))
+                iNumStr = 1;
             // Pages are numbered from 1, so a count of 12 queues search pages 1 through 12,
             // including the last.
             for (int j = 1; j <= iNumStr; j++)
