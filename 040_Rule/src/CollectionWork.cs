@@ -70,7 +70,8 @@ namespace Rule
             HtmlNode theHtmlNode = Main_GetWebFileToHtmlNode("http://www.youboy.com/scom?kw=%E5%BB%BA%E6%9D%90&p=1", Encoding.GetEncoding("UTF-8"));
             HtmlNodeCollection theLitNodes = theHtmlNode.SelectNodes("//div[@class='hx_supplyBox']/div/div[1]/div/p/a");
             List<string> theListUrl = new List<string>();
-            // If the page has no matching anchors, SelectNodes returns null and this loop throws.
+            // If the page has no matching anchors, SelectNodes returns null and the test stops here.
+            if (theLitNodes == null) return;
             for (int i = 0; i < theLitNodes.Count; i++)
             {
                 HtmlNode theHtmlNodeImg = theLitNodes[i];
@@ -195,9 +196,9 @@ namespace Rule
             etCompanyInfo.sCompanyType = Main_GetElementDataToString(theHtmlCompanyUrl, "//div[@class='gsjjlong']/span[2]"); //经营模式:生产型 服务性公司
             if (etCompanyInfo.sCompanyType == "") etCompanyInfo.sCompanyType = Main_GetElementDataToString(theHtmlCompanyUrl, "//div[@class='ybsGsjjTop']/p[3]/span[1]"); //经营模式:生产型 服务性公司
             if (etCompanyInfo.sCompanyType == "") etCompanyInfo.sCompanyType = Main_GetElementDataToString(theHtmlCompanyUrl, "//div[@class='abouttxt']/div[3]/span[2]").Trim();
-            // The "经营类型:" label is removed with an ASCII colon. A full-width colon in the page
-            // text would stay in the value.
-            if (etCompanyInfo.sCompanyType == "") etCompanyInfo.sCompanyType = Main_GetElementDataToString(theHtmlCompanyUrl, "//p[@class='pbg']/span[1]").Replace("经营类型:","");//经营类型：服务型公司 
+            // The "经营类型" label is removed whether it is followed by an ASCII or a full-width
+            // colon.
+            if (etCompanyInfo.sCompanyType == "") etCompanyInfo.sCompanyType = Main_GetElementDataToString(theHtmlCompanyUrl, "//p[@class='pbg']/span[1]").Replace("经营类型:","").Replace("经营类型：","");//经营类型：服务型公司 
             if (etCompanyInfo.sCompanyType == "") etCompanyInfo.sCompanyType = Main_GetElementDataToString(theHtmlCompanyUrl, "//div[@class='contact']/p[4]/span[1]");
             if (etCompanyInfo.sCompanyType == "") etCompanyInfo.sCompanyType = Main_GetElementDataToString(theHtmlCompanyUrl, "//table[@class='comTable']/tbody/tr[3]/td[4]");
 
