@@ -300,7 +300,8 @@ namespace PrinoVio.Util
                                 ms.Seek(0, SeekOrigin.Begin);
                                 using (CryptoStream cs = new CryptoStream(ms, mr.CreateDecryptor(), CryptoStreamMode.Read))
                                 {
-                                    cs.Read(m_DecData, 0, m_DecData.Length);
+                                    int iRead = 0, iN;
+                                    while (iRead < m_DecData.Length && (iN = cs.Read(m_DecData, iRead, m_DecData.Length - iRead)) > 0) iRead += iN;
                                 }
                             }
 
