@@ -26,7 +26,7 @@ namespace PrinoVio.APISdk.ServiceAPI
 			OutputForGetAgentId objOutputForGetAgentId = new OutputForGetAgentId();
 			// The response body is checked first; the status code is only consulted when the body
 			// is empty, so an error page with content falls through to the JSON checks below.
-			ResponseResult rr = HttpRequestTools.SendRequestByGet(string.Format(ApiUrlForGetRequest.s_GetAgentIdApiUrl, PublicConst.GetHostDomainUrl(), sUserName, iSoftId, sVersionId), 15, true);
+			ResponseResult rr = HttpRequestTools.SendRequestByGet(string.Format(ApiUrlForGetRequest.s_GetAgentIdApiUrl, PublicConst.GetHostDomainUrl(), WebUtility.UrlEncode(sUserName), iSoftId, sVersionId), 15, true);
 			if (string.IsNullOrEmpty(rr.ResponseData))
 			{
 				if (rr.CurrHttpStatuCode == HttpStatusCode.Found)
