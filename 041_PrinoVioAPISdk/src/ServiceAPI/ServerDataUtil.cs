@@ -147,8 +147,16 @@ namespace PrinoVio.APISdk.ServiceAPI
 				return objOutputForGetUserData;
 			}
 			// The reply to this call is Base64 encoded, so it is decoded before the brace check;
-			// this decode is not wrapped in a try.
-			rr.ResponseData = Base64Tool.DecodeBase64(rr.ResponseData);
+			// a body that does not decode is reported as a deserialize error.
+			try
+			{
+				rr.ResponseData = Base64Tool.DecodeBase64(rr.ResponseData);
+			}
+			catch (Exception)
+			{
+				objOutputForGetUserData.ExcuteCode = Enum_ExcuteCode.Fail_Inner_DeSerializeError;
+				return objOutputForGetUserData;
+			}
 			if (rr.ResponseData.IndexOf("{") < 0)
 			{
 				objOutputForGetUserData.ExcuteCode = Enum_ExcuteCode.Fail_Inner_DeSerializeError;
