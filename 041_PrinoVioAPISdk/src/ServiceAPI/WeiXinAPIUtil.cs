@@ -94,9 +94,8 @@ namespace PrinoVio.APISdk.ServiceAPI
 					}
 					LogTools.SaveLog(string.Format(RENSATRAStaticStore.ctkaaNMjUwYEgYYLuE1k(), responseResult.ResponseData));
 				}
-				// A not-found outcome does not return here. It falls through to the null check
-				// below and ends as a deserialize failure.
-				if (outputForWeiXinSubcribeStatu.ExcuteCode == Enum_ExcuteCode.Fail_Inner_DeSerializeError)
+				// A not-found outcome also returns here, so the caller sees it as not found.
+				if (outputForWeiXinSubcribeStatu.ExcuteCode != Enum_ExcuteCode.Default)
 				{
 					return outputForWeiXinSubcribeStatu;
 				}
@@ -178,7 +177,7 @@ namespace PrinoVio.APISdk.ServiceAPI
 					}
 					LogTools.SaveLog(string.Format(RENSATRAStaticStore.ctkaaNMjUwYEgYYLuE1k(), responseResult.ResponseData));
 				}
-				if (outputForWeiXinSubcribeStatu.ExcuteCode == Enum_ExcuteCode.Fail_Inner_DeSerializeError)
+				if (outputForWeiXinSubcribeStatu.ExcuteCode != Enum_ExcuteCode.Default)
 				{
 					return outputForWeiXinSubcribeStatu;
 				}
