@@ -249,9 +249,9 @@ namespace PrinoVio.APISdk.Utils
             string sJsonStr = "";
             if (eEncoding != null)
             {
-                // Decoding the serializer's UTF-8 bytes with another encoding changes any
-                // non-ASCII characters in the result.
-                sJsonStr = eEncoding.GetString(resultBytes);
+                // The serializer writes UTF-8, so the bytes are decoded as UTF-8 whatever
+                // encoding is given.
+                sJsonStr = Encoding.UTF8.GetString(resultBytes);
             }
             else
             {
