@@ -102,6 +102,7 @@ namespace PrinoVio.APISdk.Utils
             string sLogPath = Path.Combine(GetCurrentAppPath(), "Log\\" + System.DateTime.Now.ToString("yyyyMMdd") + ".txt");
             try
             {
+                Directory.CreateDirectory(Path.GetDirectoryName(sLogPath));
                 File.AppendAllText(sLogPath, "\r\n" + System.DateTime.Now.ToString() + "\r\n" + Msg + "\r\n");
             }
             catch
