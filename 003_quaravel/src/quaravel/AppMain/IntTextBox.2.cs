@@ -111,7 +111,8 @@ namespace quaravel.AppMain
                     e.Handled = true;
                     e.SuppressKeyPress = true;
                 }
-                else if ((e.KeyCode == Keys.Back || e.KeyCode == Keys.Delete) && (this.Text.Length < 2 || this.SelectionLength == this.Text.Length))
+                else if ((e.KeyCode == Keys.Back || e.KeyCode == Keys.Delete) && (this.Text.Length < 2 || this.SelectionLength == this.Text.Length
+                        || (this.Text.Length == 2 && this.Text.StartsWith("-") && this.SelectionStart - (e.KeyCode == Keys.Back && this.SelectionLength == 0 ? 1 : 0) == 1)))
                 {
                     this.Text = "0";
                     e.Handled = true;
