@@ -174,7 +174,7 @@ namespace quaravel.AppMain.MainControl
                 {
                     // The field's DataType picks the parser. Values are read as strings and
                     // parsed, so an unparsable field value throws and ends evaluation with the
-                    // record kept.
+                    // record dropped.
                     switch (item.Field.DataType)
                     {
                         case FilterDataTypeEnum.Bool:
@@ -253,7 +253,7 @@ namespace quaravel.AppMain.MainControl
                         case FilterDataTypeEnum.String:
                             // All string operators are case-sensitive. A null field value makes
                             // StartsWith, EndsWith or Contains throw, and a rule value that is not
-                            // a string fails the cast; both end in the catch with the record kept.
+                            // a string fails the cast; both end in the catch with the record dropped.
                             string value3 = Data.GetValue<string>(item.Field.Key);
                             switch (item.Logic.Logic)
                             {
@@ -282,16 +282,16 @@ namespace quaravel.AppMain.MainControl
                                         return true;
                                     break;
                             }
-                            // Unlike the other types, a String include rule that does not match
-                            // returns false at once, which skips any later include rules and all
-                            // exclude rules. Example: with include rules [String Include "Ltd",
-                            // Int Greater 10], a name without "Ltd" is rejected even when the Int
-                            // field is 12.
-                            return false;
+                            // Like the other types, a String include rule that does not match
+                            // falls through to the next rule. Example: with include rules [String
+                            // Include "Ltd", Int Greater 10], a name without "Ltd" passes when the
+                            // Int field is 12.
+                            break;
                     }
                 }
-                // Reached only when no include rule matched and none of them was a String rule. An
-                // empty include list goes straight here.
+                // Include rules given and none matched: the record is dropped.
+                if (Includelist.Count > 0) return false;
+                // Reached only when there is no include rule.
                 foreach (TFilterItem item in Notincludelist)
                 {
                     switch (item.Field.DataType)
@@ -399,8 +399,9 @@ namespace quaravel.AppMain.MainControl
             }
             catch
             {
+                return false;
             }
-            // Reached when no exclude rule matched, or when an exception cut evaluation short.
+            // Reached when there is no include rule and no exclude rule matched.
             return true;
         }
 

@@ -858,11 +858,10 @@ namespace quaravel.AppMain.MainControl
 
 		/// <summary>
 		/// Decides whether a record passes the saved rules, and a null or empty rule list passes
-		/// everything. Include rules are tried in order. A string rule decides at once, true on a
-		/// match and false otherwise, while int, date and bool rules return true on a match and
-		/// else fall through to the next rule. If no include rule returned, the first matching
-		/// exclude rule returns false. A record matching nothing passes, and so does a record whose
-		/// field fails to parse, because the exception is swallowed.
+		/// everything. Include rules are tried in order; each returns true on a match and else falls
+		/// through to the next rule, and when include rules are given and none matched the record
+		/// fails. With no include rule, the first matching exclude rule returns false. A record
+		/// matching nothing passes, and a record whose field fails to parse fails.
 		/// </summary>
 		private bool CanExport(UserCenter.TDataItem Data, List<TFilterItem> FilterList)
 		{
@@ -925,14 +924,13 @@ namespace quaravel.AppMain.MainControl
 					            }
 					            break;
 					    }
-					    // Reached when the first string include rule did not match. Later include
-					    // rules and all exclude rules are then skipped, and the record fails.
-					    return false;
+					    // A string include rule that did not match falls through to the next rule.
+					    break;
 					}
 					case FilterDataTypeEnum.Int:
 					{
 						// Int rules parse the field text, so a blank or non-numeric value throws,
-						// and the catch at the end lets the record pass.
+						// and the catch at the end drops the record.
 						int tmpInt = int.Parse(Data.GetValue<string>(filterItem.Field.Key));
 
 					    switch (filterItem.Logic.Logic)
@@ -1034,6 +1032,10 @@ namespace quaravel.AppMain.MainControl
 					    }
 					    break;
 					}
+				}
+				if (includeList.Count > 0)
+				{
+					return false;
 				}
 				// Exclude rules use the same tests, but a match rejects the record and a miss
 				// moves on to the next rule, strings included.
@@ -1189,8 +1191,9 @@ namespace quaravel.AppMain.MainControl
 			}
 			catch
 			{
+				return false;
 			}
-			// Reached when no exclude rule matched or when any rule threw.
+			// Reached when there is no include rule and no exclude rule matched.
 			return true;
 		}
 

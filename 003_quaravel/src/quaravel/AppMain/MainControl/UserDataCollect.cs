@@ -491,14 +491,13 @@ namespace quaravel.AppMain.MainControl
 
             // Rules are split by their Include flag into include rules, which are tried first, and
             // exclude rules. Any exception, such as a field value that does not parse as a date or
-            // a number, lands in the empty catch and the record passes.
+            // a number, lands in the catch and the record is dropped.
             try
             {
                 List<TFilterItem> IndFilter = FilterList.FindAll(t => t.Include == true);
                 List<TFilterItem> NonInFilter = FilterList.FindAll(t => t.Include == false);
                 // A matching include rule returns true at once, so exclude rules are never
-                // consulted for that record. For Bool, DateTime and Int rules, a miss moves on to
-                // the next include rule.
+                // consulted for that record. A miss moves on to the next include rule.
                 foreach (TFilterItem _Item in IndFilter)
                 {
                     switch (_Item.Field.DataType)
@@ -655,15 +654,14 @@ namespace quaravel.AppMain.MainControl
                                         }
                                         break;
                                 }
-                                // A String include rule that did not match ends the whole check
-                                // with false, before any later include rule or any exclude rule is
-                                // tried.
-                                return false;
+                                break;
                             }
                     }
                 }
-                // Reached only when no include rule matched and no String include rule was tried,
-                // which covers having no include rules at all. Here any matching rule rejects the
+                // Include rules given and none matched: the record is dropped.
+                if (IndFilter.Count > 0)
+                    return false;
+                // Reached only when there is no include rule. Here any matching rule rejects the
                 // record, and a record that matches none passes.
                 foreach (TFilterItem _Item in NonInFilter)
                 {
@@ -819,8 +817,9 @@ namespace quaravel.AppMain.MainControl
             }
             catch (Exception)
             {
+                return false;
             }
-            // Reached when no exclude rule matched, or after any exception.
+            // Reached when there is no include rule and no exclude rule matched.
             return true;
         }
         /// <summary>
