@@ -1627,6 +1627,7 @@ namespace quaravel.AppMain
                     saveUserName.FileName = "企业名录" + DateTime.Now.ToString("yyyy年MM月dd日");
                     if (saveUserName.ShowDialog() == DialogResult.OK)
                     {
+                        System.IO.File.Delete(saveUserName.FileName.ToString());
                         foreach (TDataItem item in DataList)
                         {
                             System.IO.File.AppendAllText(saveUserName.FileName.ToString(), item.CompanyName + "|" + item.Contact + "|" + item.Job + "|" + item.Phone + "|" + item.Tel + "|" + item.Fax + "|" + item.Address + "|" + item.Website + "\r\n", Encoding.UTF8);

@@ -678,13 +678,13 @@ namespace quaravel.AppMain.MainControl
         }
 
         /// <summary>
-        /// Writes one UTF-8 line per row of every task grid, appending to any content the chosen
-        /// file already has.
+        /// Writes one UTF-8 line per row of every task grid, replacing any file of that name.
         /// </summary>
         public void OutPutTxt()
         {
             try
             {
+                File.Delete(saveUserName.FileName);
                 // Maps the user-facing tokens in the export format onto entity property names.
                 // Example: "CompanyName|Phone|Email" becomes "sCompanyName|sMobile|sEmail". QQ has
                 // no mapping, so that field is written only when the format string itself contains

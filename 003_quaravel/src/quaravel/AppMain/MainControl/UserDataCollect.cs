@@ -1080,11 +1080,11 @@ namespace quaravel.AppMain.MainControl
         {
             // Writes one line per record: the fields picked by the saved export format, joined
             // with commas by Charvar.StringArrayJoin, with every double quote removed and CRLF
-            // appended. AppendAllText adds to an existing file instead of replacing it, so
-            // exporting twice to the same name keeps both sets of lines. A failure part way leaves
+            // appended, after an existing file of that name is deleted. A failure part way leaves
             // the lines written so far and is only logged to the console.
             try
             {
+                File.Delete(saveUserName.FileName);
                 foreach (TDataItem item in DataList)
                 {
                     string ststr = Charvar.StringArrayJoin(GetFormat(ExportCfg.ExportFormat, item), ",", true);

@@ -713,6 +713,7 @@ namespace quaravel.AppMain.MainControl
                 {
                     try
                     {
+                        File.Delete(savePhoto.FileName);
                         foreach (Model link in ListDataMdoel)
                         {
                             string url = "";
@@ -754,8 +755,6 @@ namespace quaravel.AppMain.MainControl
                                 creat = link.Creat;
 
                             }
-                            // AppendAllText adds to any existing file, so exporting twice to the
-                            // same name repeats the rows.
                             File.AppendAllText(savePhoto.FileName.ToString(), url + txt_Split.Text + phone + txt_Split.Text + tEL + txt_Split.Text + tEL2 + txt_Split.Text + email + txt_Split.Text + qQ + txt_Split.Text + creat + "\r\n", Encoding.UTF8);
                         }
                         MsgBox.ShowInfoBox("导出完成");
@@ -797,12 +796,14 @@ namespace quaravel.AppMain.MainControl
             }
         }
         /// <summary>
-        /// Appends one URL per line, in list order, to the file chosen in savePhoto, using UTF-8.
+        /// Writes one URL per line, in list order, to the file chosen in savePhoto, using UTF-8,
+        /// replacing any file of that name.
         /// </summary>
         public void UrlSave()
         {
             try
             {
+                File.Delete(savePhoto.FileName);
                 for (int i = 0; i < ListBoxUrlAddress.Items.Count; i++)
                 {
                     File.AppendAllText(savePhoto.FileName.ToString(), ListBoxUrlAddress.Items[i].Text.ToString() + "\r\n", Encoding.UTF8);
@@ -1092,10 +1093,10 @@ namespace quaravel.AppMain.MainControl
                 // across rows is written once.
                 strArr = GetString(strArr);
             }
+            File.Delete(path);
             foreach (string str3 in strArr)
             {
-                // Each value is appended to the file separately, and any earlier content of the
-                // file is kept.
+                // Each value is appended to the file separately.
                 File.AppendAllText(path, str3 + "\r\n", Encoding.UTF8);
             }
             MsgBox.ShowInfoBox("导出完成");
