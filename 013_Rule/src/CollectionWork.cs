@@ -90,7 +90,7 @@ namespace Rule
 
             string sCompanyUrl;
 
-            for (int i = 0; i < hncCompanyUrl.Count; i++)
+            for (int i = 0; hncCompanyUrl != null && i < hncCompanyUrl.Count; i++)
             {
                 HtmlNode hnCompanyUrl = hncCompanyUrl[i];
 

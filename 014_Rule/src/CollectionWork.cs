@@ -70,7 +70,7 @@ namespace Rule
         {
             HtmlNode etHTML = Main_GetWebFileToHtmlNode(sSearchUrl.sSearchUrl, System.Text.Encoding.UTF8);
             HtmlNodeCollection etElements = etHTML.SelectNodes("/html/body/div[1]/div[3]/div[3]/div[3]/ul/li");
-            for (int i = 0; i < etElements.Count; i++)
+            for (int i = 0; etElements != null && i < etElements.Count; i++)
             {
                 var etElement = etElements[i];
                 HtmlNode etURLHtml = etElement.SelectSingleNode("div[1]/a");

@@ -81,7 +81,7 @@ namespace Rule
             etUrl.Encoding = Encoding.UTF8;
             HtmlNode hnCompanyList = base.Main_GetWebFileToHtmlNode(etUrl);
             HtmlNodeCollection hntrs = hnCompanyList.SelectNodes("//div[@class='search-list-company']/ul/li/div/a");
-            for (int i = 0; i < hntrs.Count; ++i)
+            for (int i = 0; hntrs != null && i < hntrs.Count; ++i)
             {
                 HtmlNode hntr = hntrs[i];
                 etSearchPlan.lstCompanyUrl.Add(hntr.Attributes["href"].Value);

@@ -83,7 +83,7 @@ namespace Rule
             HtmlNode htmlNode = Main_GetWebFileToHtmlNode(etSearchPlan.sSearchUrl, Encoding.GetEncoding("GB2312"));
             HtmlNodeCollection xhtmlNodeCollection = htmlNode.SelectNodes("//div[@class='border_b list_tiao']/ul/li/div[@class='c_name']/a");
 
-            for (int i = 0; i < xhtmlNodeCollection.Count; i++)
+            for (int i = 0; xhtmlNodeCollection != null && i < xhtmlNodeCollection.Count; i++)
             {
                 HtmlNode nodeDate = xhtmlNodeCollection[i];
                 // Only the href attribute is taken. It is stored as given, without being resolved

@@ -53,7 +53,7 @@ namespace Rule
         {
             HtmlAgilityPack.HtmlNode theHtmlNode = base.Main_GetWebFileToHtmlNode(etSearchPlan.sSearchUrl, Encoding.GetEncoding("UTF-8"));  
             HtmlAgilityPack.HtmlNodeCollection theHtmlNodeCollection =  theHtmlNode.SelectNodes("//div[@class='comname fl']/a");
-            for (int i = 0; i < theHtmlNodeCollection.Count; i++)
+            for (int i = 0; theHtmlNodeCollection != null && i < theHtmlNodeCollection.Count; i++)
             {
                 HtmlAgilityPack.HtmlNode theSubNode = theHtmlNodeCollection[i];
                 // The result links are site-relative, so the host is prepended here. Contact pages

@@ -53,9 +53,9 @@ namespace Rule
 			HtmlAgilityPack.HtmlNode rootNode = Main_GetWebFileToHtmlNode(etSearchPlan.sSearchUrl, Encoding.GetEncoding("GB2312"));
 
 			// SelectNodes gives null when nothing matches, so a result page with no company
-			// entries throws at the loop.
+			// entries adds nothing.
 			HtmlAgilityPack.HtmlNodeCollection nodeA = rootNode.SelectNodes("//ul/li[@class='clearfix']/div[1]/h2/a");
-			for (int iIndex = 0; iIndex < nodeA.Count; iIndex++)
+			for (int iIndex = 0; nodeA != null && iIndex < nodeA.Count; iIndex++)
 			{
 				HtmlAgilityPack.HtmlNode nodeItem = nodeA[iIndex];
 				string sCompanyURL = nodeItem.Attributes["href"].Value;

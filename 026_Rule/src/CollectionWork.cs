@@ -82,7 +82,7 @@ namespace Rule
             // Only the first anchor in each list item is taken. Its href is stored exactly as
             // found.
             HtmlAgilityPack.HtmlNodeCollection htmlList = tt.SelectNodes("//div[@class='ListMain']/ul/li[1]/a ");
-            for (int i = 0; i < htmlList.Count; i++)
+            for (int i = 0; htmlList != null && i < htmlList.Count; i++)
             {
                 var htmlAnode = htmlList[i];
                 var CurUrl = htmlAnode.Attributes["href"].Value;

@@ -38,10 +38,10 @@ namespace Rule
         {
             // 获取任务的URL列表
             HtmlNode hNode = this.Main_GetWebFileToHtmlNode(etPlanEntity.sSearchUrl, Encoding.UTF8);
-            // SelectNodes returns null when nothing matches, so a page without result links makes
-            // col.Count throw.
+            // SelectNodes returns null when nothing matches, so a page without result links adds
+            // nothing.
             HtmlNodeCollection col = hNode.SelectNodes(@"//li[@class='com-unit']/div/div[1]/h2/a");
-            for (int i = 0; i < col.Count; i++)
+            for (int i = 0; col != null && i < col.Count; i++)
             {
                 HtmlNode node = col[i];
                 // Every matched link must carry an href attribute, or the indexer returns null and

@@ -45,9 +45,7 @@ namespace Rule
             HtmlNode aimNode = Main_GetWebFileToHtmlNode(etSearchPlan.sSearchUrl, Encoding.GetEncoding("GBK"));
 
             HtmlNodeCollection allHrefNode = aimNode.SelectNodes("//td[@class='title']/font/strong/a");
-            // Unlike Rule_GetTaskUrlArray, there is no null check, so this throws when no links
-            // match.
-            for (int i = 0; i < allHrefNode.Count; i++)
+            for (int i = 0; allHrefNode != null && i < allHrefNode.Count; i++)
             {
                 HtmlNode CompanyHtmlNode = allHrefNode[i];
                 string sCompanyUrl = CompanyHtmlNode.Attributes["href"].Value;

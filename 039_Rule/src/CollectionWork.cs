@@ -79,7 +79,7 @@ namespace Rule
             //取url网址结点集合
             HtmlNodeCollection nodes = theNode.SelectNodes("//div[@class='result f s0']/h3/a");
             // SelectNodes returns null, not an empty collection, when no result link matches.
-            for (int i = 0; i < nodes.Count; i++)
+            for (int i = 0; nodes != null && i < nodes.Count; i++)
             {
                 HtmlNode node = nodes[i];
                 // Each href is added as it stands, with no de-duplication or host check.
