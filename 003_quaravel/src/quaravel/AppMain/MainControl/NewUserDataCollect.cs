@@ -725,8 +725,10 @@ namespace quaravel.AppMain.MainControl
             }
             catch (Exception ex)
             {
-                // Errors are only logged to the console. Lines already appended stay in the file.
+                // Errors are logged to the console and the user sees a failure message. Lines already
+                // appended stay in the file.
                 Console.WriteLine(ex.Message);
+                quaravel.PublicLib.MsgBox.ShowInfoBox("导出失败!!!");
             }
         }
 

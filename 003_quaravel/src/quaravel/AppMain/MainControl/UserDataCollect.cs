@@ -1081,7 +1081,7 @@ namespace quaravel.AppMain.MainControl
             // Writes one line per record: the fields picked by the saved export format, joined
             // with commas by Charvar.StringArrayJoin, with every double quote removed and CRLF
             // appended, after an existing file of that name is deleted. A failure part way leaves
-            // the lines written so far and is only logged to the console.
+            // the lines written so far, is logged to the console and shows 导出失败.
             try
             {
                 File.Delete(saveUserName.FileName);
@@ -1095,6 +1095,7 @@ namespace quaravel.AppMain.MainControl
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
+                MessageBox.Show("导出失败!!!");
             }
         }
         /// <summary>
@@ -1139,8 +1140,7 @@ namespace quaravel.AppMain.MainControl
                     }
                     dt.Rows.Add(_dr);
                 }
-                // A false return and a thrown exception are reported differently: the first shows
-                // the failure message, the second is only logged to the console.
+                // A false return and a thrown exception both show the failure message.
                 if (ExelTool.OutputToExcel(dt, saveUserName.FileName))
                 {
                     MessageBox.Show("导出完成!!!");
@@ -1153,6 +1153,7 @@ namespace quaravel.AppMain.MainControl
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
+                MessageBox.Show("导出失败!!!");
             }
         }
         /// <summary>
