@@ -53,6 +53,7 @@ namespace WindowsFormsApplication1.UserControls
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
+                MessageBox.Show("筛选失败!!!");
             }
         }
     }

@@ -148,6 +148,7 @@ namespace quaravel.AppMain.MainControl
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
+                MessageBox.Show("筛选失败!!!");
             }
         }
 

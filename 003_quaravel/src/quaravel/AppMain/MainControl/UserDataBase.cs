@@ -93,7 +93,7 @@ namespace quaravel.AppMain.MainControl
 		/// Re-reads the saved rules and keeps only the DataList rows that pass CanExport, reporting
 		/// progress through the static ExportProgressBar. Setting the static IsFilter stops the
 		/// scan early, and rows not yet checked then stay. Any exception, including having no
-		/// handler attached to ExportProgressBar, is written only to the console and leaves
+		/// handler attached to ExportProgressBar, is written to the console, shows 筛选失败 and leaves
 		/// DataList as it was.
 		/// </summary>
 		public void FilterSetting()
@@ -143,6 +143,7 @@ namespace quaravel.AppMain.MainControl
 			catch (Exception ex)
 			{
 				Console.WriteLine(ex.Message);
+				MessageBox.Show("筛选失败!!!");
 			}
 		}
 

@@ -101,7 +101,7 @@ namespace quaravel.AppMain.MainControl
             // goes through CanExport, the failures are gathered, and the list is replaced by what
             // remains. The static ExportProgressBar callback is called first, so it must be
             // assigned before this runs. Any exception, including one from a null DataList, ends
-            // the method in the catch with the list unchanged and no completion message.
+            // the method in the catch with the list unchanged and a failure message.
             try
             {
                 int ExportProgressBarValue = 0;
@@ -162,8 +162,8 @@ namespace quaravel.AppMain.MainControl
             }
             catch(Exception ex)
             {
-                // Errors only reach the console; the user gets no message.
                 Console.WriteLine(ex.Message);
+                MessageBox.Show("筛选失败!!!");
             }
         }
         /// <summary>
