@@ -96,8 +96,11 @@ namespace quaravel.Func
         {
             try
             {
-                object ret = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\ixnobex\youjianqunfa").GetValue(name);
-                return ret != null ? ret.ToString() : "";
+                using (RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\ixnobex\youjianqunfa"))
+                {
+                    object ret = key.GetValue(name);
+                    return ret != null ? ret.ToString() : "";
+                }
             }
             catch
             {
@@ -112,7 +115,10 @@ namespace quaravel.Func
         {
             try
             {
-                Registry.LocalMachine.CreateSubKey(@"SOFTWARE\ixnobex\youjianqunfa").SetValue(name, value);
+                using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\ixnobex\youjianqunfa"))
+                {
+                    key.SetValue(name, value);
+                }
             }
             catch
             {
