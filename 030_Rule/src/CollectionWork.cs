@@ -173,7 +173,7 @@ namespace Rule
             string sSearchKey = etSearchInfo.etPlanBase.etKeyWord.sKeyWord.Trim();
 
             //中国照明灯饰网
-            HtmlNode hSearchNode = base.Main_GetWebFileToHtmlNode(" http://www.lighting86.com.cn/company/com_search.jsp?select_type=0&keyword=" + sSearchKey, Encoding.UTF8);
+            HtmlNode hSearchNode = base.Main_GetWebFileToHtmlNode("http://www.lighting86.com.cn/company/com_search.jsp?select_type=0&keyword=" + sSearchKey, Encoding.UTF8);
             // The summary row sits right after the orange header row, and its text holds the total
             // page count.
             string sSearchInfo = base.Main_GetElementTextToString(hSearchNode, "//tr[@bgcolor='#FB7514']/following-sibling::tr/td");
