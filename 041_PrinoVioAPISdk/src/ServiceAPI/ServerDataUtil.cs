@@ -43,7 +43,7 @@ namespace PrinoVio.APISdk.ServiceAPI
 				objSetUserData.ExcuteCode = Enum_ExcuteCode.Fail_Inner_SerializeError;
 				return objSetUserData;
 			}
-			string strPostData = string.Format(PostData_SetUserData.s_SetUserData, sUserName, sSceneName, iSoftSeriesID, sLoginUID, strSerializeHashtable);
+			string strPostData = string.Format(PostData_SetUserData.s_SetUserData, WebUtility.UrlEncode(sUserName), sSceneName, iSoftSeriesID, sLoginUID, strSerializeHashtable);
 			string strRequestUrl = string.Format(ApiUrlForSetUserData.s_SetUserDataApiUrl, PublicConst.GetHostDomainUrl()); //V2.0 增加;
 			// This is the only POST call and it waits 30 seconds; the form body carries user,
 			// scene, series id, login id and the encoded data.
@@ -120,7 +120,7 @@ namespace PrinoVio.APISdk.ServiceAPI
 				objOutputForGetUserData.ExcuteCode = Enum_ExcuteCode.Fail_Params_ParamsValueIsInValid;
 				return objOutputForGetUserData;
 			}
-			ResponseResult rr = HttpRequestTools.SendRequestByGet(string.Format(ApiUrlForGetUserData.s_getUserDataApiUrl, PublicConst.GetHostDomainUrl(), sUserName, sSceneName, iSoftSeriesID, sLoginUID), 15, true); //V2.0 增加
+			ResponseResult rr = HttpRequestTools.SendRequestByGet(string.Format(ApiUrlForGetUserData.s_getUserDataApiUrl, PublicConst.GetHostDomainUrl(), WebUtility.UrlEncode(sUserName), sSceneName, iSoftSeriesID, sLoginUID), 15, true); //V2.0 增加
 			if (string.IsNullOrEmpty(rr.ResponseData))
 			{
 				if (rr.CurrHttpStatuCode == HttpStatusCode.Found)
