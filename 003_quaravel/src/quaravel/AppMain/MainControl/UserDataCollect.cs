@@ -433,8 +433,14 @@ namespace quaravel.AppMain.MainControl
             {
                 // This catch also receives the abort raised by CollectThreadsStop on this thread.
                 // The runtime raises that abort again when the catch ends, so the thread still
-                // finishes.
+                // finishes. Any other error, such as one from the script, resets the caption and
+                // is shown.
                 Console.WriteLine(ex.Message);
+                if (!(ex is ThreadAbortException))
+                {
+                    btnStaer.Text = "开始采集";
+                    MessageBox.Show(ex.Message);
+                }
             }
         }
         /// <summary>
