@@ -219,7 +219,13 @@ namespace quaravel.AppMain.MainControl
                     }
                 }
                 //判断输入的页数是否合法
-                if(Convert.ToInt32(txtPageStart.Text.ToString())>= Convert.ToInt32(txtPageStop.Text.ToString()))
+                int pageStart, pageStop;
+                if (!int.TryParse(txtPageStart.Text, out pageStart) || !int.TryParse(txtPageStop.Text, out pageStop))
+                {
+                    MessageBox.Show("请填写正确的页数！");
+                    return;
+                }
+                if(pageStart >= pageStop)
                 {
                     // The test above also rejects equal values. Start 5 with stop 5 is refused, so
                     // every run started here spans at least two pages.
