@@ -292,6 +292,31 @@ namespace Tests
         }
 
         [Fact]
+        public void Filter_KeepRules_KeepTheRowsThatMatchAnyOfThem_AndStayKeepRulesWhenTheDialogIsClosedAgain()
+        {
+            Restart(UserTypeEnum.Charged);
+            OnDialog<ExportConfig>(f =>
+            {
+                ComboBox cmbLogic = Find<ComboBox>(f, "cmb_FilterSetting_Logic");
+                cmbLogic.SelectedItem = cmbLogic.Items.Cast<TFilterLogic>().Single(t => t.Logic == FilterOperatorsEnum.Include);
+                Find<RadioButton>(f, "rdo_FilterSetting_Action_Include").Checked = true;
+                foreach (string sName in new[] { "杭州", "宁波" })
+                {
+                    AppList.FilterCollect[0].InputControl.Text = sName;
+                    Find<Button>(f, "btn_FilterSetting_Add").PerformClick();
+                }
+                ShownBox(() => Find<Button>(f, "btn_FilterSetting").PerformClick());
+                f.Close();
+            });
+            Click(nudc, "btn_ExportConfig");
+            Assert.Equal(new[] { "宁波安家门窗有限公司", "杭州明德木业有限公司" }, Names(Grid("abc")).OrderBy(s => s));
+
+            OnDialog<ExportConfig>(f => f.Close());
+            Click(nudc, "btn_ExportConfig");
+            Assert.All(quaravel.PublicLib.Config.XmlDeserialize<List<TFilterItem>>(sFilterFile), t => Assert.True(t.Include));
+        }
+
+        [Fact]
         public void RemoveDuplicates_InEveryGrid_TheStopButtonEndsIt()
         {
             Restart();

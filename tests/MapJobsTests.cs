@@ -262,6 +262,10 @@ namespace Tests
                 answerer.Run(() => Find<Button>(map, "btn_Export").PerformClick(), () => File.Exists(sTxt));
                 Assert.Equal(first.CompanyName + "," + first.Phone + "," + sMasked, File.ReadAllLines(sTxt, Encoding.UTF8)[0]);
                 Assert.Equal(2, File.ReadAllLines(sTxt).Length);
+                // exported again to the same file (its replace question left out), the file is replaced
+                ((SaveFileDialog)typeof(UserDataMap).GetField("saveUserName", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(map)).OverwritePrompt = false;
+                answerer.Run(() => Find<Button>(map, "btn_Export").PerformClick());
+                Assert.Equal(2, File.ReadAllLines(sTxt).Length);
 
                 answerer.sSavePath = sXls;
                 answerer.Run(() => Find<Button>(map, "btn_Export").PerformClick(), () => File.Exists(sXls));
