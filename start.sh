@@ -8,4 +8,4 @@ server=$!
 trap 'kill $server' EXIT
 sleep 2
 if [ -n "${DISPLAY:-}" ]; then run=""; else run="xvfb-run -a"; fi
-MONO_IOMAP=all $run mono 003_quaravel/bin/Debug/quaravel.exe "$@"
+MONO_IOMAP=all $run mono quaravel/bin/Debug/quaravel.exe "$@"

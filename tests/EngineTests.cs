@@ -41,9 +41,9 @@ namespace Tests
             {
                 Directory.CreateDirectory(AppPath.sRulePath);
                 string dir = AppDomain.CurrentDomain.BaseDirectory;
-                while (!Directory.Exists(Path.Combine(dir, "003_quaravel")))
+                while (!Directory.Exists(Path.Combine(dir, "quaravel")))
                     dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
-                File.Copy(Path.Combine(dir, "003_quaravel", "bin", "Debug", "Rule", sRuleName + ".dll"), sRule, true);
+                File.Copy(Path.Combine(dir, "quaravel", "bin", "Debug", "Rule", sRuleName + ".dll"), sRule, true);
             }
         }
 

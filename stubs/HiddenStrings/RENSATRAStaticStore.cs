@@ -2,7 +2,7 @@
  * Stand-in for the PrinoVio SDK's hidden-string store (RENSATRAStaticStore: an obfuscator's
  * string table holding URL templates, default values, the reply marker and log formats). The
  * hidden strings are not decoded here: every member returns an empty string, and the callers
- * take what an empty string gives them. Compiled into PrinoVio.dll (041_PrinoVioAPISdk/PrinoVio.csproj).
+ * take what an empty string gives them. Compiled into PrinoVio.dll (PrinoVio/PrinoVio.csproj).
  */
 namespace PrinoVio.APISdk
 {
