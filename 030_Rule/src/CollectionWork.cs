@@ -191,8 +191,8 @@ namespace Rule
             // marker.
             int u = sSearchInfo.IndexOf("，共") + 1;
             int v = sSearchInfo.Length;
-            // Takes the text after "，共", dropping the last two characters of the string. Example:
-            // for "...，共12页:" u lands on "共" and the result is "12". The whole page count must
+            // Takes the text after "，共", dropping the last character of the string. Example: for
+            // "...，共12页" u lands on "共" and the result is "12". The whole page count must
             // parse as an integer, or Convert.ToInt32 throws.
             iSearchCount = sSearchInfo.Substring(u + 1).Substring(0, v - u - 2);
 
