@@ -100,17 +100,17 @@ namespace quaravel.AppMain.MainControl
 		{
 			try
 			{
-				int num = 0;
-				UserDataBase.ExportProgressBar(this.DataList.Count, num);
+				int index = 0;
+				UserDataBase.ExportProgressBar(this.DataList.Count, index);
 				// Rules are read from the file on every run, so rules saved just before take
 				// effect at once.
-				List<TFilterItem> list = Config.XmlDeserialize<List<TFilterItem>>(Application.StartupPath + "\\Data\\ExportConfig.txt", Encoding.UTF8);
-				List<UserCenter.TDataItem> list2 = new List<UserCenter.TDataItem>();
+				List<TFilterItem> filterList = Config.XmlDeserialize<List<TFilterItem>>(Application.StartupPath + "\\Data\\ExportConfig.txt", Encoding.UTF8);
+				List<UserCenter.TDataItem> resultList = new List<UserCenter.TDataItem>();
 				foreach (UserCenter.TDataItem data in this.DataList)
 				{
-					if (!this.CanExport(data, list))
+					if (!this.CanExport(data, filterList))
 					{
-						list2.Add(data);
+						resultList.Add(data);
 					}
 					// IsFilter is checked after the current row has been judged, so that row's
 					// verdict still counts.
@@ -118,20 +118,20 @@ namespace quaravel.AppMain.MainControl
 					{
 						break;
 					}
-					num++;
-					UserDataBase.ExportProgressBar(this.DataList.Count, num);
+					index++;
+					UserDataBase.ExportProgressBar(this.DataList.Count, index);
 				}
 				UserDataBase.ExportProgressBar(this.DataList.Count, this.DataList.Count);
 				// Except returns the distinct rows of DataList under UserCenterComparer's
 				// equality. Rows the comparer treats as equal collapse to one, and a kept row
 				// equal to a rejected one is dropped too.
-				var dataList = this.DataList.Except(list2, new UserCenterComparer()).ToList();
-				list2.Clear();
+				var dataList = this.DataList.Except(resultList, new UserCenterComparer()).ToList();
+				resultList.Clear();
 				foreach (UserCenter.TDataItem item in dataList)
 				{
-					list2.Add(item);
+					resultList.Add(item);
 				}
-				this.DataList = list2;
+				this.DataList = resultList;
 				// The virtual list view replaces the tree as the visible view. Its size is set to
 				// the new count, and any index past the end gets a blank row from
 				// RetrieveVirtualItem.
@@ -221,11 +221,11 @@ namespace quaravel.AppMain.MainControl
 		/// Converts text to int and gives -1 on any conversion failure. Convert.ToInt32 of a null
 		/// string yields 0, which callers also reject as not positive.
 		/// </summary>
-		private int TryInt32(string num)
+		private int TryInt32(string text)
 		{
 			try
 			{
-				return Convert.ToInt32(num);
+				return Convert.ToInt32(text);
 			}
 			catch (Exception)
 			{
@@ -265,16 +265,16 @@ namespace quaravel.AppMain.MainControl
 		/// <summary>
 		/// Runs on a background thread started by the start button. It searches once, resets all
 		/// result state, clamps the stop count to the match count and splits the ids into blocks. A
-		/// second thread then fetches blocks num2 up to max-1 through SwitchPage, one every four
+		/// second thread then fetches blocks startBlock up to max-1 through SwitchPage, one every four
 		/// seconds.
 		/// </summary>
 		private void Start()
 		{
             TFieldItem tfieldItem = (TFieldItem)this.cmb_SearchSetting_SearchField.SelectedItem;
-			int num = 0;
-            // num and sDataIdString come back by reference: num is the total match count and
+			int dataCount = 0;
+            // dataCount and sDataIdString come back by reference: dataCount is the total match count and
             // sDataIdString the comma-separated ids that are split into blocks below.
-            string relst = UserCenter.Search(UserCenter.m_Uid, tfieldItem.Key, this.txt_SearchSetting_Keyword.Text, this.p.TxtProvincial, ref num,ref sDataIdString);
+            string relst = UserCenter.Search(UserCenter.m_Uid, tfieldItem.Key, this.txt_SearchSetting_Keyword.Text, this.p.TxtProvincial, ref dataCount,ref sDataIdString);
 			// Only "Success" continues. A lost UID shows a connection message, a database error
 			// returns silently, and anything else shows a generic message.
 			if (relst != "Success")
@@ -311,19 +311,16 @@ namespace quaravel.AppMain.MainControl
                 now_SearchProvince = this.p.TxtProvincial;
                 now_SearchField = tfieldItem.Key;
                 // Pages of 100 from the match count: 250 matches give Ceiling(2.5) = 3.
-                now_PageCount = (int)Math.Ceiling((double)(num / 100d));
-                now_DataCount = num;
-                // blocksize is the number of ids sent per request, and num4 is the same count as a
-                // double for the block arithmetic below.
+                now_PageCount = (int)Math.Ceiling(dataCount / 100d);
+                now_DataCount = dataCount;
+                // blocksize is the number of ids sent per request.
                 int blocksize = 1000;
-                double num4 = 1000;
 
                 if (LoginUser.UserType != UserCenter.UserTypeEnum.BaseUser)
                 {
                     MsgBox.Show(MsgBox.MsgBoxType.Tip, BaseFrom, "免费试用用户和普通用户只可以查看前100条数据\n若有需要请联系在线客服购买");
                     this.txtPageStart.Text = "1";
                     blocksize = 100;
-                    num4 = 100;
                     dpageStop = Convert.ToInt32(this.txtPageStop.Text.ToString());
                     if (dpageStop > 100)
                     {
@@ -331,17 +328,17 @@ namespace quaravel.AppMain.MainControl
                         dpageStop = Convert.ToInt32(this.txtPageStop.Text.ToString());
                     }
                 }
-                else if (dpageStop > num)
+                else if (dpageStop > dataCount)
                 {
-                    this.txtPageStop.Text = num.ToString();
+                    this.txtPageStop.Text = dataCount.ToString();
                     dpageStop = Convert.ToInt32(this.txtPageStop.Text.ToString());
                 }
-                // max is the number of blocks needed to reach the stop count, and num2 is the
+                // max is the number of blocks needed to reach the stop count, and startBlock is the
                 // block the loop starts from. Stop 2500 gives Ceiling(2.5) = 3. Start 1 gives
                 // 0.001, which Convert.ToInt32 rounds to 0, so blocks 0, 1 and 2 are fetched.
                 // Start 1500 gives 1.5, which rounds to block 2.
-                int max = Convert.ToInt32(Math.Ceiling(dpageStop / num4));
-                int num2 = Convert.ToInt32((double)Convert.ToDouble(txtPageStart.Text) / num4);
+                int max = Convert.ToInt32(Math.Ceiling(dpageStop / blocksize));
+                int startBlock = Convert.ToInt32(Convert.ToDouble(txtPageStart.Text) / blocksize);
                 this.SetProgressBar(max, 0);
                 this.ListData = new List<UserCenter.TDataItem>();
                 // TrimStart drops a leading comma before the split. With 2345 ids and blocksize
@@ -352,11 +349,11 @@ namespace quaravel.AppMain.MainControl
                 this.lstSearchPage = sDataIds.GroupBy(_ => count++ / blocksize).Select(x =>x.ToArray()).ToList();
                 // The fetch loop gets its own thread, so Start returns as soon as the loop is
                 // launched. item counts the blocks fetched in this run and is the page number
-                // handed to SwitchPage, so page 1 is the first block fetched whatever num2 is.
+                // handed to SwitchPage, so page 1 is the first block fetched whatever startBlock is.
                 Thread thread = new Thread(delegate ()
                 {
                     int item = 1;
-                    for (int i = num2; i < max; i++)
+                    for (int i = startBlock; i < max; i++)
                     {
                         // A stop request ends the loop before the next block; a block already
                         // inside SwitchPage finishes first.
@@ -1779,10 +1776,10 @@ namespace quaravel.AppMain.MainControl
 				this.txt_SearchSetting_Keyword.SelectAll();
 				return;
 			}
-			int num = 0;
+			int dataCount = 0;
             TFieldItem tfieldItem = (TFieldItem)this.cmb_SearchSetting_SearchField.SelectedItem;
-            string a = UserCenter.Search(UserCenter.m_Uid, tfieldItem.Key, this.txt_SearchSetting_Keyword.Text, this.p.TxtProvincial, ref num,ref sDataIdString);
-			switch (a)
+            string relst = UserCenter.Search(UserCenter.m_Uid, tfieldItem.Key, this.txt_SearchSetting_Keyword.Text, this.p.TxtProvincial, ref dataCount,ref sDataIdString);
+			switch (relst)
 			{
 			case "Success":
 				break;
@@ -1796,10 +1793,10 @@ namespace quaravel.AppMain.MainControl
 				return;
 			}
 			this.lst_Main.Visible = false;
-			this.lbl_DatasCount.Text = num.ToString();
-			if (Convert.ToInt32(this.txtPageStop.Text.ToString()) > num)
+			this.lbl_DatasCount.Text = dataCount.ToString();
+			if (Convert.ToInt32(this.txtPageStop.Text.ToString()) > dataCount)
 			{
-				this.txtPageStop.Text = num.ToString();
+				this.txtPageStop.Text = dataCount.ToString();
 			}
 			for (int i = 0; i <= 5; i++)
 			{
@@ -2066,10 +2063,10 @@ namespace quaravel.AppMain.MainControl
 		/// </summary>
 		private void lkb_PageUp_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 		{
-			int num = Convert.ToInt32(this.lb_PageThis.Text) - 1;
-			if (num >= this.PageHome)
+			int page = Convert.ToInt32(this.lb_PageThis.Text) - 1;
+			if (page >= this.PageHome)
 			{
-				this.AddListNodes(num);
+				this.AddListNodes(page);
 			}
 			else
 			{
@@ -2083,10 +2080,10 @@ namespace quaravel.AppMain.MainControl
 		/// </summary>
 		private void lkb_PageDowm_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 		{
-			int num = Convert.ToInt32(this.lb_PageThis.Text) + 1;
-			if (num <= Convert.ToInt32(this.lb_PageCount.Text))
+			int page = Convert.ToInt32(this.lb_PageThis.Text) + 1;
+			if (page <= Convert.ToInt32(this.lb_PageCount.Text))
 			{
-				this.AddListNodes(num);
+				this.AddListNodes(page);
 			}
 			else
 			{
