@@ -111,8 +111,8 @@ namespace Rule
             // The user id is whatever remains of the relative link after removing "../b2b/" and
             // ".html", e.g. "../b2b/123.html" gives "123"; links in any other shape pass through
             // only partly stripped.
-            string num = etCompanyInfo.sCompanyUrl.Replace("../b2b/", "").Replace(".html", "").Trim();
-            string lsturl = "http://www.vooec.com/b2b/contact.asp?userid=" + num;//联系信息
+            string sUserId = etCompanyInfo.sCompanyUrl.Replace("../b2b/", "").Replace(".html", "").Trim();
+            string lsturl = "http://www.vooec.com/b2b/contact.asp?userid=" + sUserId;//联系信息
 
             HtmlNode theHtmlNode1 = Main_GetWebFileToHtmlNode(lsturl, Encoding.GetEncoding("GBK"));
 

@@ -20,18 +20,7 @@ namespace quaravel.PublicLib
             // owner skips this and shows an unowned box on the calling thread.
             if (owner != null && owner.InvokeRequired)
             {
-                Form owner1 = owner;
-                DShow method = Show;
-                object[] objArray = new object[3];
-                int index1 = 0;
-                objArray[index1] = (object)Type;
-                int index2 = 1;
-                object obj1 = (object)owner;
-                objArray[index2] = obj1;
-                int index3 = 2;
-                object obj2 = (object)Text;
-                objArray[index3] = obj2;
-                return (DialogResult)owner1.Invoke((Delegate)method, objArray);
+                return (DialogResult)owner.Invoke(new DShow(Show), new object[] { Type, owner, Text });
             }
             switch (Type)
             {

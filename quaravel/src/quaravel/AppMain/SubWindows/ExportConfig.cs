@@ -336,9 +336,9 @@ namespace quaravel.AppMain.SubWindows
             {
                 // Removes from the highest selected index down, so removing one row doesn't shift
                 // the indices still waiting to be removed.
-                for (int num = lst_FilterSetting.SelectedIndices.Count - 1; num > -1; num--)
+                for (int i = lst_FilterSetting.SelectedIndices.Count - 1; i > -1; i--)
                 {
-                    lst_FilterSetting.Items.RemoveAt(lst_FilterSetting.SelectedIndices[num]);
+                    lst_FilterSetting.Items.RemoveAt(lst_FilterSetting.SelectedIndices[i]);
                 }
             }
             // With the list empty, the action resets to drop, the form's starting choice.
