@@ -243,10 +243,10 @@ namespace quaravel.AppMain.SubWindows
 
         public void GetConfig()
         {
-            string text = Application.StartupPath + "\\Data\\ExportConfig.txt";
-            if (File.Exists(text))
+            string path = Application.StartupPath + "\\Data\\ExportConfig.txt";
+            if (File.Exists(path))
             {
-                List<TFilterItem> list = Config.XmlDeserialize<List<TFilterItem>>(text, Encoding.UTF8);
+                List<TFilterItem> list = Config.XmlDeserialize<List<TFilterItem>>(path, Encoding.UTF8);
                 foreach (TFilterItem item in list)
                 {
                     // Each item goes to the top, so the list shows the file in reverse: a file
@@ -354,9 +354,9 @@ namespace quaravel.AppMain.SubWindows
             // Clears both the list and the saved file, so the next dialog opens empty.
             rdo_FilterSetting_Action_Excluding.Checked = true;
             rdo_FilterSetting_Action_Include.Checked = false;
-            string text = Application.StartupPath + "\\Data\\ExportConfig.txt";
+            string path = Application.StartupPath + "\\Data\\ExportConfig.txt";
             lst_FilterSetting.Items.Clear();
-            File.Delete(text);
+            File.Delete(path);
         }
 
         private void cmb_FilterSetting_Field_SelectedIndexChanged(object sender, EventArgs e)
@@ -400,11 +400,11 @@ namespace quaravel.AppMain.SubWindows
 
         private void lnk_FilterSetting_Help_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            string text = Application.StartupPath + "\\高级过滤使用帮助文档.doc";
-            if (File.Exists(text))
+            string path = Application.StartupPath + "\\高级过滤使用帮助文档.doc";
+            if (File.Exists(path))
             {
                 // Opens the document with the program Windows associates with its file type.
-                System.Diagnostics.Process.Start(text);
+                System.Diagnostics.Process.Start(path);
             }
             else
             {
@@ -516,10 +516,10 @@ namespace quaravel.AppMain.SubWindows
             // InitializeComponent stays.
             if (Constant.OEM2 == "b12b3c6b9b63ebe72262f7c931c2e413" || Constant.OEM2 == "c6c820af017a26be2b5e1ad1de5b8b4e")
             {
-                string text = Application.StartupPath + "\\Data\\Theme\\Default\\AppIcon.ico";
-                if (File.Exists(text))
+                string path = Application.StartupPath + "\\Data\\Theme\\Default\\AppIcon.ico";
+                if (File.Exists(path))
                 {
-                    base.Icon = new Icon(text);
+                    base.Icon = new Icon(path);
                 }
             }
         }
