@@ -1044,49 +1044,49 @@ namespace quaravel.AppMain.MainControl
         /// </summary>
         private void ExportData(string Class, string path)
         {
-            string str2 = "";
+            string sValues = "";
             string[] strArr;
             switch (Class)
             {
                 case "Phone":
                     foreach (Model model in ListDataMdoel)
                     {
-                        str2 += " " + model.Phone.Replace(",", " ").Trim();
-                        str2 = str2.Trim();
+                        sValues += " " + model.Phone.Replace(",", " ").Trim();
+                        sValues = sValues.Trim();
                     }
                     break;
                 case "TEL":
-                    foreach (Model model2 in ListDataMdoel)
+                    foreach (Model model in ListDataMdoel)
                     {
-                        str2 += " " + model2.TEL.Replace(",", " ").Trim();
-                        str2 = str2.Trim();
+                        sValues += " " + model.TEL.Replace(",", " ").Trim();
+                        sValues = sValues.Trim();
                     }
                     break;
                 case "TEL2":
-                    foreach (Model model3 in ListDataMdoel)
+                    foreach (Model model in ListDataMdoel)
                     {
-                        str2 += " " + model3.TEL2.Replace(",", " ").Trim();
-                        str2 = str2.Trim();
+                        sValues += " " + model.TEL2.Replace(",", " ").Trim();
+                        sValues = sValues.Trim();
                     }
                     break;
                 case "Email":
-                    foreach (Model model4 in ListDataMdoel)
+                    foreach (Model model in ListDataMdoel)
                     {
-                        str2 += " " + model4.Email.Replace(",", " ").Trim();
-                        str2 = str2.Trim();
+                        sValues += " " + model.Email.Replace(",", " ").Trim();
+                        sValues = sValues.Trim();
                     }
                     break;
                 case "QQ":
-                    foreach (Model model5 in ListDataMdoel)
+                    foreach (Model model in ListDataMdoel)
                     {
-                        str2 += " " + model5.QQ.Replace(",", " ").Trim();
-                        str2 = str2.Trim();
+                        sValues += " " + model.QQ.Replace(",", " ").Trim();
+                        sValues = sValues.Trim();
                     }
                     break;
             }
             // Splitting on single spaces keeps empty entries, so a field with two spaces in a row
             // writes a blank line. When every field is empty, the result is one blank line.
-            strArr = str2.Split(' ');
+            strArr = sValues.Split(' ');
             if (isCanExport)
             {
                 // Duplicates are removed after the split, so a number repeated within one row and
@@ -1094,10 +1094,10 @@ namespace quaravel.AppMain.MainControl
                 strArr = GetString(strArr);
             }
             File.Delete(path);
-            foreach (string str3 in strArr)
+            foreach (string sValue in strArr)
             {
                 // Each value is appended to the file separately.
-                File.AppendAllText(path, str3 + "\r\n", Encoding.UTF8);
+                File.AppendAllText(path, sValue + "\r\n", Encoding.UTF8);
             }
             MsgBox.ShowInfoBox("导出完成");
         }
