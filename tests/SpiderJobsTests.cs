@@ -154,6 +154,11 @@ namespace Tests
         {
             using (Host(UserTypeEnum.Tester, out UserTCollect ctl))
             {
+                // 清空数据 before the first crawl has nothing to clear
+                Answerer answerer = new Answerer();
+                answerer.Run(() => Field<ToolStripMenuItem>(ctl, "MenuItemClear").PerformClick());
+                Assert.Equal(new[] { "是否清空数据!" }, answerer.lstBoxes);
+
                 Find<CheckBox>(ctl, "Check_QQ").Checked = false;
                 Crawl(ctl, "2", sJinda);
 

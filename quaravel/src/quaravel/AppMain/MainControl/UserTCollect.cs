@@ -261,9 +261,9 @@ namespace quaravel.AppMain.MainControl
             }
             catch (Exception exception)
             {
-                // A failure while logging is reported by calling this method again with the
-                // exception message.
-                Mag_ShowLog("网址输出:" + exception.Message);
+                // A failure while logging goes to the console: calling this method again would
+                // fail again, for example while the control is being disposed.
+                Console.WriteLine("网址输出:" + exception.Message);
             }
         }
         /// <summary>
@@ -391,9 +391,13 @@ namespace quaravel.AppMain.MainControl
                     // branch of btnUrlAddress_Click does, the captions are reset.
                     if (EngineSpider.Quit)
                     {
-                        btnUrlAddress.Text = "开始采集";
+                        // The buttons change on the UI thread, not on this polling thread.
+                        base.Invoke(new MethodInvoker(() =>
+                        {
+                            btnUrlAddress.Text = "开始采集";
+                            btn_Start.Enabled = true;
+                        }));
                         Mag_ShowLog("网页抓取完成");
-                        btn_Start.Enabled = true;
                         break;
                     }
                     Thread.Sleep(0x3e8);
@@ -501,8 +505,11 @@ namespace quaravel.AppMain.MainControl
                 {
                     if (EngineSpider.Quit)
                     {
-                        btn_Start.Text = "开始采集";
-                        btnUrlAddress.Enabled = true;
+                        base.Invoke(new MethodInvoker(() =>
+                        {
+                            btn_Start.Text = "开始采集";
+                            btnUrlAddress.Enabled = true;
+                        }));
                         Mag_ShowLog("抓取完成");
                         break;
                     }
@@ -1046,38 +1053,41 @@ namespace quaravel.AppMain.MainControl
         {
             string sValues = "";
             string[] strArr;
+            // The rows are copied on the UI thread, where a running crawl adds them, so the loops
+            // below read a list that does not change under them.
+            List<Model> lstModels = (List<Model>)base.Invoke(new Func<List<Model>>(() => new List<Model>(ListDataMdoel)));
             switch (Class)
             {
                 case "Phone":
-                    foreach (Model model in ListDataMdoel)
+                    foreach (Model model in lstModels)
                     {
                         sValues += " " + model.Phone.Replace(",", " ").Trim();
                         sValues = sValues.Trim();
                     }
                     break;
                 case "TEL":
-                    foreach (Model model in ListDataMdoel)
+                    foreach (Model model in lstModels)
                     {
                         sValues += " " + model.TEL.Replace(",", " ").Trim();
                         sValues = sValues.Trim();
                     }
                     break;
                 case "TEL2":
-                    foreach (Model model in ListDataMdoel)
+                    foreach (Model model in lstModels)
                     {
                         sValues += " " + model.TEL2.Replace(",", " ").Trim();
                         sValues = sValues.Trim();
                     }
                     break;
                 case "Email":
-                    foreach (Model model in ListDataMdoel)
+                    foreach (Model model in lstModels)
                     {
                         sValues += " " + model.Email.Replace(",", " ").Trim();
                         sValues = sValues.Trim();
                     }
                     break;
                 case "QQ":
-                    foreach (Model model in ListDataMdoel)
+                    foreach (Model model in lstModels)
                     {
                         sValues += " " + model.QQ.Replace(",", " ").Trim();
                         sValues = sValues.Trim();
@@ -1339,7 +1349,11 @@ namespace quaravel.AppMain.MainControl
             if (MessageBox.Show(this, "是否清空数据!", "提示", MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
                 At_TreeList.Nodes.Clear();
-                ListDataMdoel.Clear();
+                // The list is made by the first crawl; before it there is nothing to clear.
+                if (ListDataMdoel != null)
+                {
+                    ListDataMdoel.Clear();
+                }
                 lv_ListData.VirtualListSize = 0;
             }
         }
