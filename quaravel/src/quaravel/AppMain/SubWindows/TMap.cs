@@ -104,6 +104,8 @@ namespace quaravel.AppMain.SubWindows
                 MsgBox.ShowInfoBox("您输入的关键词不合法，请更换关键词!!!");
                 return;
             }
+            // The keyword is read here, on the window's thread, for the worker below.
+            string KeyWord = KeyWordTextBox.Text;
             new Thread(() =>
             {
                 try
@@ -120,7 +122,7 @@ namespace quaravel.AppMain.SubWindows
                         return;
                     }
 
-                    if (GetData(KeyWordTextBox.Text, Coordinate) == "Success")
+                    if (GetData(KeyWord, Coordinate) == "Success")
                     {
                         int PageCount = 0;
                         DataListMap = OutMapData.GroupBy(_ => PageCount++ / 500).Select(x => x.ToArray()).ToList();
