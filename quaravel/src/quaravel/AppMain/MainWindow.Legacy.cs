@@ -1463,10 +1463,16 @@ namespace quaravel.AppMain
 
         private void MainWindow_Load(object sender, EventArgs e)
         {
-
-            WebClient wc = new WebClient();
-            byte[] buffer = wc.DownloadData("http://api.vendor.example/QYML.zhyx");
-            UnZipClass.UnZip(buffer);
+            // 资源包下载失败（离线）时主窗口照常打开
+            try
+            {
+                WebClient wc = new WebClient();
+                byte[] buffer = wc.DownloadData("http://api.vendor.example/QYML.zhyx");
+                UnZipClass.UnZip(buffer);
+            }
+            catch
+            {
+            }
             if (PublicValue.RWXCom.ServiceLoc == EnumerationServerLoc.Server)
             {
                 if (PublicValue.RWXCom.Announce_Pop != null && PublicValue.RWXCom.Announce_Pop.Count > 0)
