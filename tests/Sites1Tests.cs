@@ -101,8 +101,8 @@ namespace Tests
         {
             var lst = RuleRun.Collect("014_Rule", "abc");
             CompanyInfoEntity c1 = lst.Single(c => c.sCompanyName == "宁波华通自动化有限公司");
-            Assert.Equal(new[] { "褚通", "宁波市江北区人民路14号", "315020", "0574-1401001", "0574-1401002", "http://www.huatong.example", "sales@huatong.example", "14011401" },
-                new[] { c1.sLinkMan, c1.sAddress, c1.sZipCode, c1.sTel, c1.sFax, c1.sWebSite, c1.sEmail, c1.sQQ });
+            Assert.Equal(new[] { "褚通", "宁波市江北区人民路14号", "315020", "0574-1401001", "13800014010", "0574-1401002", "http://www.huatong.example", "sales@huatong.example", "14011401" },
+                new[] { c1.sLinkMan, c1.sAddress, c1.sZipCode, c1.sTel, c1.sMobile, c1.sFax, c1.sWebSite, c1.sEmail, c1.sQQ });
             CompanyInfoEntity c2 = lst.Single(c => c.sCompanyName == "上海东控电气有限公司");
             Assert.Equal(new[] { "021-14020001", "sales@dongkong.example", "021-14020002", "上海市闵行区莘庄路14号", "201100", "东控电气生产变频器。", "14021402" },
                 new[] { c2.sTel, c2.sEmail, c2.sFax, c2.sAddress, c2.sZipCode, c2.sCompanyInfo, c2.sQQ });

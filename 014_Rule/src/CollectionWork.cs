@@ -150,7 +150,7 @@ namespace Rule
                 etCompanyInfo.sAddress = (arrLinkMan.Where<string>(g => { return g.IndexOf("地址：") >= 0; }).FirstOrDefault<string>() ?? "").Replace("地址：", "");
                 etCompanyInfo.sZipCode = (arrLinkMan.Where<string>(g => { return g.IndexOf("邮编：") >= 0; }).FirstOrDefault<string>() ?? "").Replace("邮编：", "");
                 etCompanyInfo.sTel = (arrLinkMan.Where<string>(g => { return g.IndexOf("电话：") >= 0; }).FirstOrDefault<string>() ?? "").Replace("电话：", "");
-                etCompanyInfo.sMobile = (arrLinkMan.Where<string>(g => { return g.IndexOf("电话：") >= 0; }).FirstOrDefault<string>() ?? "").Replace("电话：", "");
+                etCompanyInfo.sMobile = (arrLinkMan.Where<string>(g => { return g.IndexOf("手机：") >= 0; }).FirstOrDefault<string>() ?? "").Replace("手机：", "");
                 etCompanyInfo.sFax = (arrLinkMan.Where<string>(g => { return g.IndexOf("传真：") >= 0; }).FirstOrDefault<string>() ?? "").Replace("传真：", "");
                 etCompanyInfo.sWebSite = (arrLinkMan.Where<string>(g => { return g.IndexOf("网址：") >= 0; }).FirstOrDefault<string>() ?? "").Replace("网址：", "");
                 etCompanyInfo.sEmail = (arrLinkMan.Where<string>(g => { return g.IndexOf("Email：") >= 0; }).FirstOrDefault<string>() ?? "").Replace("Email：", "");
