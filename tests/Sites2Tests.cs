@@ -31,7 +31,9 @@ namespace Tests
             var lst = RuleRun.Collect("019_Rule", "abc");
             Assert.Equal(new[] { "台州宏远锁业有限公司", "绍兴金达门业有限公司" }, Names(lst));
             CompanyInfoEntity c = lst.Single(x => x.sCompanyName == "绍兴金达门业有限公司");
-            Assert.Equal(new[] { "实木门", "木门", "有限责任公司", "生产型", "500万元", "浙江绍兴", "50人", "2003年", "金达", "无", "3000平方米", "1000万元" },
+            // 工商注册信息 reads 确认 on its page (未确认 on 宏远's)
+            Assert.Equal("无", lst.Single(x => x.sCompanyName == "台州宏远锁业有限公司").sAuthenticationSystem);
+            Assert.Equal(new[] { "实木门", "木门", "有限责任公司", "生产型", "500万元", "浙江绍兴", "50人", "2003年", "金达", "工商注册信息", "3000平方米", "1000万元" },
                 new[] { c.sProduct, c.sIndustry, c.sCompanyType, c.sBusiness, c.sRegeditInfo, c.sRegeditCity, c.sStaffNumber, c.sCompanyCreateTime, c.sLegal, c.sAuthenticationSystem, c.sFactoryArea, c.sAnnualTurnover });
             Assert.Equal(new[] { "浙江省绍兴市越城区解放路3号", "0575-88001901", "0575-88001902", "孙金", "13600001901", "312000", "http://www.007swz.com/Company/sxjd" },
                 new[] { c.sAddress, c.sTel, c.sFax, c.sLinkMan, c.sMobile, c.sZipCode, c.sWebSite });

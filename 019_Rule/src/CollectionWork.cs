@@ -151,9 +151,9 @@ namespace Rule
             etCompanyInfo.sStaffNumber = Main_GetElementDataToString(odPageNode, "//table/tr/td[contains(text(),'员工人数')]/following-sibling::td[1]");
             etCompanyInfo.sCompanyCreateTime = Main_GetElementDataToString(odPageNode, "//table/tr/td[contains(text(),'公司成立时间')]/following-sibling::td[1]");
             etCompanyInfo.sLegal = Main_GetElementDataToString(odPageNode, "//table/tr/td[contains(text(),'法定代表人/负责人')]/following-sibling::td[1]");
-            // The field is set to "无" only when the registration cell reads exactly "确认"; any
-            // other value, including an empty one, gives "工商注册信息".
-            etCompanyInfo.sAuthenticationSystem = Main_GetElementDataToString(odPageNode, "//table/tr/td[contains(text(),'工商注册信息')]/following-sibling::td[1]") == "确认" ? "无" : "工商注册信息";
+            // The field is set to "工商注册信息" only when the registration cell reads exactly
+            // "确认"; any other value, including an empty one, gives "无".
+            etCompanyInfo.sAuthenticationSystem = Main_GetElementDataToString(odPageNode, "//table/tr/td[contains(text(),'工商注册信息')]/following-sibling::td[1]") == "确认" ? "工商注册信息" : "无";
             etCompanyInfo.sFactoryArea = Main_GetElementDataToString(odPageNode, "//table/tr/td[contains(text(),'厂房面积')]/following-sibling::td[1]");
             etCompanyInfo.sAnnualTurnover = Main_GetElementDataToString(odPageNode, "//table/tr/td[contains(text(),'年营业额')]/following-sibling::td[1]");
 
