@@ -420,11 +420,14 @@ namespace SoftRepairTool.Utils
             string sBatFileFullPath = string.Empty;
             
             psi.FileName = sExeFullFileName;
-            // In batch mode the bat name is passed as the whole argument string and nothing is
-            // written to stdin. The name is used as given, without a directory or a ".bat" suffix.
+            // In batch mode the commands are written to "<name>.bat" in the working directory, one
+            // a line, the shell runs that file and nothing is written to stdin; the file is
+            // deleted at the end.
             if (bRunAsBatFileNotWriteWindow)
             {
-                psi.Arguments = sBatFileNameMark;
+                sBatFileFullPath = Path.GetFullPath(Path.Combine(psi.WorkingDirectory, sBatFileNameMark + ".bat"));
+                File.WriteAllLines(sBatFileFullPath, sCmdArgument, Encoding.Default);
+                psi.Arguments = string.Format("/c \"{0}\"", sBatFileFullPath);
             }
             psi.CreateNoWindow = bCreateNewWindow;
 
