@@ -21,18 +21,20 @@ namespace Tests
     /// 大数据采集 (UserDataBase) as the main window joins it, behind the login, against the data API stand-in
     /// (companies.json: 12 companies in 广东, two of them "科技"). Modal windows and boxes are answered by a timer.
     /// The main window's session check and login find the service unreachable, as in JoinTests (the stand-in
-    /// refuses them, and the window would end the process); the data calls reach it.
+    /// refuses them, and the window would end the process); the data calls reach it, but GetPage while bPagesFail.
     /// </summary>
     [Collection("MainWindow")]
     public class DatabaseJobsTests
     {
+        private static bool bPagesFail;
+
         /// <summary>Sends Check and Login to an unreachable address, the other methods to the stand-in.</summary>
         private class DataOnly : IWebRequestCreate
         {
             public WebRequest Create(Uri uri)
             {
                 string sMethod = uri.Segments.Last();
-                string sHost = sMethod == "Check" || sMethod == "Login" ? "127.0.0.1:1" : "127.0.0.1:" + StandIn.Start().iPort;
+                string sHost = sMethod == "Check" || sMethod == "Login" || (bPagesFail && sMethod == "GetPage") ? "127.0.0.1:1" : "127.0.0.1:" + StandIn.Start().iPort;
                 return WebRequest.CreateDefault(new Uri("http://" + sHost + uri.PathAndQuery));
             }
         }
@@ -69,6 +71,16 @@ namespace Tests
             };
             answerer.Run(() => Find<Button>(db, "btn_ProvincialShow").PerformClick());
             Assert.Equal("广东", Find<Label>(db, "lbl_ProvinceText").Text);
+        }
+
+        /// <summary>Adds 2300 more 广东 companies to the stand-in's sample, named "光电"; the caller removes them.</summary>
+        private static List<Dictionary<string, object>> AddMoreCompanies(out List<Dictionary<string, object>> lstCompanies)
+        {
+            var lstHandlers = (List<StandInServer.IHostHandler>)typeof(StandInServer.Server).GetField("lstHandlers", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(StandIn.Start());
+            var lstAll = lstCompanies = (List<Dictionary<string, object>>)typeof(StandInServer.DataApi).GetField("lstCompanies", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(lstHandlers.OfType<StandInServer.DataApi>().Single());
+            var lstMore = Enumerable.Range(1, 2300).Select(i => new Dictionary<string, object>(lstAll[0]) { ["CompId"] = (90000 + i).ToString(), ["CompanyName"] = "广州光电" + i + "有限公司" }).ToList();
+            lstCompanies.AddRange(lstMore);
+            return lstMore;
         }
 
         private void Close()
@@ -112,6 +124,11 @@ namespace Tests
             Open(UserTypeEnum.Charged);
             try
             {
+                // 首页 and 尾页 before any search leave the tree empty
+                Click(Find<LinkLabel>(db, "lkb_PageHome"));
+                Click(Find<LinkLabel>(db, "lkb_PageShadowe"));
+                Assert.Empty(Find<DevComponents.AdvTree.AdvTree>(db, "Adv_TreeList").Nodes);
+
                 Find<TextBox>(db, "txt_SearchSetting_Keyword").Text = "有限公司";
                 Assert.Equal("CompanyName", ((TFieldItem)Find<ComboBox>(db, "cmb_SearchSetting_SearchField").SelectedItem).Key);
                 answerer.Run(() => Find<Button>(db, "btn_Check").PerformClick());
@@ -143,6 +160,50 @@ namespace Tests
         }
 
         [Fact]
+        public void Search_stopped_and_started_again_while_its_loop_waits_fetches_the_new_search_alone()
+        {
+            List<Dictionary<string, object>> lstMore = AddMoreCompanies(out List<Dictionary<string, object>> lstCompanies);
+            Open(UserTypeEnum.Charged);
+            try
+            {
+                Find<TextBox>(db, "txt_SearchSetting_Keyword").Text = "光电";
+                Find<TextBox>(db, "txtPageStop").Text = "3000";
+                Button btnStart = Find<Button>(db, "btn_SearchSetting_StrartSearch");
+                Label lbPages = Find<Label>(db, "lb_PageCount");
+                answerer.Run(() => btnStart.PerformClick(), () => lbPages.Text == "1");
+                // the first block of 1000 is in, the loop waits 4 s before the next: stop, and start again
+                answerer.Run(() => { btnStart.PerformClick(); btnStart.PerformClick(); }, () => lbPages.Text == "3" && btnStart.Text == "开始搜索");
+                Assert.Equal("开始搜索", btnStart.Text);
+                Assert.Equal("3", lbPages.Text);
+                Assert.Equal("2300", Find<Label>(db, "lbl_DataCount").Text);
+                Assert.Equal(2300, Rows().Count(t => t.CompanyName.Contains("光电")));
+            }
+            finally
+            {
+                lstCompanies.RemoveAll(lstMore.Contains);
+                Close();
+            }
+        }
+
+        [Fact]
+        public void Search_whose_blocks_and_login_fail_ends_without_rows()
+        {
+            Open(UserTypeEnum.Charged);
+            bPagesFail = true;
+            try
+            {
+                Search("有限公司");
+                Assert.Equal("开始搜索", Find<Button>(db, "btn_SearchSetting_StrartSearch").Text);
+                Assert.Empty(Rows());
+            }
+            finally
+            {
+                bPagesFail = false;
+                Close();
+            }
+        }
+
+        [Fact]
         public void Search_with_an_empty_keyword_asks_for_one()
         {
             Open(UserTypeEnum.Charged);
@@ -161,11 +222,7 @@ namespace Tests
         [Fact]
         public void Search_of_a_trial_user_is_limited_to_the_first_100_rows()
         {
-            // 2300 more 广东 companies in the stand-in's sample, named "光电"
-            var lstHandlers = (List<StandInServer.IHostHandler>)typeof(StandInServer.Server).GetField("lstHandlers", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(StandIn.Start());
-            var lstCompanies = (List<Dictionary<string, object>>)typeof(StandInServer.DataApi).GetField("lstCompanies", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(lstHandlers.OfType<StandInServer.DataApi>().Single());
-            var lstMore = Enumerable.Range(1, 2300).Select(i => new Dictionary<string, object>(lstCompanies[0]) { ["CompId"] = (90000 + i).ToString(), ["CompanyName"] = "广州光电" + i + "有限公司" }).ToList();
-            lstCompanies.AddRange(lstMore);
+            List<Dictionary<string, object>> lstMore = AddMoreCompanies(out List<Dictionary<string, object>> lstCompanies);
             Open(UserTypeEnum.Tester);
             try
             {
@@ -364,6 +421,15 @@ namespace Tests
                 string[] lines = File.ReadAllLines(answerer.sSavePath, Encoding.GetEncoding("gb2312"));
                 Assert.Equal("公司名称\t手机\t", lines[0]);
                 Assert.Equal(Rows().Select(t => t.CompanyName + "\t" + t.Phone + "\t"), lines.Skip(1));
+                File.Delete(answerer.sSavePath);
+
+                // an emptied list exports the headings alone
+                answerer.Run(() => Menu("toolStripMenuClear").PerformClick());
+                answerer.sSavePath = TempFile(".xls");
+                answerer.lstBoxes.Clear();
+                answerer.Run(() => Menu("menu_Export_Custom").PerformClick(), () => answerer.lstBoxes.Count > 0);
+                Assert.Equal(new[] { "导出完成!!!" }, answerer.lstBoxes);
+                Assert.Equal(new[] { "公司名称\t手机\t" }, File.ReadAllLines(answerer.sSavePath, Encoding.GetEncoding("gb2312")));
                 File.Delete(answerer.sSavePath);
             }
             finally

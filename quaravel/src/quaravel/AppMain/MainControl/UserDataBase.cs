@@ -161,7 +161,8 @@ namespace quaravel.AppMain.MainControl
 		/// The button caption doubles as the run state. With the start caption it validates the
 		/// inputs and launches Start on a background thread. Otherwise it restores the caption and
 		/// sets IsBrck, which the block loop checks before each block. IsBrck is cleared first, so
-		/// an earlier stop request never ends a new run.
+		/// an earlier stop request never ends a new run; each start also counts a new run in
+		/// iSearchRun, which ends the loop of an earlier run.
 		/// </summary>
 		private void btn_SearchSetting_StrartSearch_Click(object sender, EventArgs e)
 		{
@@ -204,6 +205,7 @@ namespace quaravel.AppMain.MainControl
 					return;
 				}
 				this.btn_SearchSetting_StrartSearch.Text = "停止搜索";
+				this.iSearchRun++;
 				// Start runs off the UI thread so the window stays responsive while Search waits
 				// on the server.
 				Thread thread = new Thread(Start);
@@ -270,6 +272,7 @@ namespace quaravel.AppMain.MainControl
 		/// </summary>
 		private void Start()
 		{
+            int iRun = this.iSearchRun;
             TFieldItem tfieldItem = (TFieldItem)this.cmb_SearchSetting_SearchField.SelectedItem;
 			int dataCount = 0;
             // dataCount and sDataIdString come back by reference: dataCount is the total match count and
@@ -355,9 +358,10 @@ namespace quaravel.AppMain.MainControl
                     int item = 1;
                     for (int i = startBlock; i < max; i++)
                     {
-                        // A stop request ends the loop before the next block; a block already
-                        // inside SwitchPage finishes first.
-                        if (IsBrck)
+                        // A stop request, or a newer search started while this loop slept, ends
+                        // the loop before the next block; a block already inside SwitchPage
+                        // finishes first.
+                        if (IsBrck || iRun != this.iSearchRun)
                         {
                             break;
                         }
@@ -377,7 +381,11 @@ namespace quaravel.AppMain.MainControl
                         Thread.Sleep(4000);
                     }
                     // Whether the loop ended or was stopped, the bar is filled and the caption
-                    // reset, so the next click starts a new search.
+                    // reset, so the next click starts a new search; a newer search keeps both.
+                    if (iRun != this.iSearchRun)
+                    {
+                        return;
+                    }
                     SetProgressBar(max, max);
                     this.btn_SearchSetting_StrartSearch.Text = "开始搜索";
                 });
@@ -390,8 +398,9 @@ namespace quaravel.AppMain.MainControl
         /// page, but only if Start has recorded a keyword and a region. On success both kinds of
         /// rows are appended to DataList and the block is kept in PageListData, and the first block
         /// of a search is also drawn in the tree. On failure it logs out and calls Login until a
-        /// reply contains "Success". It waits 30 seconds after each reply containing "Repeat" and
-        /// retries other replies at once. The failed block is not requested again.
+        /// reply contains "Success", waiting 30 seconds after each reply containing "Repeat"; any
+        /// other reply (refused, or no server) ends the attempt, and the next failed block logs in
+        /// again. The failed block is not requested again.
         /// </summary>
         private void SwitchPage(int page, string sSerachIdArray)
         {
@@ -411,9 +420,10 @@ namespace quaravel.AppMain.MainControl
                     {
                         DataList.Add(item);
                     }
-                    // Dictionary.Add throws on a page number already present; Start clears
-                    // PageListData before each search and numbers pages from 1.
-                    this.PageListData.Add(page, DataItem);
+                    // Start clears PageListData before each search and numbers pages from 1; a
+                    // block of an earlier search that arrives after that clear is replaced by
+                    // the new search's block of the same number.
+                    this.PageListData[page] = DataItem;
                     if (this.IsAddNode)//第一次自动生成列表
                     {
                         // PageHome marks this first page as the lowest one the page-up link may
@@ -444,6 +454,10 @@ namespace quaravel.AppMain.MainControl
                         {
                             System.Threading.Thread.Sleep(30000);
                         }
+                        else
+                        {
+                            break;
+                        }
                     }
                 }
 
@@ -453,11 +467,15 @@ namespace quaravel.AppMain.MainControl
         /// <summary>
         /// Rebuilds the tree from the stored block for page: one top-level node per Data row, each
         /// carrying its MutilData children. Nodes are built on the calling thread and inserted
-        /// through a single Invoke on the tree's thread. A page number not yet in PageListData
-        /// throws KeyNotFoundException.
+        /// through a single Invoke on the tree's thread. A page number not yet in PageListData,
+        /// such as the home or last page before any search, leaves the tree as it is.
         /// </summary>
         private void AddListNodes(int page)
         {
+            if (!this.PageListData.ContainsKey(page))
+            {
+                return;
+            }
             Adv_TreeList.Nodes.Clear();
             List<Node> lstNode = new List<Node>();
             for (int i = 0; i < this.PageListData[page].Data.Count; i++)
@@ -704,6 +722,11 @@ namespace quaravel.AppMain.MainControl
 		/// each block.
 		/// </summary>
 		private bool IsBrck;
+
+		/// <summary>
+		/// Counts the searches started; a block loop runs only while its search is the last one.
+		/// </summary>
+		private int iSearchRun;
 
 		/// <summary>
 		/// Static stop flag read by FilterSetting after each row.
@@ -1347,7 +1370,13 @@ namespace quaravel.AppMain.MainControl
 		/// </summary>
 		private void Exceltolist(string path)
 		{
-			 DataTable dt= (DataTable)JsonConvert.DeserializeObject(JsonConvert.SerializeObject(DataList), typeof(DataTable));
+			// An empty list gives a table without columns, so the columns are taken from one
+			// blank row, which is dropped again.
+			 DataTable dt= (DataTable)JsonConvert.DeserializeObject(JsonConvert.SerializeObject(DataList.Count > 0 ? DataList : new List<UserCenter.TDataItem> { new UserCenter.TDataItem() }), typeof(DataTable));
+			if (DataList.Count == 0)
+			{
+				dt.Rows.Clear();
+			}
 
 			string  ss= Variable.ExportCfg.ExportFormat;
 
